@@ -1,0 +1,10 @@
+namespace SOLSARIA.MyOpenXML.Drawing
+{
+    public class RowOffset
+    {
+        /// <summary>
+        /// Kept as text and written unchanged; no range or unit check is done here.
+        /// </summary>
+        public string Text;
+    }
+}

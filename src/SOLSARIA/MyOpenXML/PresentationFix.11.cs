@@ -12,6 +12,7 @@ namespace SOLSARIA.MyOpenXML
 {
     public partial class PresentationFix
     {
+        private static XmlNamespaceManager nsm { get { return NamespaceManager; } }
         public class SlideStruct
         {
             public string Id;

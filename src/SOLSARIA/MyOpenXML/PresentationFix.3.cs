@@ -1,7 +1,6 @@
 namespace SOLSARIA.MyOpenXML {
     using System;
     using System.Runtime.CompilerServices;
-    using Common;
 
     public partial class PresentationFix {
         /// <summary>

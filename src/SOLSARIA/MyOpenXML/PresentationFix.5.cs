@@ -1,4 +1,3 @@
-using Common;
 using Ionic.Zip;
 using System;
 using System.Linq;

@@ -1,28 +1,18 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Common;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Presentation;
 using SOLSARIA.MyOpenXML;
-using SOLSARIA.Main.StandardAnswer.y2007.WordSilver;
 using SOLSARIA;
 using System.Windows;
-using Common.ReadIniFile;
-using Common.Code;
-using SOLSARIA.DBA;
 using System.Windows.Forms;
-using CCWin;
-using SOLSARIA.Common;
-using Common.News;
-using Common.control;
 using DocumentFormat.OpenXml;
 using A = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using DocumentFormat.OpenXml.Office2010.PowerPoint;
-using Common.RunInfo;
 
 
 

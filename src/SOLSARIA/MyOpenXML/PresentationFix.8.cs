@@ -214,7 +214,7 @@ namespace SOLSARIA.MyOpenXML
                     
                     xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
                     string _RID = xDoc.SelectSingleNode("/p:sld/p:cSld/p:bg/p:bgPr/a:blipFill/a:blip/@r:embed",NamespaceManager).Value;
-                    Slide _s = l_Slide.Find(delegate(Slide p) { return p.rID == _RID; });
+                    Slide _s = l_Slide.Find(delegate(Slide p) { return p.slide.RelationshipId == _RID; });
                     xDoc.Load(PresentationPath + "\\ppt\\slides\\" + _s.slide.fileName);
                     XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);
                     _str = _str + xnl.Count;

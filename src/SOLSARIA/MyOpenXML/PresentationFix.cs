@@ -2,16 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Reflection;
-using Common;
 namespace SOLSARIA.MyOpenXML
 {
     public partial class PresentationFix
     {
-        public static List<Slide> l_Slide;
-        public static List<StandardAnswer> list_Answer;
-        public static List<FileCollection> l_FileCollection;
-        public static XmlDocument xDoc;
-        public static XmlNamespaceManager NamespaceManager;
+        public static List<Slide> l_Slide = new List<Slide>();
+        public static List<Common.StandardAnswer> list_Answer = new List<Common.StandardAnswer>();
+        public static List<FileCollection> l_FileCollection = new List<FileCollection>();
+        public static XmlDocument xDoc = new XmlDocument();
+        public static XmlNamespaceManager NamespaceManager = new XmlNamespaceManager(new NameTable());
         public static string PresentationPath;
         public PresentationFix(string fileName)
         {
@@ -19,11 +18,11 @@ namespace SOLSARIA.MyOpenXML
             // relationships from a previously checked file from matching this file's slide ids.
             // The list must already exist before the first construction.
             l_FileCollection.Clear();
-            var c = new Common.Common(fileName, System.Windows.Forms.Application.StartupPath);
+            var c = new Common(fileName, System.Windows.Forms.Application.StartupPath);
             // If extraction failed, the constructor stops here and the slide list from any earlier
             // file is left as it was.
-            if (!Common.Common.bExtactFile) { return; }
-            PresentationPath = Common.Common.xmlBasePath;
+            if (!Common.bExtactFile) { return; }
+            PresentationPath = Common.xmlBasePath;
             NamespaceManager.AddNamespace("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
             NamespaceManager.AddNamespace("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
             NamespaceManager.AddNamespace("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -40,7 +39,7 @@ namespace SOLSARIA.MyOpenXML
             NamespaceManager.AddNamespace("s", "http://schemas.openxmlformats.org/schemaLibrary/2006/main");
             NamespaceManager.AddNamespace("t", "http://schemas.openxmlformats.org/drawingml/2006/picture");
             NamespaceManager.AddNamespace("now", "http://schemas.microsoft.com/office/powerpoint/2015/02/main");
-            GetFileCollection(Common.Common.xmlBasePath + "ppt\\_rels\\presentation.xml.rels");
+            GetFileCollection(Common.xmlBasePath + "ppt\\_rels\\presentation.xml.rels");
             GetSlides();
 
         }
@@ -74,7 +73,7 @@ namespace SOLSARIA.MyOpenXML
         public static void GetSlides()
         {
             l_Slide = new List<Slide>();
-            xDoc.Load(Common.Common.xmlBasePath + "ppt\\presentation.xml");
+            xDoc.Load(Common.xmlBasePath + "ppt\\presentation.xml");
             XmlNodeList xnl1 = xDoc.SelectNodes("/p:presentation/p:sldIdLst/p:sldId", NamespaceManager);
             for (int i1 = 0; i1 < xnl1.Count; i1++)
             {
@@ -111,7 +110,7 @@ namespace SOLSARIA.MyOpenXML
                 // becomes "slide3.xml". A target with only forward slashes has no backslash, so
                 // IndexOf gives -1 and the whole string is kept.
                 string fileName = l_Slide[i1].slide.fileName.Substring(l_Slide[i1].slide.fileName.IndexOf("\\") + 1, l_Slide[i1].slide.fileName.Length - l_Slide[i1].slide.fileName.IndexOf("\\") - 1);
-                xd.Load(Common.Common.xmlBasePath + "ppt\\slides\\_rels\\" + fileName + ".rels");
+                xd.Load(Common.xmlBasePath + "ppt\\slides\\_rels\\" + fileName + ".rels");
                 XmlNodeList xnl = xd.SelectNodes("/r:Relationships/r:Relationship", xnm);
                 for (int i0 = 0; i0 < xnl.Count; i0++)
                 {
@@ -138,7 +137,7 @@ namespace SOLSARIA.MyOpenXML
                         // name. The offset depends on the exact "../slideLayouts/" prefix the
                         // target carries.
                         fileName = fileName.Substring(fileName.IndexOf("..") + 14, fileName.Length - fileName.IndexOf("..") - 14);
-                        xdoc.Load(Common.Common.xmlBasePath + @"ppt/slideLayouts/" + fileName + ".rels");
+                        xdoc.Load(Common.xmlBasePath + @"ppt/slideLayouts/" + fileName + ".rels");
                         xnm.AddNamespace("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
                         xnl = xdoc.SelectNodes("/r:Relationships/r:Relationship", xnm);
                         for (int i1 = 0; i1 < xnl.Count; i1++)
@@ -156,7 +155,7 @@ namespace SOLSARIA.MyOpenXML
                                 // Same fixed-offset cut as for layouts, this time counted from
                                 // "slideMasters/".
                                 fileName = fileName.Substring(fileName.IndexOf("slideMasters/") + 14, fileName.Length - fileName.IndexOf("slideMasters/") - 14);
-                                xdoc.Load(Common.Common.xmlBasePath + @"ppt/slideMasters/" + fileName + ".rels");
+                                xdoc.Load(Common.xmlBasePath + @"ppt/slideMasters/" + fileName + ".rels");
                                 xnl = xdoc.SelectNodes("/r:Relationships/r:Relationship", xnm);
                                 for (int i2 = 0; i2 < xnl.Count; i2++)
                                 {
@@ -230,7 +229,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // Loads the layout of the first slide; only the first slideLayout relationship is
                 // used.
-                for (int i = 0; i < l_Slide[0].l_Relationships.Count; i++) { if (l_Slide[0].l_Relationships[i].Type == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout") { xDoc.Load(Common.Common.xmlBasePath + "ppt\\slideLayouts\\" + l_Slide[0].l_Relationships[i].fileName); break; } }
+                for (int i = 0; i < l_Slide[0].l_Relationships.Count; i++) { if (l_Slide[0].l_Relationships[i].Type == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout") { xDoc.Load(Common.xmlBasePath + "ppt\\slideLayouts\\" + l_Slide[0].l_Relationships[i].fileName); break; } }
                 xx = xDoc.SelectSingleNode("/a:theme/a:themeElements/a:clrScheme/a:accent2/a:srgbClr/@val", NamespaceManager).Value;
             }
             catch { xx = "就职演讲"; }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Common;
 using DocumentFormat.OpenXml.Presentation;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Drawing.Diagrams;

@@ -520,7 +520,7 @@ namespace SOLSARIA.MyOpenXML
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:varyColors|" +
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:tx/x:strRef/x:strCache/x:pt/x:v|" +
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:cat/x:strRef/x:strCache/x:pt/x:v|" +
-                    "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:val/x:numRef/x:numCache/x:pt/x:v", nsm);
+                    "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:val/x:numRef/x:numCache/x:pt/x:v", NamespaceManager);
                 bool flag = true;
                 // If the node list is empty, flag stays true and slot 23 counts as right.
                 for (int j = 0; j < xmlNodeList.Count; j++)

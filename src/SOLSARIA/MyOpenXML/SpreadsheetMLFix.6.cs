@@ -3,8 +3,6 @@ using System.Data.SQLite;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
-using SOLSARIA.Common;
-using SOLSARIA.MyInterface;
 namespace SOLSARIA.MyOpenXML
 {
     public partial class SpreadsheetMLFix
@@ -32,7 +30,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // The target path has every "/" removed before being joined under the "xl\"
                 // folder, so a target with a subfolder is read as a flat file name.
-                xDoc.Load(Common.Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
+                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
 
                 list_Answer[0].result = (GetCellText("A2") == "文本" ? 1 : 2);
                 list_Answer[1].result = (GetCellText("A17") == "文本" ? 1 : 2);
@@ -127,7 +125,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
+                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
                 list_Answer[32].result = (GetSheetLabelColor() == "#C6E0B4" ? 1 : 2);
                 list_Answer[33].result = (GetPivotTableRowFields() == "行标签" ? 1 : 2);
                 list_Answer[34].result = (GetPivotTableFields(1) == "冰箱" ? 1 : 2);

@@ -8,18 +8,18 @@ namespace SOLSARIA.MyOpenXML
 {
     public partial class SpreadsheetMLFix
     {
-        public static List<FileCollection> l_workbook;
-        public static List<shareString> l_sharedstring;
-        public static List<string> l_Result;
+        public static List<FileCollection> l_workbook = new List<FileCollection>();
+        public static List<shareString> l_sharedstring = new List<shareString>();
+        public static List<string> l_Result = new List<string>();
         public static string nowTarget;
         public static double score;
-        public static List<Common.StandardAnswer> list_Answer;
-        public static XmlDocument xDoc;
-        public static XmlNamespaceManager NamespaceManager;
-        public static XmlDocument xDocTemp;
+        public static List<Common.StandardAnswer> list_Answer = new List<Common.StandardAnswer>();
+        public static XmlDocument xDoc = new XmlDocument();
+        public static XmlNamespaceManager NamespaceManager = new XmlNamespaceManager(new NameTable());
+        public static XmlDocument xDocTemp = new XmlDocument();
 
-        public static XmlDocument xdStyle;
-        public static XmlNamespaceManager xnmStyle;
+        public static XmlDocument xdStyle = new XmlDocument();
+        public static XmlNamespaceManager xnmStyle = new XmlNamespaceManager(new NameTable());
         public static string ExcelBasePath;
 
         /// <summary>

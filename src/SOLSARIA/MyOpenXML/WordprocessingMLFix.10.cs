@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.IO.Compression;
 
-using Common;
 using Ionic.Zip;
 using System.Runtime.CompilerServices;
 

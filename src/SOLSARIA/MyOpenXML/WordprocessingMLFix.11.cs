@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Common;
 
 namespace SOLSARIA.MyOpenXML
 {
@@ -105,8 +104,8 @@ namespace SOLSARIA.MyOpenXML
             {
                 // The constructor unpacks the zip, and the static flag then reports whether that
                 // worked.
-                new Common.Common(strZipFileName, Application.StartupPath);
-                if (!Common.Common.bExtactFile)
+                new Common(strZipFileName, Application.StartupPath);
+                if (!Common.bExtactFile)
                 {
                     // If unpacking fails, the method returns early and items 28 to 33 keep
                     // whatever values they already had.

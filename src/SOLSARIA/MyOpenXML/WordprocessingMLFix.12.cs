@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Common;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 namespace SOLSARIA.MyOpenXML

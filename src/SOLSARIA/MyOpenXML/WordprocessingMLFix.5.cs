@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using DataAccess;
-using Common;
 using System.IO;
 using Ionic.Zip;
 

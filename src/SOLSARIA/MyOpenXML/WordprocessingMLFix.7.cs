@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SOLSARIA.MyOpenXML;
 using System.Data.SQLite;
-using Common;
 using System.Data.OleDb;
 using Ionic.Zip;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using Common;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
@@ -10,7 +9,7 @@ using Ionic.Zip;
 namespace SOLSARIA.MyOpenXML {
     public partial class WordprocessingMLFix{
         public static List<string> l_Result = new List<string>(); 
-        public static List<StandardAnswer> list_Answer;
+        public static List<Common.StandardAnswer> list_Answer = new List<Common.StandardAnswer>();
         public static double score = 0;
         public static List<FileCollection> l_FileCollection = new List<FileCollection>();//所有xml字段   
        public static XmlDocument xDoc = new XmlDocument();
@@ -32,17 +31,17 @@ namespace SOLSARIA.MyOpenXML {
             l_FileCollection.Clear();
             wordFileName = fileName;
 
-            new Common.Common(fileName,Application.StartupPath);
+            new Common(fileName,Application.StartupPath);
 
             // When extraction fails, the constructor returns before the namespaces and
             // relationships are set up, so calling Judg2 afterwards has no parsed package to work
             // on.
-            if (!Common.Common.bExtactFile)
+            if (!Common.bExtactFile)
             {
                 return;
             }
 
-            WordBasePath = Common.Common.xmlBasePath;
+            WordBasePath = Common.xmlBasePath;
 
 
             // The namespaces are added to a static manager every time an instance is built.
@@ -64,7 +63,7 @@ namespace SOLSARIA.MyOpenXML {
             NamespaceManager.AddNamespace("pic", "http://schemas.openxmlformats.org/drawingml/2006/picture");
             // The relationships must be loaded before grading, because picture checks map r:id
             // values to targets through l_FileCollection.
-            GetFileCollection(Common.Common.xmlBasePath + @"\\word\_rels\document.xml.rels");
+            GetFileCollection(Common.xmlBasePath + @"\\word\_rels\document.xml.rels");
         
             // Styles are read once per document so that the format checks can resolve style-based
             // fonts and sizes.
@@ -346,8 +345,8 @@ namespace SOLSARIA.MyOpenXML {
                         // The relationship Target is relative to the word folder, so it is joined
                         // onto WordBasePath to locate the student's image. It is then compared
                         // with the reference image stored in the database.
-                        byte[] tmpData = Common.Common.ReadFileData(WordBasePath + @"\" + l_FileCollection[i].Target);
-                        byte[] tmpData2 = Common.Common.ReadFileDataFormDB(49, @".jpeg");
+                        byte[] tmpData = Common.ReadFileData(WordBasePath + @"\" + l_FileCollection[i].Target);
+                        byte[] tmpData2 = Common.ReadFileDataFormDB(49, @".jpeg");
                         int isT = 0;
                         // Files of different lengths can never match, so the byte loop only runs
                         // when the lengths are equal. For example, a 1000-byte image against a

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using Ionic.Zip;
 using SOLSARIA;
-using Common;
 
 namespace SOLSARIA.MyOpenXML
 {

@@ -1,0 +1,11 @@
+// Stand-in for the project's hidden string table. Its data is not in the source and is not
+// decoded here: every lookup returns string.Empty, so items that compare with these strings
+// cannot be checked.
+namespace StringTable
+{
+    public static class Strings
+    {
+        public static string Get(int index) { return string.Empty; }
+        public static string rJoPLonb8A(int index) { return string.Empty; }
+    }
+}

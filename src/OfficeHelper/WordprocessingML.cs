@@ -39,7 +39,7 @@ namespace OfficeHelper
             }
             // The relationship Target is resolved under the word folder and then normalised. Any
             // ".." segments are collapsed here, before the containment test.
-            string fullPath = Path.GetFullPath(Common.xmlBasePath + "word/" + target);
+            string fullPath = Path.GetFullPath(Common.xmlBasePath + "/word/" + target);
             // The comparison ignores case, matching Windows path rules.
             if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
@@ -57,9 +57,8 @@ namespace OfficeHelper
             //获得关系文件
             List<string> tmp = new List<string>();
             XmlDocument xmlFile = new XmlDocument();
-            // The package-level relationships file sits at the root of the unpacked folder, not
-            // under word.
-            xmlFile.Load(Common.xmlBasePath + "_rels/.rels");
+            // The main document's relationships file, whose Targets are relative to word.
+            xmlFile.Load(Common.xmlBasePath + "/word/_rels/document.xml.rels");
             // Common.l_Now is cleared first so the node list built next holds only this file's
             // nodes.
             Common.l_Now.Clear();
@@ -67,12 +66,12 @@ namespace OfficeHelper
             // below plus the loop's i++). The value text is read at i + 1.
             tmp = Common.OutputNode(xmlFile);
             FileCollection fi = new FileCollection();
-            // A new record starts at each "Relationship Id" entry. It is added to l_FileCollection
+            // A new record starts at each "Id=" entry. It is added to l_FileCollection
             // only when its Target entry is seen. The fixed Substring offsets assume the "name =
             // value" layout produced by Common.OutputNode.
             for (int i = 0; i < tmp.Count; i++)
             {
-                if (tmp[i + 1].IndexOf("Relationship Id")>=0)
+                if (tmp[i + 1].IndexOf("Id=") == 0)
                 { fi = new FileCollection(); fi.rId = tmp[i + 1].Substring(3, tmp[i + 1].Length - 3); }
                 else if (tmp[i + 1].IndexOf("Target") >= 0)
                 { fi.Target = tmp[i + 1].Substring(7, tmp[i + 1].Length - 7); this.l_FileCollection.Add(fi); }
@@ -108,7 +107,7 @@ namespace OfficeHelper
             ParseEffectStyleFile();
             // The body parse appends to l_Result in document order. The result list is complete
             // once this returns.
-            ParseMainDocumentNew2(Common.xmlBasePath + @"word/document.xml");
+            ParseMainDocumentNew2(Common.xmlBasePath + @"/word/document.xml");
         }
         /// <summary>
         /// 获得节点
@@ -221,8 +220,8 @@ namespace OfficeHelper
         {
             for (int i = 0; i < this.l_FileCollection.Count; i++)
             {
-                // Only relationships whose Type text equals "styles" exactly are parsed.
-                if (l_FileCollection[i].fileType == "styles")
+                // Only relationships whose Type ends in "/styles" are parsed.
+                if (l_FileCollection[i].fileType.EndsWith("/styles"))
                 {
                     // A failure in one styles part is shown to the user and does not stop the
                     // constructor. The document is still parsed, but without style names.
@@ -447,19 +446,20 @@ namespace OfficeHelper
             nsp.AddNamespace("wne", "http://schemas.microsoft.com/office/word/2006/wordml");
             nsp.AddNamespace("wps", "http://schemas.microsoft.com/office/word/2010/wordprocessingShape");
             nsp.AddNamespace("w12", "http://schemas.microsoft.com/office/word/2012/wordml");
+            nsp.AddNamespace("cp", "http://schemas.openxmlformats.org/package/2006/metadata/core-properties");
 
 
 
             // The three properties below are joined into one text, with "; " inserted only between
             // parts that were found.
             String DocumentType = "";
-            XmlNodeList xnl = xmlFile.SelectNodes("//w:cp:category/../..", nsp);
+            XmlNodeList xnl = xmlFile.SelectNodes("//cp:category/../..", nsp);
             if (xnl.Count > 0)
             {
                 DocumentType = "文档类型: " + xnl[0].Value;
             }
 
-            xnl = xmlFile.SelectNodes("//w:cp:keywords", nsp);
+            xnl = xmlFile.SelectNodes("//cp:keywords", nsp);
             if (xnl.Count > 0)
             {
                 if (DocumentType.Length > 0)
@@ -469,7 +469,7 @@ namespace OfficeHelper
                 DocumentType = DocumentType + "主题:" + xnl[0].Value;
             }
 
-            xnl = xmlFile.SelectNodes("//w:cp:lastModifiedBy", nsp);
+            xnl = xmlFile.SelectNodes("//cp:lastModifiedBy", nsp);
             if (xnl.Count > 0)
             {
                 if (DocumentType.Length > 0)
@@ -546,8 +546,8 @@ namespace OfficeHelper
             XmlNamespaceManager nsp = new XmlNamespaceManager(xmlFile.NameTable);
             nsp.AddNamespace("v", "urn:schemas-microsoft-com:vml");
             nsp.AddNamespace("o", "urn:schemas-microsoft-com:office:office");
+            nsp.AddNamespace("w", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
-            // Only the v and o prefixes are registered here.
             XmlNodeList xnl = xmlFile.SelectNodes("//w:pict", nsp);
             for (int i = 0; i < xnl.Count; i++)
             {
@@ -698,7 +698,7 @@ namespace OfficeHelper
             xnl = xn.SelectNodes("//w:pgMar/@w:gutter", nsp);
             if (xnl.Count > 0)
             {
-                tmp += "装订线:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
+                tmp += "; 装订线:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
             xnl = xn.SelectNodes("//w:pgMar/@w:header", nsp);
             if (xnl.Count > 0)
@@ -753,11 +753,11 @@ namespace OfficeHelper
             XmlDocument xmlFile = new XmlDocument();
             try
             {
-                // If no relationship has Type "settings", xmlFile stays empty. The lookup below
+                // If no relationship has a Type ending in "/settings", xmlFile stays empty. The lookup below
                 // then finds nothing and "" is returned.
                 for (int i = 0; i < l_FileCollection.Count; i++)
                 {
-                    if (l_FileCollection[i].fileType == "settings"
+                    if (l_FileCollection[i].fileType.EndsWith("/settings")
                         )
                     {
                         xmlFile.Load(GetPartFilePath(l_FileCollection[i].Target));

@@ -93,18 +93,17 @@ namespace SOLSARIA.MyOpenXML
                             ParagraphPropertiesDefault paragraphPropertiesDefault1 = new ParagraphPropertiesDefault();
                             ParagraphPropertiesBaseStyle paragraphPropertiesBaseStyle1 = new ParagraphPropertiesBaseStyle();
                             SpacingBetweenLines spacingBetweenLines1 = new SpacingBetweenLines();
-                            // These spacing and justification paths are read under rPrDefault.
-                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:rPrDefault/w:pPr/w:spacing/@w:after", xnm);
+                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:pPrDefault/w:pPr/w:spacing/@w:after", xnm);
                             if (tempxmlN[0] != null) { spacingBetweenLines1.After = tempxmlN[0].Value; }
-                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:rPrDefault/w:pPr/w:spacing/@w:line", xnm);
+                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:pPrDefault/w:pPr/w:spacing/@w:line", xnm);
                             if (tempxmlN[0] != null) { spacingBetweenLines1.Line = tempxmlN[0].Value; }
-                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:rPrDefault/w:pPr/w:spacing/@w:lineRule", xnm);
+                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:pPrDefault/w:pPr/w:spacing/@w:lineRule", xnm);
                             if (tempxmlN[0] != null) { spacingBetweenLines1.LineRule = tempxmlN[0].Value; }
                             // Always added, so the paragraph default always holds exactly one
                             // spacing entry per docDefaults element.
                             paragraphPropertiesBaseStyle1.l_SpacingBetweenLines.Add(spacingBetweenLines1);
                             Justification justification1 = new Justification();
-                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:rPrDefault/w:pPr/w:jc/@w:val", xnm);
+                            tempxmlN = item.SelectNodes("/w:styles/w:docDefaults/w:pPrDefault/w:pPr/w:jc/@w:val", xnm);
                             if (tempxmlN[0] != null) { justification1.Val = tempxmlN[0].Value; }
                             paragraphPropertiesBaseStyle1.l_Justification.Add(justification1);
                             paragraphPropertiesDefault1.l_ParagraphPropertiesBaseStyle.Add(paragraphPropertiesBaseStyle1);
@@ -135,25 +134,24 @@ namespace SOLSARIA.MyOpenXML
                 public static void GetLatentStyles(XmlNode xmlN, XmlNamespaceManager nsp)
         {
             latentStyles latentstyles = new latentStyles();
-            // An absolute path is resolved from the document root, not from xmlN.
-            XmlNodeList tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:defLockedState", nsp);
+            XmlNodeList tempxmlN = xmlN.SelectNodes("./@w:defLockedState", nsp);
             if (tempxmlN[0] != null) { latentstyles.DefaultLockedState = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:defUIPriority", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:defUIPriority", nsp);
             if (tempxmlN[0] != null) { latentstyles.DefaultUiPriority = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:defSemiHidden", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:defSemiHidden", nsp);
             if (tempxmlN[0] != null) { latentstyles.DefaultSemiHidden = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:defUnhideWhenUsed", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:defUnhideWhenUsed", nsp);
             if (tempxmlN[0] != null) { latentstyles.DefaultUnhideWhenUsed = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:defQFormat", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:defQFormat", nsp);
             if (tempxmlN[0] != null) { latentstyles.DefaultPrimaryStyle = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:latentStyles/@w:count", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:count", nsp);
             // Count is copied as text. It is not compared with the number of lsdException elements
             // read below.
             if (tempxmlN[0] != null) { latentstyles.Count = tempxmlN[0].Value; }
 
             // Exceptions are appended in document order, and duplicate names are kept as separate
             // entries.
-            XmlNodeList LatentStyleExceptionInfolist = xmlN.SelectNodes("/w:latentStyles/w:lsdException", nsp);
+            XmlNodeList LatentStyleExceptionInfolist = xmlN.SelectNodes("./w:lsdException", nsp);
             LatentStyleExceptionInfo LatentStyleExceptionInfo;
             for (int i = 0; i < LatentStyleExceptionInfolist.Count; i++)
             {
@@ -184,94 +182,93 @@ namespace SOLSARIA.MyOpenXML
         public static void GetStyle(XmlNode xmlN, XmlNamespaceManager nsp)
         {
             Style styleinfo1 = new Style();
-            // The absolute path is resolved from the document root rather than from xmlN.
-            XmlNodeList tempxmlN = xmlN.SelectNodes("/w:style/@w:type", nsp);
+            XmlNodeList tempxmlN = xmlN.SelectNodes("./@w:type", nsp);
             if (tempxmlN[0] != null) { styleinfo1.Type = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/@w:styleId", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:styleId", nsp);
             if (tempxmlN[0] != null) { styleinfo1.StyleId = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/@w:default", nsp);
+            tempxmlN = xmlN.SelectNodes("./@w:default", nsp);
             if (tempxmlN[0] != null) { styleinfo1.Default = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:name/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:name/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleName1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:basedOn/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:basedOn/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.basedOn1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:next/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:next/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.nextParagraphStyle1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:link/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:link/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.linkedStyle1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:uiPriority/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:uiPriority/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.uIPriority1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rsid/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rsid/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.rsid1.Val = tempxmlN[0].Value; }
             //StyleParagraphProperties StyleParagraphProperties
-            tempxmlN = xmlN.SelectNodes("/w:style/w:pPr/w:spacing/@w:before", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:pPr/w:spacing/@w:before", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleParagraphProperties1.spacingBetweenLines1.Before = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:pPr/w:spacing/@w:after", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:pPr/w:spacing/@w:after", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleParagraphProperties1.spacingBetweenLines1.After = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:pPr/w:jc/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:pPr/w:jc/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleParagraphProperties1.justification1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:pPr/w:outlineLvl/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:pPr/w:outlineLvl/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleParagraphProperties1.outlineLevel1.Val = tempxmlN[0].Value; }
             //StyleRunProperties StyleRunProperties
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:spacing/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:spacing/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.spacing1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:sz/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:sz/@w:val", nsp);
             // This is the only value parsed rather than copied as text. double.Parse uses the
             // current culture and throws FormatException on non-numeric text, which aborts the
             // whole load.
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.fontSize1.Val = double.Parse(tempxmlN[0].Value); }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:szCs/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:szCs/@w:val", nsp);
             // The complex-script size stays as text, unlike sz above, so the two sizes have
             // different types in the model.
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.fontSizeComplexScript1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:color/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:color/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.color1.Val = tempxmlN[0].Value; }
             // Both val and themeColor are kept, so a caller can tell an explicit colour from a
             // theme colour.
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:color/@w:themeColor", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:color/@w:themeColor", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.color1.ThemeColor = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:shd/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:shd/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.shading1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:shd/@w:color", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:shd/@w:color", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.shading1.Color = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:shd/@w:fill", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:shd/@w:fill", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.shading1.Fill = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:rPr/w:shd/@w:themeFill", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:rPr/w:shd/@w:themeFill", nsp);
             // Shading values are stored as they appear, with no check that val, color and fill
             // agree.
             if (tempxmlN[0] != null) { styleinfo1.styleRunProperties1.shading1.ThemeFill = tempxmlN[0].Value; }
             //StyleTableProperties StyleTableProperties
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblStyleRowBandSize/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblStyleRowBandSize/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableStyleRowBandSize1.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblStyleColBandSize/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblStyleColBandSize/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableStyleColumnBandSize1.Val = tempxmlN[0].Value; }
             // The indent width is kept as text, and its unit comes from the type attribute read
             // next.
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblInd/@w:w", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblInd/@w:w", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableIndentation1.Width = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblInd/@w:type", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblInd/@w:type", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableIndentation1.Type = tempxmlN[0].Value; }
             //表格边框属性
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:top/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:top/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.topBorder.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:top/@w:color", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:top/@w:color", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.topBorder.Color = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:top/@w:themeColor", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:top/@w:themeColor", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.topBorder.ThemeColor = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:top/@w:sz", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:top/@w:sz", nsp);
             // sz and space are copied as strings and are not converted to any unit.
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.topBorder.Size = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:top/@w:space", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:top/@w:space", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.topBorder.Space = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:bottom/@w:val", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:bottom/@w:val", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.bottomBorder.Val = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:bottom/@w:color", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:bottom/@w:color", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.bottomBorder.Color = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:bottom/@w:themeColor", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:bottom/@w:themeColor", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.bottomBorder.ThemeColor = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:bottom/@w:sz", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:bottom/@w:sz", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.bottomBorder.Size = tempxmlN[0].Value; }
-            tempxmlN = xmlN.SelectNodes("/w:style/w:tblPr/w:tblBorders/w:bottom/@w:space", nsp);
+            tempxmlN = xmlN.SelectNodes("./w:tblPr/w:tblBorders/w:bottom/@w:space", nsp);
             if (tempxmlN[0] != null) { styleinfo1.styleTableProperties1.tableBorders1.bottomBorder.Space = tempxmlN[0].Value; }
 
 

@@ -557,6 +557,7 @@ namespace SOLSARIA.MyOpenXML
                 return l_Result;
             }
         }
+        public enum Answer_CellStyleEnum { a_iststyle = 0, b_istyle = 1, c_istyle = 2, d_irststyle = 3 }
         /// <summary>
         /// 标准答案的类
         /// </summary>

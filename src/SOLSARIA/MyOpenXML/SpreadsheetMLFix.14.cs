@@ -30,9 +30,8 @@ namespace SOLSARIA.MyOpenXML
             // whatever result it held before this call.
             if (nowTarget.Length != 0)
             {
-                // Slashes are stripped from Target before it is joined to the sheets folder. The
-                // stripped path must match how the package was unpacked under Common.xmlBasePath.
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                // Target is relative to the package's xl folder under Common.xmlBasePath.
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 // Each result is 1 when the check matches and 2 otherwise. Comparisons are exact
                 // and case-sensitive, so "=sum(" and "=SUM(" are different checks.
                 list_Answer[0].result = GetCellText("A4") == "小明" ? 1 : 2;
@@ -109,7 +108,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // xDoc is shared by every block. Each Load replaces the previous sheet, so every
                 // GetCellText call reads whichever sheet was loaded last.
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 list_Answer[16].result = GetCellText("D1") == "10" ? 1
     : 2;
                 list_Answer[17].result = GetCellText("D2") == "Cell" ? 1
@@ -134,7 +133,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length != 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 list_Answer[21].result = GetCellText("D2") == "序号" ? 1
     : 2;
                 // Answers 25 to 28 are set to 1 just because the named sheet exists. They are
@@ -153,7 +152,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length != 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 list_Answer[22].result = GetCellText("D2") == "学号" ? 1
     : 2;
                 list_Answer[26].result = 1;
@@ -170,7 +169,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length != 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 list_Answer[23].result = GetCellText("D2") == "序号" ? 1
     : 2;
                 list_Answer[27].result = 1;
@@ -187,7 +186,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length != 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\sheets\" + nowTarget.Replace(@"/", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget);
                 list_Answer[24].result = GetCellText("D2") == "当前时间" ? 1
     : 2;
                 list_Answer[28].result = 1;

@@ -35,11 +35,11 @@ namespace SOLSARIA.MyOpenXML
             if (nowTarget.Length != 0)
             {
                 // The Target is turned into a file path under the unpacked folder. An absolute
-                // "/xl/worksheets/sheet3.xml" becomes xmlBasePath + "xl/worksheets/sheet3.xml",
+                // "/xl/worksheets/sheet3.xml" becomes xmlBasePath + "/xl/worksheets/sheet3.xml",
                 // and a relative "worksheets/sheet3.xml" passes through unchanged. Every
                 // GetCellText, GetCellStyle and similar call below reads the document loaded here,
                 // so this load must come first.
-                xDoc.Load(Common.xmlBasePath + "xl/" + nowTarget.Replace("/xl/", ""));
+                xDoc.Load(Common.xmlBasePath + "/xl/" + nowTarget.Replace("/xl/", ""));
                 // Each result is 1 for pass and 2 for fail. This sheet scores questions 0-3,
                 // 16-18, 25, 29, 33-35, 45 and 49-51.
                 list_Answer[0].result = GetCellText("B4") == "(自動車職種)" ? 1 : 2;
@@ -158,7 +158,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // This sheet's checks mirror sheet C's but write to questions 4-7, 19-21, 26, 30,
                 // 36-38, 46 and 52.
-                xDoc.Load(Common.xmlBasePath + "xl/" + nowTarget.Replace("/xl/", ""));
+                xDoc.Load(Common.xmlBasePath + "/xl/" + nowTarget.Replace("/xl/", ""));
                 list_Answer[4].result = GetCellText("B4") == "(自動車職種)" ? 1 : 2;
                 list_Answer[5].result = GetCellText("A2") == "車日キロ" ? 1 : 2;
                 list_Answer[6].result = GetCellText("A3") == "小型二種限定(持込み)" ? 1 : 2;
@@ -266,7 +266,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // This sheet has no B6 merge or alignment checks. It scores questions 8-11, 27,
                 // 31, 39-41, 47 and 53-55.
-                xDoc.Load(Common.xmlBasePath + "xl/" + nowTarget.Replace("/xl/", ""));
+                xDoc.Load(Common.xmlBasePath + "/xl/" + nowTarget.Replace("/xl/", ""));
                 list_Answer[8].result = GetCellText("B4") == "(自動車職種)" ? 1 : 2;
                 list_Answer[9].result = GetCellText("A2") == "車日キロ" ? 1 : 2;
                 list_Answer[10].result = GetCellText("A3") == "小型二種限定(持込み)" ? 1 : 2;
@@ -355,7 +355,7 @@ namespace SOLSARIA.MyOpenXML
             if (nowTarget.Length != 0)
             {
                 // This sheet scores questions 12-15, 22-24, 28, 32, 42-44, 48 and 56.
-                xDoc.Load(Common.xmlBasePath + "xl/" + nowTarget.Replace("/xl/", ""));
+                xDoc.Load(Common.xmlBasePath + "/xl/" + nowTarget.Replace("/xl/", ""));
                 list_Answer[12].result = GetCellText("B4") == "(自動車職種)" ? 1 : 2;
                 list_Answer[13].result = GetCellText("A2") == "車日キロ" ? 1 : 2;
                 list_Answer[14].result = GetCellText("A3") == "小型二種限定(持込み)" ? 1 : 2;
@@ -469,7 +469,7 @@ namespace SOLSARIA.MyOpenXML
             if (nowTarget.Length != 0)
             {
                 // This sheet checks the tab colour, texts and the chart, scoring questions 57-76.
-                xDoc.Load(Common.xmlBasePath + "xl/" + nowTarget.Replace("/xl/", ""));
+                xDoc.Load(Common.xmlBasePath + "/xl/" + nowTarget.Replace("/xl/", ""));
                 // The colour is compared as a theme description string, so it must match
                 // GetSheetLabelColor's wording exactly.
                 list_Answer[57].result = GetSheetLabelColor() == "Maroon, Accent 4, Lighter 40%" ? 1 : 2;

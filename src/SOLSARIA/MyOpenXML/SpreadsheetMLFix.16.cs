@@ -23,9 +23,9 @@ namespace SOLSARIA.MyOpenXML
 
             if (nowTarget.Length>0)
             {
-                // Target may or may not carry the "/xl/worksheets/" prefix. Removing it before
-                // joining keeps the path from doubling that folder.
-                xDoc.Load(Common.xmlBasePath + @"/xl/worksheets/" + nowTarget.Replace("/xl/worksheets/",""));  // 打开对应的子表
+                // Target may or may not carry the "/xl/" prefix. Removing it before joining keeps
+                // the path from doubling that folder.
+                xDoc.Load(Common.xmlBasePath + @"/xl/" + nowTarget.Replace("/xl/", ""));  // 打开对应的子表
             
                 // IndexOf(...)==0 requires the formula text to start with the pattern, not just
                 // contain it. The f element holds formulas without a leading "=".
@@ -88,7 +88,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length>0)
             {
-                xDoc.Load(Common.xmlBasePath + @"/xl/worksheets/" + nowTarget.Replace("/xl/worksheets/", "")); 
+                xDoc.Load(Common.xmlBasePath + @"/xl/" + nowTarget.Replace("/xl/", "")); 
                
                 // 数据筛选-验证是否应用文本筛选颜色
                 list_Answer[30].result = 1;
@@ -212,7 +212,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // xDoc is shared and reloaded for each sheet. Every Get call below reads whichever
                 // sheet was loaded last.
-                xDoc.Load(Common.xmlBasePath + @"/xl/worksheets/" + nowTarget.Replace("/xl/worksheets/", ""));
+                xDoc.Load(Common.xmlBasePath + @"/xl/" + nowTarget.Replace("/xl/", ""));
                 // The tab colour must equal the ARGB string exactly, so a theme-based or
                 // differently cased colour fails.
                 if (GetSheetLabelColor() == "FF0070C0")

@@ -30,9 +30,8 @@ namespace SOLSARIA.MyOpenXML
             }
             else
             {
-                // Slashes are removed from Target before it is joined to the extraction folder, so
-                // "worksheets/sheet2.xml" becomes "worksheetssheet2.xml".
-                xDoc.Load(Common.xmlBasePath + "\\" + nowTarget.Replace("/", ""));
+                // Target is relative to the package's xl folder inside the extraction folder.
+                xDoc.Load(Common.xmlBasePath + "\\xl\\" + nowTarget);
                 list_Answer[0].result = GetCellText("B3") == "设备维修及问题处理记录" ? 1 : 2;//3小问
                 list_Answer[1].result = GetCellText("B42") == "重点设备点检标准" ? 1 : 2;//4小问
                 list_Answer[2].result = GetCellText("A70") == "备注" ? 1 : 2;//5小问
@@ -77,7 +76,7 @@ namespace SOLSARIA.MyOpenXML
             }
             else
             {
-                xDoc.Load(Common.xmlBasePath + "\\" + nowTarget.Replace("/", ""));
+                xDoc.Load(Common.xmlBasePath + "\\xl\\" + nowTarget);
                 list_Answer[4].result = GetCellText("B3") == "设备维修及问题处理记录" ? 1 : 2;//7小问
                 list_Answer[5].result = GetCellText("B42") == "重点设备点检标准" ? 1 : 2;//8小问
                 list_Answer[6].result = GetCellText("A70") == "备注" ? 1 : 2;//9小问
@@ -119,7 +118,7 @@ namespace SOLSARIA.MyOpenXML
                 return;
             }
             // Every check from here to the end reads this same loaded sheet.
-            xDoc.Load(Common.xmlBasePath + "\\" + nowTarget.Replace("/", ""));
+            xDoc.Load(Common.xmlBasePath + "\\xl\\" + nowTarget);
             list_Answer[8].result = GetCellText("B3") == "设备维修及问题处理记录" ? 1 : 2;//11小问
             list_Answer[9].result = GetCellText("B42") == "重点设备点检标准" ? 1 : 2;//12小问
             list_Answer[10].result = GetCellText("A70") == "备注" ? 1 : 2;//13小问

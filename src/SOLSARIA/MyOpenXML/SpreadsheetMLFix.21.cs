@@ -24,7 +24,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
 
                 // Results use 1 for pass and 2 for fail throughout.
                 list_Answer[0].result = GetSheetLabelColor() == "EBF1DE" ? 1 : 2;
@@ -104,7 +104,7 @@ namespace SOLSARIA.MyOpenXML
 
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
 
                 list_Answer[21].result = GetSheetLabelColor() == "9BBB59" ? 1 : 2;
 
@@ -196,7 +196,7 @@ namespace SOLSARIA.MyOpenXML
 
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
 
                 if (GetChartSheetLabelColor() == "FFFF00")
                 {
@@ -270,7 +270,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // The reload puts this sheet's file back in xDoc before the XPath runs. A
                     // missing node throws on .Value, and the catch fails the item.
-                    xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                    xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
                     string val = xDoc.SelectSingleNode("/ms:chartSpace/ms:chart/ms:plotArea/ms:barChart/ms:ser[1]/ms:extLst/ms:ext/ms:invertIfNegative/ms:spPr/ms:solidFill/ms:srgbClr/@val", NamespaceManager).Value;
 
                     list_Answer[63].result = val.IndexOf("860.000") >= 0 ? 1 : 2;
@@ -322,7 +322,7 @@ namespace SOLSARIA.MyOpenXML
             bool flag2 = false;
             try
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
 
                 // SelectNodes returns an empty list when nothing matches, and then the method
                 // returns false.
@@ -359,7 +359,7 @@ namespace SOLSARIA.MyOpenXML
             bool flag = false;
             try
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
                 XmlNodeList xmlNodeList = xDoc.SelectNodes("/ms:chartSpace/ms:chart/ms:plotArea/ms:barChart/ms:ser", NamespaceManager);
                 for (int i = 0; i < xmlNodeList.Count; i++)
                 {
@@ -388,7 +388,7 @@ namespace SOLSARIA.MyOpenXML
             string text = "";
             try
             {
-                xDoc.Load(ExcelBasePath + @"/" + nowTarget);
+                xDoc.Load(ExcelBasePath + @"/xl/" + nowTarget);
                 XmlNodeList xmlNodeList = xDoc.SelectNodes("/ms:chartSpace/ms:chart/ms:plotArea/ms:barChart/ms:ser/ms:extLst/ms:ext/ms:stdError", NamespaceManager);
                 for (int i = 0; i < xmlNodeList.Count; i++)
                 {

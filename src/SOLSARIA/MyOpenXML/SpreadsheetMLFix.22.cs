@@ -14,10 +14,8 @@ namespace SOLSARIA.MyOpenXML
 			bool flag = false;
 			try
 			{
-				// The cell reference is read as one leading column character followed by the row
-				// number. A reference with more column letters fails this parse, and the catch
-				// then returns "".
-				int num = int.Parse(cell.Substring(1, cell.Length - 1));
+				// The cell reference is read as its column letters followed by the row number.
+				int num = int.Parse(cell.TrimStart("ABCDEFGHIJKLMNOPQRSTUVWXYZ".ToCharArray()));
 				XmlNodeList xmlNodeList = xDoc.SelectNodes(LookupStrings.StringTable.rJoPLonb8A(62848), NamespaceManager);
 				for (int i = 0; i < xmlNodeList.Count; i++)
 				{
@@ -182,8 +180,8 @@ namespace SOLSARIA.MyOpenXML
 		{
 			string text = LookupStrings.StringTable.rJoPLonb8A(9526);
 			string text2 = "";
-			string text3 = cell.Substring(0, 1);
-			int num = int.Parse(cell.Substring(1, cell.Length - 1));
+			string text3 = cell.TrimEnd("0123456789".ToCharArray());
+			int num = int.Parse(cell.Substring(text3.Length));
 			// num walks upward, and num2 keeps the original row for the leftward search.
 			int num2 = num;
 			text = GetCellAttribute(cell, LookupStrings.StringTable.rJoPLonb8A(42774));

@@ -32,11 +32,11 @@ namespace SOLSARIA.MyOpenXML
                 // relationship ends the loop before the reassigned list is indexed by m.
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
                         // Targets are mapped to paths under the decompression folder by dropping
                         // "/xl" wherever it appears.
-                        string tempStr = xNl[m].SelectSingleNode("Target").Value.Replace("/xl", "");
+                        string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("/xl", "");
                         xDocTemp.Load(GetDecompressionPath(tempStr));
                         if (flag == 0)
                         {
@@ -98,11 +98,11 @@ namespace SOLSARIA.MyOpenXML
                         xNl = xDocTemp.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                         for (int j = 0; j < xNl.Count; j++)
                         {
-                            if (xNl[j].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
+                            if (xNl[j].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
                             {
                                 // Only the first pivotTable relationship is followed. The break
                                 // below stops the search once it has been handled.
-                                fileName = xNl[j].SelectSingleNode("Target").Value.Replace("../xl", "");
+                                fileName = xNl[j].SelectSingleNode("@Target").Value.Replace("../xl", "");
                                 xDocTemp.Load(GetDecompressionPath(fileName));
                                 xNl = xDocTemp.SelectNodes("/*[local-name()='pivotTableDefinition']/*[local-name()='pivotFields']/*[local-name()='pivotField']", NamespaceManager);
                                 string[] strTempArr = returnStr.Split('|');
@@ -153,9 +153,9 @@ namespace SOLSARIA.MyOpenXML
                 xNl = xDocTemp.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
-                        string tempStr = xNl[m].SelectSingleNode("Target").Value.Replace("/xl", "");
+                        string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("/xl", "");
                         xDocTemp.Load(GetDecompressionPath(tempStr));
                         // If the root has no r-id attribute, this dereferences null and the method
                         // returns "ERROR".
@@ -215,9 +215,9 @@ namespace SOLSARIA.MyOpenXML
                 xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
-                        string tempStr2 = xNl[m].SelectSingleNode("Target").Value;
+                        string tempStr2 = xNl[m].SelectSingleNode("@Target").Value;
                         fileName = tempStr2.Substring(0, tempStr2.LastIndexOf("/") + 1);
                         fileName = fileName + "_rels/" + tempStr2.Substring(tempStr2.LastIndexOf("/"), tempStr2.Length - tempStr2.LastIndexOf("/")) + ".rels";
                         // The cache target is used without removing "/xl" first, so the removal
@@ -227,9 +227,9 @@ namespace SOLSARIA.MyOpenXML
                         xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                         for (int i = 0; i < xNl.Count; i++)
                         {
-                            if (xNl[i].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
+                            if (xNl[i].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
                             {
-                                string tempStr1 = xNl[i].SelectSingleNode("Target").Value;
+                                string tempStr1 = xNl[i].SelectSingleNode("@Target").Value;
                                 fileName = tempStr1.Replace("../xl", "");
                                 xDoc.Load(GetDecompressionPath(fileName));
                                 xNl = xDoc.SelectNodes("/*[local-name()='pivotTableDefinition']/*[local-name()='rowFields']/*[local-name()='field']", NamespaceManager);
@@ -272,9 +272,9 @@ namespace SOLSARIA.MyOpenXML
                 xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
-                        string tempStr = xNl[m].SelectSingleNode("Target").Value.Replace("../xl", "");
+                        string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
                         xDoc.Load(GetDecompressionPath(tempStr));
                         xNl = xDoc.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='cacheFields']",NamespaceManager);
                         // A path starting with "/" is evaluated from the document root even when
@@ -302,9 +302,9 @@ namespace SOLSARIA.MyOpenXML
                         xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                         for (int j = 0; j < xNl.Count; j++)
                         {
-                            if (xNl[j].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
+                            if (xNl[j].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable")
                             {
-                                fileName = xNl[j].SelectSingleNode("Target").Value.Replace("../xl", "");
+                                fileName = xNl[j].SelectSingleNode("@Target").Value.Replace("../xl", "");
                                 xDoc.Load(GetDecompressionPath(fileName));
                                 xNl = xDoc.SelectNodes("/*[local-name()='pivotTableDefinition']/*[local-name()='rowItems']", NamespaceManager);
                                 xNl = xNl[0].SelectNodes("/*[local-name()='i']/*[local-name()='x']",NamespaceManager);
@@ -371,9 +371,9 @@ namespace SOLSARIA.MyOpenXML
                 xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
-                        string tempStr = xNl[m].SelectSingleNode("Target").Value.Replace("../xl", "");
+                        string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
                         xDoc.Load(GetDecompressionPath(tempStr));
                         xNl = xDoc.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='colItems']/*[local-name()='i']",NamespaceManager);
                         foreach (XmlNode xn in xNl)
@@ -420,9 +420,9 @@ namespace SOLSARIA.MyOpenXML
                 xNl = xDoc.SelectNodes("/*[local-name()='Relationships']/*[local-name()='Relationship']", NamespaceManager);
                 for (int m = 0; m < xNl.Count; m++)
                 {
-                    if (xNl[m].SelectSingleNode("Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
+                    if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
-                        string tempStr = xNl[m].SelectSingleNode("Target").Value.Replace("../xl", "");
+                        string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
                         xDoc.Load(GetDecompressionPath(tempStr));
                         // If the attribute is absent, this dereferences null and the method
                         // returns "ERROR".
@@ -440,17 +440,17 @@ namespace SOLSARIA.MyOpenXML
         }
 
         /// <summary>
-        /// Resolves a part path against the "Decompression" folder under ExcelBasePath. It refuses
+        /// Resolves a part path against the package's "xl" folder under ExcelBasePath. It refuses
         /// any result that lands outside that folder.
         /// </summary>
         private static string GetDecompressionPath(string relativePath)
         {
             // Both paths go through GetFullPath so that "..", "." and separator forms are resolved
             // before they are compared.
-            string basePath = Path.GetFullPath(ExcelBasePath + "\\Decompression\\");
-            string fullPath = Path.GetFullPath(ExcelBasePath + "\\Decompression\\" + relativePath);
+            string basePath = Path.GetFullPath(ExcelBasePath + "\\xl\\");
+            string fullPath = Path.GetFullPath(ExcelBasePath + "\\xl\\" + relativePath);
             // The comparison ignores case. The base path keeps its trailing separator, so a
-            // sibling folder whose name merely starts with "Decompression" fails the check.
+            // sibling folder whose name merely starts with "xl" fails the check.
             if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
                 // The exception reaches the callers' catch blocks, which turn it into "ERROR".

@@ -16,7 +16,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 String F_p = nowTarget.Substring(0,nowTarget.LastIndexOf("/")+1);
                 F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                 XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                 for (int i = 0; i < xNodes.Count; i++)
                 {
@@ -24,7 +24,7 @@ namespace SOLSARIA.MyOpenXML
                     if (xNodes[i].SelectSingleNode("@Type").Value == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
                         String Target = xNodes[i].SelectSingleNode("@Target").Value.Replace("../", "");
-                        xDoc.Load(ExcelBasePath + @"/" + Target);
+                        xDoc.Load(ExcelBasePath + @"/xl/" + Target);
                         returnString = returnString +xDoc.SelectSingleNode("/rgaw:pivotCacheDefinition/rgaw:cacheSource/rgaw:worksheetSource/@sheet", NamespaceManager).Value + ",";
                     }
                 }
@@ -46,7 +46,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 String F_p = nowTarget.Substring(0, nowTarget.LastIndexOf("/") + 1);
                 F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                 XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                 for (int i = 0; i < xNodes.Count; i++)
                 {
@@ -58,14 +58,14 @@ namespace SOLSARIA.MyOpenXML
                         F_p = Target.Substring(0, Target.LastIndexOf("/") + 1);
                         F_p = F_p + "_rels/" + Target.Substring(Target.LastIndexOf("/"), Target.Length - Target.LastIndexOf("/")) + ".rels";
                         F_p=F_p.Replace("../","");
-                        xDoc.Load(ExcelBasePath + @"/" + F_p);//chart
+                        xDoc.Load(ExcelBasePath + @"/xl/" + F_p);//chart
                         xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                         for (int j = 0; j < xNodes.Count; j++)
                         {
                             if (xNodes[j].SelectSingleNode("@Type").Value == @"http://schemas.microsoft.com/office/2011/relationships/chartStyle")
                             {
                                 F_p = xNodes[j].SelectSingleNode("@Target").Value.Replace("../", "");
-                                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
 
                                 returnString = xDoc.SelectSingleNode("/c14:style/@id", NamespaceManager).Value;
 
@@ -105,7 +105,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     String F_p = nowTarget.Substring(0, nowTarget.LastIndexOf("/") + 1);
                     F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                    xDoc.Load(ExcelBasePath + @"/" + F_p);
+                    xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                     XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                     for (int i = 0; i < xNodes.Count; i++)
                     {
@@ -117,14 +117,14 @@ namespace SOLSARIA.MyOpenXML
                             F_p = Target.Substring(0, Target.LastIndexOf("/") + 1);
                             F_p = F_p + "_rels/" + Target.Substring(Target.LastIndexOf("/"), Target.Length - Target.LastIndexOf("/")) + ".rels";
                             F_p = F_p.Replace("../", "");
-                            xDoc.Load(ExcelBasePath + @"/" + F_p);//chart
+                            xDoc.Load(ExcelBasePath + @"/xl/" + F_p);//chart
                             xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                             for (int j = 0; j < xNodes.Count; j++)
                             {
                                 if (xNodes[j].SelectSingleNode("@Type").Value == @"http://schemas.microsoft.com/office/2011/relationships/chartStyle")
                                 {
                                     F_p = xNodes[j].SelectSingleNode("@Target").Value.Replace("../", "");
-                                    xDoc.Load(ExcelBasePath + @"/" + F_p);
+                                    xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                                     xNodes = xDoc.SelectNodes("/c14:style/c14:axisNames", NamespaceManager);
                                     xNodes = xNodes[0].SelectNodes("*", NamespaceManager);
                                     foreach (XmlNode xn in xNodes)
@@ -164,7 +164,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 String F_p = nowTarget.Substring(0, nowTarget.LastIndexOf("/") + 1);
                 F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                 XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                 for (int i = 0; i < xNodes.Count; i++)
                 {
@@ -176,14 +176,14 @@ namespace SOLSARIA.MyOpenXML
                         F_p = Target.Substring(0, Target.LastIndexOf("/") + 1);
                         F_p = F_p + "_rels/" + Target.Substring(Target.LastIndexOf("/"), Target.Length - Target.LastIndexOf("/")) + ".rels";
                         F_p = F_p.Replace("../", "");
-                        xDoc.Load(ExcelBasePath + @"/" + F_p);//chart
+                        xDoc.Load(ExcelBasePath + @"/xl/" + F_p);//chart
                         xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                         for (int j = 0; j < xNodes.Count; j++)
                         {
                             if (xNodes[j].SelectSingleNode("@Type").Value == @"http://schemas.microsoft.com/office/2011/relationships/chartStyle")
                             {
                                 F_p = xNodes[j].SelectSingleNode("@Target").Value.Replace("../", "");
-                                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                                 if (flag == 0)
                                 {
                                     xNodes = xDoc.SelectNodes("/c14:style/c14:chartColorStyle", NamespaceManager);
@@ -232,7 +232,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 String F_p = nowTarget.Substring(0, nowTarget.LastIndexOf("/") + 1);
                 F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                 XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                 for (int i = 0; i < xNodes.Count; i++)
                 {
@@ -244,14 +244,14 @@ namespace SOLSARIA.MyOpenXML
                         F_p = Target.Substring(0, Target.LastIndexOf("/") + 1);
                         F_p = F_p + "_rels/" + Target.Substring(Target.LastIndexOf("/"), Target.Length - Target.LastIndexOf("/")) + ".rels";
                         F_p = F_p.Replace("../", "");
-                        xDoc.Load(ExcelBasePath + @"/" + F_p);//chart
+                        xDoc.Load(ExcelBasePath + @"/xl/" + F_p);//chart
                         xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                         for (int j = 0; j < xNodes.Count; j++)
                         {
                             if (xNodes[j].SelectSingleNode("@Type").Value == @"http://schemas.microsoft.com/office/2011/relationships/chartStyle")
                             {
                                 F_p = xNodes[j].SelectSingleNode("@Target").Value.Replace("../", "");
-                                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                                 returnString = returnString + xDoc.SelectSingleNode("/rgaw:chartSpace/rgaw:chart/rgaw:legend/rgaw:legendPos/@val", NamespaceManager).Value;
                                 returnString = returnString + xDoc.SelectSingleNode("/rgaw:chartSpace/rgaw:chart/rgaw:legend/rgaw:overlay/@val", NamespaceManager).Value;
                                 break;
@@ -283,7 +283,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 String F_p = nowTarget.Substring(0, nowTarget.LastIndexOf("/") + 1);
                 F_p = F_p + "_rels/" + nowTarget.Substring(nowTarget.LastIndexOf("/"), nowTarget.Length - nowTarget.LastIndexOf("/")) + ".rels";
-                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                 XmlNodeList xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                 for (int i = 0; i < xNodes.Count; i++)
                 {
@@ -295,14 +295,14 @@ namespace SOLSARIA.MyOpenXML
                         F_p = Target.Substring(0, Target.LastIndexOf("/") + 1);
                         F_p = F_p + "_rels/" + Target.Substring(Target.LastIndexOf("/"), Target.Length - Target.LastIndexOf("/")) + ".rels";
                         F_p = F_p.Replace("../", "");
-                        xDoc.Load(ExcelBasePath + @"/" + F_p);//chart
+                        xDoc.Load(ExcelBasePath + @"/xl/" + F_p);//chart
                         xNodes = xDoc.SelectNodes("/rgaw:Relationships/rgaw:Relationship", NamespaceManager);
                         for (int j = 0; j < xNodes.Count; j++)
                         {
                             if (xNodes[j].SelectSingleNode("@Type").Value == @"http://schemas.microsoft.com/office/2011/relationships/chartStyle")
                             {
                                 F_p = xNodes[j].SelectSingleNode("@Target").Value.Replace("../", "");
-                                xDoc.Load(ExcelBasePath + @"/" + F_p);
+                                xDoc.Load(ExcelBasePath + @"/xl/" + F_p);
                                 xNodes = xDoc.SelectNodes("/c14:style/*", NamespaceManager);
                                 foreach (XmlNode xn in xNodes)
                                 {

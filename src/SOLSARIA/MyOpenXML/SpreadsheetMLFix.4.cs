@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 
 namespace SOLSARIA.MyOpenXML
 {
@@ -409,6 +411,57 @@ namespace SOLSARIA.MyOpenXML
             }
             // Reached when no examined cell matched, or when no cell could be read.
             return false;
+        }
+        #endregion
+        #region 中位数与平均值
+        /// <summary>
+        /// The median of the numbers in range (e.g. "D4:D83"), as GetCellText reads its cells;
+        /// cells that hold no number are skipped, and a range with none gives "NaN".
+        /// </summary>
+        public static string GetMedian(string range)
+        {
+            List<double> values = GetRangeNumbers(range);
+            values.Sort();
+            int n = values.Count;
+            if (n == 0)
+                return double.NaN.ToString();
+            return (n % 2 == 1 ? values[n / 2] : (values[n / 2 - 1] + values[n / 2]) / 2).ToString();
+        }
+
+        /// <summary>
+        /// The average of the numbers in both ranges together, as GetCellText reads their cells.
+        /// </summary>
+        public static string GetAvg(string range1, string range2)
+        {
+            List<double> values = GetRangeNumbers(range1);
+            values.AddRange(GetRangeNumbers(range2));
+            double sum = 0;
+            foreach (double v in values)
+                sum += v;
+            return (sum / values.Count).ToString();
+        }
+
+        private static List<double> GetRangeNumbers(string range)
+        {
+            List<double> values = new List<double>();
+            string[] ends = range.Split(':');
+            string col1 = ends[0].TrimEnd("0123456789".ToCharArray()), col2 = ends[1].TrimEnd("0123456789".ToCharArray());
+            int c1 = 0, c2 = 0;
+            foreach (char ch in col1) c1 = c1 * 26 + ch - 'A' + 1;
+            foreach (char ch in col2) c2 = c2 * 26 + ch - 'A' + 1;
+            for (int c = c1; c <= c2; c++)
+            {
+                string col = "";
+                for (int k = c; k > 0; k = (k - 1) / 26)
+                    col = (char)('A' + (k - 1) % 26) + col;
+                for (int r = int.Parse(ends[0].Substring(col1.Length)); r <= int.Parse(ends[1].Substring(col2.Length)); r++)
+                {
+                    double v;
+                    if (double.TryParse(GetCellText(col + r), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+                        values.Add(v);
+                }
+            }
+            return values;
         }
         #endregion
     }

@@ -28,9 +28,8 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                // The target path has every "/" removed before being joined under the "xl\"
-                // folder, so a target with a subfolder is read as a flat file name.
-                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
+                // The target is relative to the package's "xl" folder.
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget); //分表内容
 
                 list_Answer[0].result = (GetCellText("A2") == "文本" ? 1 : 2);
                 list_Answer[1].result = (GetCellText("A17") == "文本" ? 1 : 2);
@@ -125,7 +124,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace(@"/", "")); //分表内容
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget); //分表内容
                 list_Answer[32].result = (GetSheetLabelColor() == "#C6E0B4" ? 1 : 2);
                 list_Answer[33].result = (GetPivotTableRowFields() == "行标签" ? 1 : 2);
                 list_Answer[34].result = (GetPivotTableFields(1) == "冰箱" ? 1 : 2);

@@ -29,7 +29,7 @@ namespace SOLSARIA.MyOpenXML
             if (nowTarget.Length>0)
             {
                 //加载整个Sheet
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //题目序号2，A1单元格：标签颜色 -> 颜色：标准色 -> 红色
                 list_Answer[0].result = GetSheetLabelColor() == "FFFF0000" ? 1 : 2;
                 //题目序号3，“取消组合”
@@ -105,7 +105,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // The '/' separators of the workbook target are changed to '\' before joining them
                 // to the base path.
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 // This reads D43 again, this time from the partstudenthardlearn sheet, because
                 // xDoc now holds that sheet.
                 list_Answer[19].result = GetCellText("D43") == "课外阅读文学作品，增加阅读量，提高鉴赏能力。" ? 1 : 2;
@@ -135,7 +135,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-105-列宽
                 list_Answer[31].result = 1;
                 for (char c = 'A'; c <= 'H'; c++)
@@ -219,7 +219,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-140-列宽
                 list_Answer[33].result = 1;
                 for (char c = 'A'; c <= 'H'; c++)
@@ -298,7 +298,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-175-列宽
                 list_Answer[35].result = 1;
                 for (char c = 'A'; c <= 'H'; c++)
@@ -365,7 +365,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
 
                 //判断基本信息-210-列宽
                 list_Answer[37].result = 1;
@@ -425,7 +425,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-220-D20
                 list_Answer[51].result = GetCellText("C44") == "课堂落实情况差，课堂教学重难点不突出，设计的教学环节不能有效达成教学目标。" ? 1 : 2;
                 //判断基本信息-225-D21
@@ -449,7 +449,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-245-D17
                 list_Answer[55].result = GetCellText("C48") == "拆分考点，进行深入的专项训练。" ? 1 : 2;
                 //判断基本信息-250-D18
@@ -473,7 +473,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"\" + nowTarget.Replace("/", "\\"));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("/", "\\"));
                 //判断基本信息-270-A3
                 list_Answer[59].result = GetCellText("A3") == "姓名 " ? 1 : 2;
                 //判断基本信息-275-A4

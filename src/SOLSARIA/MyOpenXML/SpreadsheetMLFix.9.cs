@@ -33,7 +33,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // The target is relative to the xl folder. Removing "../" means a target such as
                 // "../worksheets/sheet1.xml" loads xl\worksheets\sheet1.xml.
-                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace("../", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("../", ""));
                 list_Answer[0].result = GetSheetLabelColor() == "005fb6c2" ? 1 : 2;
 
                 // Passes only when A1 has style s_12 and IsMergeCell returns "A1" for it.
@@ -145,7 +145,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace("../", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("../", ""));
                 list_Answer[29].result = GetSheetLabelColor() == "00af91b5" ? 1 : 2;
                 // The expected value is the literal formula text, including the leading "=" and
                 // the escaped quotes.
@@ -175,7 +175,7 @@ namespace SOLSARIA.MyOpenXML
             }
             if (nowTarget.Length > 0)
             {
-                xDoc.Load(Common.xmlBasePath + @"xl\" + nowTarget.Replace("../", ""));
+                xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace("../", ""));
 
                 list_Answer[0].result = 1;
                 // Rows 4 to 12 in columns B, F and E each need a mode-0 style containing s_6. Each

@@ -30,6 +30,7 @@ namespace SOLSARIA.MyOpenXML
         {
 
             l_Result.Clear();
+            nowTarget = "";
             score = 0.0;
             l_workbook.Clear();
             l_sharedstring.Clear();
@@ -51,6 +52,16 @@ namespace SOLSARIA.MyOpenXML
             NamespaceManager.AddNamespace("pkg", "http://schemas.openxmlformats.org/package/2006/relationships");
             NamespaceManager.AddNamespace("xr", "http://schemas.microsoft.com/office/spreadsheetml/2014/revision");
             NamespaceManager.AddNamespace("x14", "http://schemas.microsoft.com/office/spreadsheetml/2009/9/main");
+            NamespaceManager.AddNamespace("default", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            NamespaceManager.AddNamespace("ms", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            NamespaceManager.AddNamespace("rgaw", "http://schemas.openxmlformats.org/package/2006/relationships");
+            NamespaceManager.AddNamespace("rel", "http://schemas.openxmlformats.org/package/2006/relationships");
+            NamespaceManager.AddNamespace("c", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            NamespaceManager.AddNamespace("x", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            NamespaceManager.AddNamespace("c14", "http://schemas.microsoft.com/office/drawing/2007/8/2/chart");
+            NamespaceManager.AddNamespace("cs", "http://schemas.microsoft.com/office/drawing/2012/chartStyle");
+            NamespaceManager.AddNamespace("cdr", "http://schemas.openxmlformats.org/drawingml/2006/chartDrawing");
+            NamespaceManager.AddNamespace("xm", "http://schemas.microsoft.com/office/excel/2006/main");
 
             xdStyle.Load(Common.xmlBasePath + "/xl/styles.xml");
             xnmStyle.AddNamespace("s", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
@@ -86,9 +97,9 @@ namespace SOLSARIA.MyOpenXML
             for (int i = 0; i < myList.Count; i++)
             {
                 FC = new FileCollection();
-                FC.rId = myList[i].SelectSingleNode("@r:id").Value;
-                FC.Target = myList[i].SelectSingleNode("@r:id").Value;
-                FC.fileType = myList[i].SelectSingleNode("@Type").Value;
+                FC.rId = myList[i].SelectSingleNode("@r:id", NamespaceManager).Value;
+                FC.name = myList[i].SelectSingleNode("@name").Value;
+                FC.sheetID = myList[i].SelectSingleNode("@sheetId").Value;
                 l_workbook.Add(FC);
             }
             string fileName2 = Common.xmlBasePath + "/xl/_rels/workbook.xml.rels";
@@ -103,8 +114,8 @@ namespace SOLSARIA.MyOpenXML
                 {
                     if (l_workbook[j].rId == myList[i].SelectSingleNode("@Id", NamespaceManager).Value)
                     {
-                        l_workbook[j].name = myList[i].SelectSingleNode("@Target").Value.Trim();
-                        l_workbook[j].sheetID = myList[i].SelectSingleNode("@Type").Value;
+                        l_workbook[j].Target = myList[i].SelectSingleNode("@Target").Value.Trim();
+                        l_workbook[j].fileType = myList[i].SelectSingleNode("@Type").Value;
                         break;
                     }
                 }

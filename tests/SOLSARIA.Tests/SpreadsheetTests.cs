@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SOLSARIA.MyOpenXML;
+using Xunit;
+
+namespace SOLSARIA.Tests
+{
+    public class SpreadsheetTests
+    {
+        private const string Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+        private const string Rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+        private const string Pkg = "http://schemas.openxmlformats.org/package/2006/relationships";
+
+        /// <summary>A workbook whose sheet i is named names[i] and has body bodies[i] after its empty sheetData.</summary>
+        private static string Workbook(string file, string[] names, string[] bodies, params string[] moreParts)
+        {
+            string sheets = "", rels = "";
+            var parts = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < names.Length; i++)
+            {
+                sheets += "<sheet name=\"" + names[i] + "\" sheetId=\"" + (i + 7) + "\" r:id=\"rId" + (i + 1) + "\"/>";
+                rels += "<Relationship Id=\"rId" + (i + 1) + "\" Type=\"" + Rel + "/worksheet\" Target=\"worksheets/sheet" + (i + 1) + ".xml\"/>";
+                parts.Add("xl/worksheets/sheet" + (i + 1) + ".xml");
+                parts.Add("<worksheet xmlns=\"" + Main + "\"><sheetData/>" + bodies[i] + "</worksheet>");
+            }
+            parts.AddRange(new[] {
+                "xl/workbook.xml", "<workbook xmlns=\"" + Main + "\" xmlns:r=\"" + Rel + "\"><sheets>" + sheets + "</sheets></workbook>",
+                "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + Pkg + "\">" + rels + "</Relationships>",
+                "xl/styles.xml", "<styleSheet xmlns=\"" + Main + "\"/>" });
+            parts.AddRange(moreParts);
+            return AnswerDb.Package(Path.Combine(Application.StartupPath, file), parts.ToArray());
+        }
+
+        [Fact]
+        public void JudgeGradesAWorkbookWithSet2()
+        {
+            // Set 2: item 10 needs a sheet named "统计数据", item 14 its sheetProtection, item 15 a sheet "sheet2".
+            string file = Workbook("set2.xlsx", new[] { "统计数据" }, new[] { "<sheetProtection sheet=\"1\"/>" });
+            AnswerDb.Seed(2, 0, 17);
+
+            var answers = Common.Judge(file, 0, 2);
+
+            Assert.Equal(17, answers.Count);
+            Assert.Equal(1, answers[10].result);
+            Assert.Equal(1, answers[14].result);
+            Assert.Equal(2, answers[15].result);
+        }
+
+        [Fact]
+        public void JudgeLeavesAnUnknownSetAsSeededAndReportsTooFewRows()
+        {
+            string file = Workbook("rules.xlsx", new[] { "统计数据" }, new[] { "" });
+
+            AnswerDb.Seed(99, 0, 3);
+            var unknown = Common.Judge(file, 0, 99);
+            Assert.Equal(new[] { 0, 0, 0 }, unknown.Select(a => a.result));
+
+            AnswerDb.Seed(2, 0, 12);
+            var tooFew = Common.Judge(file, 0, 2);
+            Assert.Equal(13, tooFew.Count);
+            Assert.Equal(1, tooFew[10].result);
+            Assert.Equal(3, tooFew[12].result);
+        }
+
+        [Fact]
+        public void WorkbookHelpersReadSheetsHeadersAndPivotCaches()
+        {
+            string file = Workbook("helpers.xlsx", new[] { "数据", "ChartSheet" },
+                new[] { "<headerFooter><oddHeader>&amp;CHeaderText</oddHeader></headerFooter>", "" },
+                "xl/worksheets/_rels/sheet1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"" + Rel + "/pivotCacheDefinition\" Target=\"/xl/pivotCache/pivotCacheDefinition1.xml\"/></Relationships>",
+                "xl/pivotCache/pivotCacheDefinition1.xml", "<pivotCacheDefinition xmlns=\"" + Main + "\"><cacheFields><cacheField name=\"季度\"><sharedItems><s v=\"一季度\"/><s v=\"二季度\"/></sharedItems></cacheField></cacheFields></pivotCacheDefinition>");
+
+            new SpreadsheetMLFix(file);
+
+            Assert.Equal("", SpreadsheetMLFix.nowTarget);
+            var sheet = SpreadsheetMLFix.l_workbook[1];
+            Assert.Equal(new[] { "ChartSheet", "worksheets/sheet2.xml", "8", Rel + "/worksheet" }, new[] { sheet.name, sheet.Target, sheet.sheetID, sheet.fileType });
+
+            SpreadsheetMLFix.nowTarget = SpreadsheetMLFix.l_workbook[0].Target;
+            Assert.True(SpreadsheetMLFix.headerFooter(0, "HeaderText"));
+            Assert.False(SpreadsheetMLFix.headerFooter(1, "HeaderText"));
+            Assert.Equal("一季度\n二季度\n", SpreadsheetMLFix.GetPivotTableFields(2));
+        }
+    }
+}

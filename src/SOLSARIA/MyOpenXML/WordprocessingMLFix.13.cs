@@ -22,7 +22,7 @@ namespace SOLSARIA.MyOpenXML
 
             //打开文件，并且把内容放入xDoc
 
-            xDoc.Load(WordBasePath + "/document.xml");     //加载document.xml到内存中
+            xDoc.Load(WordBasePath + "/word/document.xml");     //加载document.xml到内存中
             // GetStyleNames is given the XPath of every pStyle in the body, not of one paragraph.
             // IndexOf("1") also matches any style id that merely contains that digit, so "11"
             // passes item 0 as well.
@@ -124,7 +124,7 @@ namespace SOLSARIA.MyOpenXML
             // document.xml is loaded again because the SmartArt and customUI checks above may have
             // left other content in the shared xDoc. The checks that follow read the main
             // document.
-            xDoc.Load(WordBasePath + "/document.xml");     //加载document.xml到内存中
+            xDoc.Load(WordBasePath + "/word/document.xml");     //加载document.xml到内存中
             list_Answer[34].result = GetRunAttribute("/w:document/w:body/w:p/w:r").IndexOf("<w:t>2008</w:t>") >= 0 ? 1 : 2;
             // Items 34 and 35 share one check. A run whose text is exactly "2008" decides both.
             list_Answer[35].result = list_Answer[34].result;
@@ -335,8 +335,8 @@ namespace SOLSARIA.MyOpenXML
                     switch (flag)
                     {
                         case 0:  //获取页面大小
-                            // Values are in twentieths of a point, joined as "width,height".
-                            strRet = pagePgSz.SelectSingleNode("@w:w", NamespaceManager).Value + "," + pagePgSz.SelectSingleNode("@w:h", NamespaceManager).Value;
+                            // Values are in twentieths of a point, joined as "width|height".
+                            strRet = pagePgSz.SelectSingleNode("@w:w", NamespaceManager).Value + "|" + pagePgSz.SelectSingleNode("@w:h", NamespaceManager).Value;
                             break;
                         case 1:
                             strRet = pagePgSz.SelectSingleNode("@w:w", NamespaceManager).Value;      //获取width属性名的值
@@ -387,7 +387,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // The result is ordered top, left, bottom, right, gutter. If any one attribute
                     // is missing, the whole string becomes "" rather than a partial list.
-                    strRet = pagePgSz.SelectSingleNode("@w:top", NamespaceManager).Value + "," + pagePgSz.SelectSingleNode("@w:left", NamespaceManager).Value + "," + pagePgSz.SelectSingleNode("@w:bottom", NamespaceManager).Value + "," + pagePgSz.SelectSingleNode("@w:right", NamespaceManager).Value + "," + pagePgSz.SelectSingleNode("@w:gutter", NamespaceManager).Value;
+                    strRet = pagePgSz.SelectSingleNode("@w:top", NamespaceManager).Value + "|" + pagePgSz.SelectSingleNode("@w:left", NamespaceManager).Value + "|" + pagePgSz.SelectSingleNode("@w:bottom", NamespaceManager).Value + "|" + pagePgSz.SelectSingleNode("@w:right", NamespaceManager).Value + "|" + pagePgSz.SelectSingleNode("@w:gutter", NamespaceManager).Value;
                 }
             }
             catch

@@ -137,7 +137,7 @@ namespace SOLSARIA.MyOpenXML
                     XmlDocument xDocument = new XmlDocument();
                     // Load throws if the file is missing. Nothing here catches it, so the
                     // exception reaches the caller.
-                    xDocument.Load(Common.xmlBasePath + "word\\" + l_FileCollection[i].Target);
+                    xDocument.Load(WordBasePath + "word\\" + l_FileCollection[i].Target);
                     XmlNodeList paralist = xDocument.SelectNodes("//dgm:pt", NamespaceManager);
 
                     foreach (XmlNode runitem in paralist)
@@ -336,7 +336,7 @@ namespace SOLSARIA.MyOpenXML
                 }
                 else
                 {
-                    tablelist = tablelist[tableIndex].SelectNodes("//w:tr", NamespaceManager);
+                    tablelist = tablelist[tableIndex].SelectNodes(".//w:tr", NamespaceManager);
                     switch (flag)
                     {
                         case 1:
@@ -390,8 +390,8 @@ namespace SOLSARIA.MyOpenXML
                             returnvalue = tablelist[colIndex].SelectSingleNode("//w:hRule", NamespaceManager).Value;
                             break;
                         case 0:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:r//w:t", NamespaceManager).InnerText;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:r//w:t", NamespaceManager).InnerText;
                             break;
                         case 2:
                             try

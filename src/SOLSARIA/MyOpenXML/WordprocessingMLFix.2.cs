@@ -25,9 +25,9 @@ namespace SOLSARIA.MyOpenXML
 
                 str = GetPageSizeOrOrient(0);
                 string[] stResult = str.Split('|');
-                // Split expects at least two '|' parts, for example "22|L", which is size then
-                // orientation. A shorter string throws, and the empty catch leaves every later
-                // item in this block unset.
+                // Split expects the two '|' parts "width|height". A page without w:pgSz gives
+                // "", which throws here, and the empty catch leaves every later item in this
+                // block unset.
                 list_Answer[0].result = stResult[1] == "L" ? 1 : 2;
                 list_Answer[1].result = stResult[0] == "22" ? 1 : 2;
 
@@ -47,9 +47,9 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[12].result = GetParagraphFormat(1, 2) == "center" && GetParagraphFormat(1, 3) == "240" && GetParagraphFormat(1, 4) == "240" ? 1 : 2;
                 try
                 {
-                    // SelectSingleNode returns null when the body has no field code, so .Value
-                    // throws and the catch records the item as failed.
-                    list_Answer[13].result = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).Value == "PAGE \\* MERGEFORMAT" ? 1 : 2;
+                    // SelectSingleNode returns null when the body has no field code, so
+                    // .InnerText throws and the catch records the item as failed.
+                    list_Answer[13].result = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).InnerText == "PAGE \\* MERGEFORMAT" ? 1 : 2;
                 }
                 catch
                 {
@@ -66,10 +66,10 @@ namespace SOLSARIA.MyOpenXML
                 {
                     if (l_FileCollection[i].fileType == "header")
                     {
-                        xDoc.Load(Common.xmlBasePath + "word/" + l_FileCollection[i].Target);
+                        xDoc.Load(WordBasePath + "word/" + l_FileCollection[i].Target);
                         // A header without w:instrText throws here. The outer empty catch then
                         // skips item 14, and the loop never clears str.
-                        str = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).Value;
+                        str = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).InnerText;
 
                         if (str.IndexOf("PAGE \\* MERGEFORMAT") >= 0)
                         {
@@ -99,8 +99,8 @@ namespace SOLSARIA.MyOpenXML
             Common fixCommon = new Common(wordFileName, Application.StartupPath);
             if (!Common.bExtactFile)
                 return;
-            WordBasePath = Common.xmlBasePath;
-            GetFileCollection(Common.xmlBasePath + "word/_rels/document.xml.rels");
+            WordBasePath = Common.xmlBasePath + "\\";
+            GetFileCollection(WordBasePath + "word/_rels/document.xml.rels");
 
 
             try
@@ -124,7 +124,7 @@ namespace SOLSARIA.MyOpenXML
 
             try
             {
-                list_Answer[17].result = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).Value == "PAGE \\* MERGEFORMAT" ? 1 : 2;
+                list_Answer[17].result = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).InnerText == "PAGE \\* MERGEFORMAT" ? 1 : 2;
             }
             catch
             {

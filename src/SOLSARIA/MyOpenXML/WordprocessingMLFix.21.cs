@@ -38,7 +38,7 @@ namespace SOLSARIA.MyOpenXML
                                         // so after the first reference is checked, the outer
                                         // paragraph list still comes from the old document while
                                         // xDoc holds footnotes.
-                                        xDoc.Load(WordBasePath + @"\" + collection.Target);
+                                        xDoc.Load(WordBasePath + @"\word\" + collection.Target);
                                         XmlNodeList footNodes = xDoc.SelectNodes("//w:footnote", NamespaceManager);
                                         foreach (XmlNode footNode in footNodes)
                                         {
@@ -118,7 +118,7 @@ namespace SOLSARIA.MyOpenXML
                             // On success, xDoc is left holding the chart part, which GetChartText,
                             // GetChartValue and JudgeChartStyle then read. If no chart matches,
                             // xDoc stays on document.xml.
-                            xDoc.Load(WordBasePath + @"\" + fileName);
+                            xDoc.Load(WordBasePath + @"\word\" + fileName);
                             flag = true;
                             break;
                         }
@@ -149,7 +149,7 @@ namespace SOLSARIA.MyOpenXML
                         if (l_FileCollection[i].rId == rId)
                         {
                             fileName = l_FileCollection[i].Target;
-                            xDoc.Load(WordBasePath + @"\" + fileName);
+                            xDoc.Load(WordBasePath + @"\word\" + fileName);
                             // The title text is the first a:t under c:title, so a title split over
                             // several runs yields only its first piece.
                             fileName = xDoc.SelectSingleNode(@"c:chartSpace/c:chart/c:title//a:t", NamespaceManager).InnerText;
@@ -361,7 +361,7 @@ namespace SOLSARIA.MyOpenXML
                     // a:theme/@name.
                     if (collection.fileType == "theme")
                     {
-                        xDoc.Load(WordBasePath + @"\" + collection.Target);
+                        xDoc.Load(WordBasePath + @"\word\" + collection.Target);
                     }
                     result = xDoc.SelectSingleNode(@"a:theme/@name", NamespaceManager).Value;
                     break;

@@ -527,7 +527,7 @@ namespace SOLSARIA.MyOpenXML
                         XmlNodeList l = node.SelectNodes("./*", NamespaceManager);
                         for (int i = 0; i < l.Count; i++)
                         {
-                            if (l[i].SelectSingleNode("w:pPr/w:sectPr", NamespaceManager) != null)
+                            if (l[i].SelectSingleNode("w:sectPr", NamespaceManager) != null)
                             {
                                 res++;
                             }
@@ -644,7 +644,7 @@ namespace SOLSARIA.MyOpenXML
                         // DTDs while loading.
                         doc.XmlResolver = null;
                         // Targets are resolved relative to WordBasePath with a Windows separator.
-                        doc.Load(WordBasePath + "\\" + collection.Target);
+                        doc.Load(WordBasePath + "\\word\\" + collection.Target);
                         // Text and markup are joined with ";". Since the text itself may contain
                         // ";", callers cannot split on it reliably.
                         res = doc.InnerText + ";" + doc.InnerXml;
@@ -680,7 +680,7 @@ namespace SOLSARIA.MyOpenXML
                         XmlDocument doc = new XmlDocument();
                         // Same as the header loader, so external resolution is off.
                         doc.XmlResolver = null;
-                        doc.Load(WordBasePath + "\\" + collection.Target);
+                        doc.Load(WordBasePath + "\\word\\" + collection.Target);
                         res = doc.InnerText + ";" + doc.InnerXml;
                         break;
                     }

@@ -41,7 +41,7 @@ namespace SOLSARIA.MyOpenXML {
                 return;
             }
 
-            WordBasePath = Common.xmlBasePath;
+            WordBasePath = Common.xmlBasePath + "\\";
 
 
             // The namespaces are added to a static manager every time an instance is built.
@@ -61,6 +61,11 @@ namespace SOLSARIA.MyOpenXML {
             NamespaceManager.AddNamespace("rel", "http://schemas.openxmlformats.org/package/2006/relationships");
             NamespaceManager.AddNamespace("dgm", "http://schemas.openxmlformats.org/drawingml/2006/diagram");
             NamespaceManager.AddNamespace("pic", "http://schemas.openxmlformats.org/drawingml/2006/picture");
+            NamespaceManager.AddNamespace("ep", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
+            NamespaceManager.AddNamespace("c", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            NamespaceManager.AddNamespace("v", "urn:schemas-microsoft-com:vml");
+            NamespaceManager.AddNamespace("wsp", "http://schemas.microsoft.com/office/word/2003/wordml/sp2");
+            NamespaceManager.AddNamespace("xdr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             // The relationships must be loaded before grading, because picture checks map r:id
             // values to targets through l_FileCollection.
             GetFileCollection(Common.xmlBasePath + @"\\word\_rels\document.xml.rels");
@@ -105,7 +110,7 @@ namespace SOLSARIA.MyOpenXML {
                 // attributes throws and stops the load.
                 fc.rId = xnl[i].SelectSingleNode("@Id").Value;
                 fc.Target = xnl[i].SelectSingleNode("@Target").Value;
-                fc.fileType = xnl[i].SelectSingleNode("@Type").Value;
+                fc.fileType = xnl[i].SelectSingleNode("@Type").Value.Substring(xnl[i].SelectSingleNode("@Type").Value.LastIndexOf('/') + 1);
                 l_FileCollection.Add(fc);
             }
         }
@@ -119,7 +124,7 @@ namespace SOLSARIA.MyOpenXML {
             // document.xml is reloaded into the shared xDoc. GetFileCollection used the same
             // instance for the rels file, so every lookup below reads the document body rather
             // than the relationships.
-            xDoc.Load(WordBasePath + @"\document.xml");
+            xDoc.Load(WordBasePath + @"\word\document.xml");
 
             //评分点2.1
             if (GetPageInfoInSection(1, 1).IndexOf("ermato SchoolData Exchange Forma") >= 0)
@@ -339,13 +344,13 @@ namespace SOLSARIA.MyOpenXML {
                     // A relationship is compared only when its id matches the picture's id and its
                     // type is image. Other parts that share the id space, such as charts or
                     // headers, are skipped.
-                    if (l_FileCollection[i].rId == temStr && l_FileCollection[i].fileType == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/image")
+                    if (l_FileCollection[i].rId == temStr && l_FileCollection[i].fileType == "image")
                     {
 
                         // The relationship Target is relative to the word folder, so it is joined
                         // onto WordBasePath to locate the student's image. It is then compared
                         // with the reference image stored in the database.
-                        byte[] tmpData = Common.ReadFileData(WordBasePath + @"\" + l_FileCollection[i].Target);
+                        byte[] tmpData = Common.ReadFileData(WordBasePath + @"\word\" + l_FileCollection[i].Target);
                         byte[] tmpData2 = Common.ReadFileDataFormDB(49, @".jpeg");
                         int isT = 0;
                         // Files of different lengths can never match, so the byte loop only runs

@@ -1,0 +1,105 @@
+using System.IO;
+using System.Windows.Forms;
+using SOLSARIA.MyOpenXML;
+using Xunit;
+
+namespace SOLSARIA.Tests
+{
+    public class WordTests
+    {
+        private const string Ns = "xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
+
+        private static string P(string text, string pPr = "")
+        {
+            return "<w:p><w:pPr>" + pPr + "</w:pPr><w:r><w:t>" + text + "</w:t></w:r></w:p>";
+        }
+
+        /// <summary>Writes a .docx with BODY as its body, the relationships RELS (Id, short type, Target) and the extra parts.</summary>
+        private static string Docx(string name, string body, string[] rels, params string[] parts)
+        {
+            string r = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">";
+            for (int i = 0; i + 2 < rels.Length; i += 3)
+            {
+                r += "<Relationship Id=\"" + rels[i] + "\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/" + rels[i + 1] + "\" Target=\"" + rels[i + 2] + "\"/>";
+            }
+            string[] all = new string[parts.Length + 4];
+            all[0] = "word/document.xml";
+            all[1] = "<w:document " + Ns + "><w:body>" + body + "</w:body></w:document>";
+            all[2] = "word/_rels/document.xml.rels";
+            all[3] = r + "</Relationships>";
+            parts.CopyTo(all, 4);
+            return AnswerDb.Package(Path.Combine(Application.StartupPath, name), all);
+        }
+
+        [Fact]
+        public void WordAnswerIsGraded()
+        {
+            AnswerDb.Seed(17, 1, 14);
+            string file = Docx("word17.docx", P("批阅规则1-33") + P("（2）当偶数页为空白时") + "<w:sectPr/>", new string[0]);
+
+            var answers = Common.Judge(file, 1, 17);
+
+            Assert.Equal(14, answers.Count);
+            Assert.Equal(1, answers[0].result);
+            Assert.Equal(2, answers[1].result);
+        }
+
+        [Fact]
+        public void SetWithoutJudgAndFileThatIsNotAZip()
+        {
+            AnswerDb.Seed(4, 1, 2);
+            string file = Docx("word4.docx", P("text"), new string[0]);
+            Assert.All(Common.Judge(file, 1, 4), a => Assert.Equal(0, a.result));
+
+            // Common.DirectoryDeleted leaves nested folders behind under Mono (DirectoryInfo.ToString
+            // is the full path there), so the part of the last document is cleared here.
+            Directory.Delete(Path.Combine(Application.StartupPath, "SOLSARIATemp"), true);
+            AnswerDb.Seed(17, 1, 14);
+            string notZip = Path.Combine(Application.StartupPath, "notzip.docx");
+            File.WriteAllText(notZip, "not a zip");
+            var answers = Common.Judge(notZip, 1, 17);
+            Assert.Equal(15, answers.Count);
+            Assert.Equal(3, answers[14].result);
+        }
+
+        [Fact]
+        public void Set1ReadsPageSetupFieldAndHeader()
+        {
+            AnswerDb.Seed(1, 1, 23);
+            string field = "<w:p><w:r><w:instrText>PAGE \\* MERGEFORMAT</w:instrText></w:r></w:p>";
+            string file = Docx("word1.docx", field + "<w:sectPr><w:pgSz w:w=\"22\" w:h=\"L\"/><w:pgMar w:top=\"4.5\" w:left=\"2\" w:bottom=\"4.5\" w:right=\"1.5\" w:gutter=\"0\"/></w:sectPr>",
+                new[] { "rId3", "header", "header1.xml" }, "word/header1.xml", "<w:hdr " + Ns + ">" + field + "</w:hdr>");
+
+            var answers = Common.Judge(file, 1, 1);
+
+            Assert.Equal(23, answers.Count);
+            Assert.Equal(1, answers[0].result);
+            Assert.Equal(1, answers[2].result);
+            Assert.Equal(2, answers[5].result);
+            Assert.Equal(1, answers[13].result);
+            Assert.Equal(1, answers[14].result);
+        }
+
+        [Fact]
+        public void HelpersReadPagesTablesAndParts()
+        {
+            string cell = "<w:tc>" + P("a") + "</w:tc><w:tc>" + P("b") + "</w:tc>";
+            string file = Docx("helpers.docx",
+                P("one", "<w:sectPr/>") + "<w:tbl><w:tr>" + cell + "</w:tr><w:tr><w:tc>" + P("c") + "</w:tc><w:tc>" + P("d") + "</w:tc></w:tr></w:tbl>"
+                + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/><w:pgMar w:top=\"1440\" w:left=\"1800\" w:bottom=\"1440\" w:right=\"1800\" w:gutter=\"0\"/></w:sectPr>",
+                new[] { "rId5", "theme", "theme/theme1.xml" },
+                "word/theme/theme1.xml", "<a:theme xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" name=\"Office\"/>",
+                "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"><Pages>3</Pages></Properties>");
+            new WordprocessingMLFix(file);
+
+            Assert.Equal("theme", WordprocessingMLFix.l_FileCollection[0].fileType);
+            Assert.Equal(3, WordprocessingMLFix.GetPages());
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
+            Assert.Equal("11906|16838", WordprocessingMLFix.GetPageSizeOrOrient(0));
+            Assert.Equal("1440|1800|1440|1800|0", WordprocessingMLFix.GetPageMargin());
+            Assert.Equal(2, WordprocessingMLFix.GetDocPages());
+            Assert.Equal("d", WordprocessingMLFix.GetTableCellText(0, 1, 1, 0));
+            Assert.Equal("Office", WordprocessingMLFix.GetTheme());
+        }
+    }
+}

@@ -50,10 +50,6 @@ namespace SOLSARIA.Tests
             AnswerDb.Seed(4, 1, 2);
             string file = Docx("word4.docx", P("text"), new string[0]);
             Assert.All(Common.Judge(file, 1, 4), a => Assert.Equal(0, a.result));
-
-            // Common.DirectoryDeleted leaves nested folders behind under Mono (DirectoryInfo.ToString
-            // is the full path there), so the part of the last document is cleared here.
-            Directory.Delete(Path.Combine(Application.StartupPath, "SOLSARIATemp"), true);
             AnswerDb.Seed(17, 1, 14);
             string notZip = Path.Combine(Application.StartupPath, "notzip.docx");
             File.WriteAllText(notZip, "not a zip");

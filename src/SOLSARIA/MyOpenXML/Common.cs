@@ -618,7 +618,7 @@ namespace SOLSARIA.MyOpenXML
                     // The child path is appended for the recursive call and then cut back at the
                     // last backslash. This restores dirPath so the next sibling and the final
                     // delete use the parent path.
-                    dirPath = dirPath + "\\" + subDirs[i].ToString();
+                    dirPath = dirPath + "\\" + subDirs[i].Name;
                     DeleteDirectoryContents(dirPath);
                     dirPath = dirPath.Substring(0, dirPath.LastIndexOf("\\"));
                 }

@@ -20,7 +20,7 @@ namespace SOLSARIA.MyOpenXML
             // Each method reloads the shared static xDoc, so whatever an earlier call loaded is
             // replaced. This Load sits outside the try, so a missing slide file throws to the
             // caller instead of returning "0".
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -71,7 +71,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string properties = "";
             bool flag = false;
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -132,7 +132,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string properties = "";
             bool flagss = false;
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -195,7 +195,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string properties = "";
             bool flag = false;
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -483,7 +483,7 @@ namespace SOLSARIA.MyOpenXML
         {
             bool flag = false;
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -552,7 +552,7 @@ namespace SOLSARIA.MyOpenXML
             bool flag = false;
             bool flag1 = false;
             
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -606,7 +606,7 @@ namespace SOLSARIA.MyOpenXML
 
             try
             {
-                xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);
                 string id = " spid=\"" + theNodeList[pictureID].SelectSingleNode("p:nvPicPr/p:cNvPr/@id", NamespaceManager).Value + "\"";
 
@@ -637,7 +637,7 @@ namespace SOLSARIA.MyOpenXML
 
             try
             {
-                xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:graphicFrame", NamespaceManager);
                 string id = theNodeList[smartID].SelectSingleNode("p:nvGraphicFramePr/p:cNvPr/@id", NamespaceManager).Value;
 
@@ -671,7 +671,7 @@ namespace SOLSARIA.MyOpenXML
             string sldNvSpPr = "";
             try
             {
-                xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
                 foreach (XmlNode theNode in theNodeList)
                 {
@@ -698,7 +698,7 @@ namespace SOLSARIA.MyOpenXML
                 }
 
                 // This reuses the shared xDoc, so the slide content is gone after this load.
-                xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + slideLayout);
+                xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + slideLayout);
                 theNodeList = xDoc.SelectNodes("/p:sldLayout/p:cSld/p:spTree/p:sp", NamespaceManager);
                 foreach (XmlNode theNode in theNodeList)
                 {
@@ -726,7 +726,7 @@ namespace SOLSARIA.MyOpenXML
         {
             bool flag = false;
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -761,7 +761,7 @@ namespace SOLSARIA.MyOpenXML
         {
             bool flag = false;
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -797,7 +797,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string lnProperties = "";
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
@@ -832,7 +832,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string lnProperties = "";
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);
@@ -863,7 +863,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string lnProperties = "";
 
-            xDoc.Load(PresentationFix.PresentationPath + "/ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);

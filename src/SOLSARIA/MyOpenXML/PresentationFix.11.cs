@@ -51,7 +51,7 @@ namespace SOLSARIA.MyOpenXML
         {
            string sldst = "";
 
-           xDoc.Load(Common.xmlBasePath + "ppt/presentation.xml");
+           xDoc.Load(Common.xmlBasePath + "/ppt/presentation.xml");
            //自定义放映结构
            XmlNodeList xmlcst_lst = xDoc.SelectNodes("//p:custShowLst/p:custShow",nsm);
 
@@ -85,7 +85,7 @@ namespace SOLSARIA.MyOpenXML
         {
             string secStr = "";
             XmlDocument d = new XmlDocument();
-            d.Load(PresentationPath + "docProps/app.xml");
+            d.Load(PresentationPath + "/docProps/app.xml");
             try
             {
                 switch (flag)
@@ -156,10 +156,10 @@ namespace SOLSARIA.MyOpenXML
         public static int GetSectionCount()
         {
             int res = 0;
-            xDoc.Load(PresentationPath + "ppt/presentation.xml");
-            // Only the first p14:sldIdLst node is counted, because of the break. The result stays
+            xDoc.Load(PresentationPath + "/ppt/presentation.xml");
+            // Only the first p14:sectionLst node is counted, because of the break. The result stays
             // 0 when the file has no section markup.
-            XmlNodeList xml_sec = xDoc.SelectNodes("//p14:sldIdLst", nsm);
+            XmlNodeList xml_sec = xDoc.SelectNodes("//p14:sectionLst", nsm);
             foreach (XmlNode sec in xml_sec)
             {
                 try
@@ -181,8 +181,8 @@ namespace SOLSARIA.MyOpenXML
         public static string GetSectionNameAndSlides(int secIndex)
         {
             string ststr = "";
-            xDoc.Load(PresentationPath + "ppt/presentation.xml");
-            XmlNodeList xml_sec = xDoc.SelectNodes("//p14:sldIdLst/p14:section", nsm);
+            xDoc.Load(PresentationPath + "/ppt/presentation.xml");
+            XmlNodeList xml_sec = xDoc.SelectNodes("//p14:sectionLst/p14:section", nsm);
             try
             {
 
@@ -231,7 +231,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // An out-of-range slideID throws here. The exception is caught and reported as
                 // false.
-                xDoc.Load(PresentationPath + "ppt/slides/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // Despite its name, the variable holds InnerXml, so the p:sld element's own tag is
                 // not part of the searched text.
                 string _Outerxml = xDoc.SelectSingleNode("//p:sld", nsm).InnerXml;
@@ -272,7 +272,7 @@ namespace SOLSARIA.MyOpenXML
             bool bres = false;
             try
             {
-                xDoc.Load(PresentationPath + "ppt/slides/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 XmlNode _ = xDoc.SelectSingleNode("//p:sld", nsm);
                 string _Outerxml = xDoc.SelectSingleNode("//p:sld", nsm).InnerXml;
                 // This is an ordinal-free substring test on the raw inner XML, so checkConnent
@@ -328,12 +328,12 @@ namespace SOLSARIA.MyOpenXML
                         string _path = l_Slide[i].l_Relationships[j].fileName;
                         // Skips past "slideLayouts" plus one more character (the separator),
                         // leaving the layout file name. For example,
-                        // "../slideLayouts/slideLayout3.xml" gives "slideLayout3.xml". If
-                        // "slideLayouts" is absent, IndexOf is -1 and the start becomes 13, which
+                        // "slideLayouts/slideLayout3.xml" gives "slideLayout3.xml". If
+                        // "slideLayouts" is absent, IndexOf is -1 and the start becomes 12, which
                         // cuts the path at the wrong place.
-                        _path = _path.Substring((_path.IndexOf("slideLayouts") + 14), _path.Length - _path.IndexOf("slideLayouts") - 14);
-                        xDocument.Load(Common.xmlBasePath + "ppt/slideLayouts/_rels/" + _path + ".rels");
-                        XmlNodeList xlist = xDocument.SelectNodes("//Relationships/Relationship", nsm);
+                        _path = _path.Substring((_path.IndexOf("slideLayouts") + 13), _path.Length - _path.IndexOf("slideLayouts") - 13);
+                        xDocument.Load(Common.xmlBasePath + "/ppt/slideLayouts/_rels/" + _path + ".rels");
+                        XmlNodeList xlist = xDocument.SelectNodes("//rel:Relationships/rel:Relationship", nsm);
                         for (int k = 0; k < xlist.Count; k++)
                         {
                             if (xlist[k].SelectSingleNode("@Type", nsm).Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideMaster")
@@ -344,18 +344,17 @@ namespace SOLSARIA.MyOpenXML
                                     // The same cut for the master target after "../" is stripped.
                                     // For example, "slideMasters/slideMaster1.xml" gives
                                     // "slideMaster1.xml", which names the master's .rels file.
-                                    _path = _path.Substring((_path.IndexOf("slideMasters") + 14), _path.Length - _path.IndexOf("slideMasters") - 14);
-                                    xDocument.Load(PresentationPath + "ppt/slideMasters/_rels/" + _path + ".rels");
-                                    XmlNodeList mlist = xDocument.SelectNodes("//Relationships/Relationship", nsm);
+                                    _path = _path.Substring((_path.IndexOf("slideMasters") + 13), _path.Length - _path.IndexOf("slideMasters") - 13);
+                                    xDocument.Load(PresentationPath + "/ppt/slideMasters/_rels/" + _path + ".rels");
+                                    XmlNodeList mlist = xDocument.SelectNodes("//rel:Relationships/rel:Relationship", nsm);
                                     for (int l = 0; l < mlist.Count; l++)
                                     {
                                         if (mlist[l].SelectSingleNode("@Type", nsm).Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/theme")
                                         {
                                             _path = mlist[l].SelectSingleNode("@Target", nsm).Value.Replace("../", "");
-                                            // The theme target is loaded under ppt/slides/. After
-                                            // "../" is removed this gives, for example,
-                                            // ppt/slides/theme/theme1.xml.
-                                            xDocument.Load(PresentationPath + "ppt/slides/" + _path);
+                                            // The theme target is loaded under ppt/. After "../" is
+                                            // removed this gives, for example, ppt/theme/theme1.xml.
+                                            xDocument.Load(PresentationPath + "/ppt/" + _path);
                                             try
                                             {
                                                 //主题名
@@ -421,16 +420,16 @@ namespace SOLSARIA.MyOpenXML
                     if (l_Slide[i].l_Relationships[j].Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout")
                     {
                         String Path = l_Slide[i].l_Relationships[j].fileName;
-                        Path = Path.Substring((Path.IndexOf("slideLayouts") + 14), Path.Length - Path.IndexOf("slideLayouts") - 14);
-                        xtDocument.Load(Common.xmlBasePath + "ppt/slideLayouts/_rels/" + Path + ".rels");
-                        XmlNodeList XL_Relationships = xtDocument.SelectNodes("//Relationships/Relationship", nsm);
+                        Path = Path.Substring((Path.IndexOf("slideLayouts") + 13), Path.Length - Path.IndexOf("slideLayouts") - 13);
+                        xtDocument.Load(Common.xmlBasePath + "/ppt/slideLayouts/_rels/" + Path + ".rels");
+                        XmlNodeList XL_Relationships = xtDocument.SelectNodes("//rel:Relationships/rel:Relationship", nsm);
                         for (int l = 0; l < XL_Relationships.Count; l++)
                         {
                             if (XL_Relationships[l].SelectSingleNode("@Type", nsm).Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideMaster")
                             {
                                 Path = XL_Relationships[l].SelectSingleNode("@Target", nsm).Value.Replace("../", "");
-                                Path = Path.Substring((Path.IndexOf("slideMasters") + 14), Path.Length - Path.IndexOf("slideMasters") - 14);
-                                xtDocument.Load(PresentationPath + "ppt/slideMasters/" + Path);
+                                Path = Path.Substring((Path.IndexOf("slideMasters") + 13), Path.Length - Path.IndexOf("slideMasters") - 13);
+                                xtDocument.Load(PresentationPath + "/ppt/slideMasters/" + Path);
                                 // This returns the XML of the first slideMaster relationship of
                                 // the first layout that has one. Later slides are never read.
                                 return xtDocument.InnerXml;
@@ -447,7 +446,7 @@ namespace SOLSARIA.MyOpenXML
         public static string GetMasterApp()
         {
             string res = "";
-            xDoc.Load(PresentationPath + "docProps/app.xml");
+            xDoc.Load(PresentationPath + "/docProps/app.xml");
             res = xDoc.InnerXml;
             return res;
         }
@@ -462,7 +461,7 @@ namespace SOLSARIA.MyOpenXML
             string res = "";
             // The slide load sits outside the try, so a bad slideID or a missing file throws to
             // the caller.
-            xDoc.Load(PresentationPath + "ppt/slides/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 // The XPath selects the trim attribute, and an attribute has no @val child. In

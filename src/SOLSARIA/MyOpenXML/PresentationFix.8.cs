@@ -29,8 +29,8 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // Relationship nodes are queried from the slide file itself, so matches appear
                     // only when the loaded document has a /Relationships root.
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
-                    XmlNodeList xnl = xDoc.SelectNodes("/Relationships/Relationship", NamespaceManager);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
+                    XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
                     for (int j = 0; j < xnl.Count; j++)
                     {
                         if (flag == 0)
@@ -66,8 +66,8 @@ namespace SOLSARIA.MyOpenXML
                                     // Reloading xDoc here replaces the document that the outer xnl
                                     // was selected from. Later iterations of the outer loop keep
                                     // reading the nodes already in that list.
-                                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + _path);
-                                    XmlNodeList _xnl = xDoc.SelectNodes("/Relationships/Relationship", NamespaceManager);
+                                    xDoc.Load(PresentationPath + "\\ppt\\" + _path);
+                                    XmlNodeList _xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
                                     for (int _i = 0; _i < _xnl.Count; _i++)
                                     {
                                         // This lookup and the @Target one below pass no namespace
@@ -111,8 +111,8 @@ namespace SOLSARIA.MyOpenXML
             string _str = "";
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[Id].slide.fileName);
-                XmlNodeList xnl = xDoc.SelectNodes("/Relationships/Relationship", NamespaceManager);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[Id].slide.fileName);
+                XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
                 if (flag == 0)
                 {
                     _str = xnl[idx].SelectSingleNode("Attribute::Id", NamespaceManager).Value;
@@ -150,7 +150,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     try
                     {
-                        xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
+                        xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
                         XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp/p:nvSpPr/p:nvPr/p:extLst/p:ext/p14:bounChEffect", NamespaceManager);
                         _str = _str + xnl.Count;
                     }
@@ -180,7 +180,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 try
                 {
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
                     XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);
                     _str = _str + xnl.Count;
                 }
@@ -212,10 +212,10 @@ namespace SOLSARIA.MyOpenXML
                 try
                 {
                     
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
                     string _RID = xDoc.SelectSingleNode("/p:sld/p:cSld/p:bg/p:bgPr/a:blipFill/a:blip/@r:embed",NamespaceManager).Value;
                     Slide _s = l_Slide.Find(delegate(Slide p) { return p.slide.RelationshipId == _RID; });
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + _s.slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + _s.slide.fileName);
                     XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:pic", NamespaceManager);
                     _str = _str + xnl.Count;
                 }
@@ -236,7 +236,7 @@ namespace SOLSARIA.MyOpenXML
             XmlNodeList xnl;
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
                 if (flag == 0)
                 {
@@ -330,7 +330,7 @@ namespace SOLSARIA.MyOpenXML
             string _str = "";
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
                 foreach(XmlNode _xn in xnl)
                 {
@@ -362,7 +362,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 if (flag == 0)
                 {
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                     XmlNode _xn = xDoc.SelectSingleNode("/p:sld/p:transition", NamespaceManager);
                     // The inner catch is the fallback. If the fallback also throws, the outer
                     // catch returns 0.
@@ -380,7 +380,7 @@ namespace SOLSARIA.MyOpenXML
                 }
                 else if(flag == 1)
                 {
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                     XmlNode _xn = xDoc.SelectSingleNode("/p:sld/p:transition", NamespaceManager);
                     try
                     {
@@ -395,7 +395,7 @@ namespace SOLSARIA.MyOpenXML
                 }
                 else if (flag == 2)
                 {
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                     XmlNode _xn = xDoc.SelectSingleNode("/p:sld/p:transition", NamespaceManager);
                     try
                     {
@@ -426,7 +426,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 if (flag == 0)
                 {
-                    xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                     XmlNode _xn = xDoc.SelectSingleNode("/p:sld/p:transition", NamespaceManager);
                     try
                     {
@@ -454,7 +454,7 @@ namespace SOLSARIA.MyOpenXML
             bool _b = false;
             for (int i = 0; i < l_Slide.Count; i++)
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
                 if (xDoc.InnerXml.IndexOf(checkConnent) >= 0)
                 {
                     _b = true;
@@ -473,7 +473,7 @@ namespace SOLSARIA.MyOpenXML
             bool _b = false;
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
                 foreach (XmlNode _xn in xnl)
                 {                  
@@ -508,7 +508,7 @@ namespace SOLSARIA.MyOpenXML
             // There is no try/catch, so a bad slideID or a missing file throws to the caller. The
             // result counts table rows, so any table with a row is true.
             bool _b = false;
-            xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
             XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
             if (xnl.Count > 0)
             {
@@ -537,7 +537,7 @@ namespace SOLSARIA.MyOpenXML
             }
             for (int i = _start; i < _max; i++)
             {
-               xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[i].slide.fileName);
+               xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
                _ret = _ret + xnl.Count;
             }
@@ -551,7 +551,7 @@ namespace SOLSARIA.MyOpenXML
             string _str = "";
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 // Rows are taken across all tables on the slide in document order, so rowIndex
                 // runs through all their rows.
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
@@ -573,7 +573,7 @@ namespace SOLSARIA.MyOpenXML
             string _str = "";
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
                 // As in GetTableCellText, colIndex indexes runs, not cells.
                 xnl = xnl[rowIndex].SelectNodes("a:tc/a:txBody/a:p/a:r", NamespaceManager);
@@ -609,7 +609,7 @@ namespace SOLSARIA.MyOpenXML
             bool _b = false;
             try
             {
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/p:nvGraphicFramePr/p:cNvPr/@name", NamespaceManager);
                 if (xnl.Count > 0)
                 {
@@ -634,18 +634,17 @@ namespace SOLSARIA.MyOpenXML
                 // Same rels path rule as GetTuXing: "slides/slide3.xml" becomes
                 // "slides/_rels/slide3.xml.rels".
                 _path = _path.Substring(0, _path.LastIndexOf("/") + 1) + "_rels" + _path.Substring(_path.LastIndexOf("/"), _path.Length - _path.LastIndexOf("/")) + ".rels";
-                xDoc.Load(PresentationPath + "\\ppt\\slides\\" + _path);
+                xDoc.Load(PresentationPath + "\\ppt\\" + _path);
                 //从.rels文件中获取rId
-                XmlNodeList xnl = xDoc.SelectNodes("/Relationships/Relationship", NamespaceManager);                
+                XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);                
                 for (int i = 0; i < xnl.Count; i++)
                 {
                     if (xnl[i].SelectSingleNode("@Type").Value == "http://schemas.microsoft.com/office/2007/relationships/diagramDrawing")
                     {
                         // Removing "../" turns a target such as "../diagrams/drawing1.xml" into
-                        // "diagrams/drawing1.xml". That path is then loaded under the slides
-                        // folder, not the ppt folder.
+                        // "diagrams/drawing1.xml". That path is then loaded under the ppt folder.
                         _path = xnl[i].SelectSingleNode("@Target").Value.Replace("../","");//获取drawingxmldata
-                        xDoc.Load(PresentationPath + "\\ppt\\slides\\" + _path);
+                        xDoc.Load(PresentationPath + "\\ppt\\" + _path);
                         _str = xDoc.SelectSingleNode("dsp:drawing/dsp:spTree/@name", NamespaceManager).Value; //获取SmartArt名称
                         break;
                     }                   

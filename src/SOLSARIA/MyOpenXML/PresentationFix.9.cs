@@ -14,11 +14,11 @@ namespace SOLSARIA.MyOpenXML
             // be interleaved.
             var outText = "";
             var url = l_Slide[slideID].slide.fileName;
-            // Builds the slide's relationships part path, e.g. "ppt/slides/slide3.xml" becomes
-            // "ppt/slides/_rels/slide3.xml.rels"; the second Substring keeps the leading "/".
+            // Builds the slide's relationships part path, e.g. "slides/slide3.xml" becomes
+            // "slides/_rels/slide3.xml.rels"; the second Substring keeps the leading "/".
             url = url.Substring(0, url.LastIndexOf("/") + 1) + "_rels" + url.Substring(url.LastIndexOf("/"), url.Length - url.LastIndexOf("/")) + ".rels";
-            xDoc.Load(PresentationPath + "/" + url);
-            var nodes = xDoc.SelectNodes("Relationships/Relationship", NamespaceManager);
+            xDoc.Load(PresentationPath + "/ppt/" + url);
+            var nodes = xDoc.SelectNodes("rel:Relationships/rel:Relationship", NamespaceManager);
             for (var i = 0; i < nodes.Count; i++)
             {
                 if (nodes[i].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramData")
@@ -31,7 +31,7 @@ namespace SOLSARIA.MyOpenXML
                     // file order wins.
                     if (url.Contains(n + ""))
                     {
-                        xDoc.Load(PresentationPath + "/" + url);
+                        xDoc.Load(PresentationPath + "/ppt/" + url);
                         outText = xDoc.SelectSingleNode("/dgm:dataModel", NamespaceManager).Value;
                         break;
                     }
@@ -49,7 +49,7 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // Returns the whole slide XML, and callers search it themselves. "NoEntry" marks a
                 // slide that could not be loaded.
                 outText = xDoc.InnerXml;
@@ -66,7 +66,7 @@ namespace SOLSARIA.MyOpenXML
         {
             var outText = "";
             try {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // An empty string means either that the slide has no timing element or that it
                 // could not be read.
                 XmlNodeList node = xDoc.SelectNodes("p:sld/p:timing", NamespaceManager);
@@ -88,7 +88,7 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             XmlNode node = null;
             try {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 int num = flag;
                 // Flags 2, 3 and 4 read the same motion path. Flags 0 and 1 return only a label,
                 // and flags outside 0–4 return an empty string. A missing node makes .Value throw,
@@ -130,10 +130,10 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // str is not used afterwards, but the lookup still acts as a guard: a slide with
                 // no diagram graphic frame makes .Value throw, and the method returns "NoEntry".
-                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@dm", NamespaceManager).Value;
+                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@r:dm", NamespaceManager).Value;
                 for (var i = 0; i < l_Slide[slideID].l_Relationships.Count; i++)
                 {
                     if (l_Slide[slideID].l_Relationships[i].Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramData")
@@ -179,7 +179,7 @@ namespace SOLSARIA.MyOpenXML
             // The load is outside the try, so a bad slide index or a missing file reaches the
             // caller. The catch below also rethrows, so this method never returns a fallback
             // value.
-            xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 var nodes = xDoc.SelectNodes("p:sld/p:timing/p:tnLst/p:par/p:cTn/p:childTnLst/p:par/p:cTn/p:childTnLst/p:par/p:cTn/p:childTnLst/p:par/p:cTn/p:childTnLst/p:par/p:cTn/p:childTnLst/p:par/p:cTn/p:childTnLst/p:anim", NamespaceManager);
@@ -202,10 +202,10 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // As in GetSmartArtFormColor, a slide without a diagram graphic frame throws here,
                 // so every flag returns "NoEntry".
-                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@dm", NamespaceManager).Value;
+                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@r:dm", NamespaceManager).Value;
                 for (var i = 0; i < l_Slide[slideID].l_Relationships.Count; i++)
                 {
                     if (l_Slide[slideID].l_Relationships[i].Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramData")
@@ -250,7 +250,7 @@ namespace SOLSARIA.MyOpenXML
             var outText = false;
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 for (var i = 0; i < l_Slide[slideID].l_Relationships.Count; i++)
                 {
                     if (l_Slide[slideID].l_Relationships[i].Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramDrawing")
@@ -278,8 +278,8 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
-                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@dm", NamespaceManager).Value;
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
+                var str = xDoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/dgm:relIds/@r:dm", NamespaceManager).Value;
                 for (var i = 0; i < l_Slide[slideID].l_Relationships.Count; i++)
                 {
                     if (l_Slide[slideID].l_Relationships[i].RelationshipId == str)
@@ -290,7 +290,7 @@ namespace SOLSARIA.MyOpenXML
                         // "diagrams/_rels/data1.xml.rels".
                         var url = str.Substring(0, str.LastIndexOf("/") + 1) + "_rels" + str.Substring(str.LastIndexOf("/"), str.Length - str.LastIndexOf("/")) + ".rels";
                         xDoc.Load(PresentationPath + "/ppt/" + url);
-                        var nodes = xDoc.SelectNodes("Relationships/Relationship", NamespaceManager);
+                        var nodes = xDoc.SelectNodes("rel:Relationships/rel:Relationship", NamespaceManager);
                         for (var j = 0; j < nodes.Count; j++)
                         {
                             // Each line is "Type:Target" and ends with CRLF, in relationship file
@@ -314,7 +314,7 @@ namespace SOLSARIA.MyOpenXML
             var outText = "";
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 var tNodes = xDoc.SelectNodes("//a:t", NamespaceManager);
                 for (var i = 0; i < tNodes.Count; i++)
                 {
@@ -330,7 +330,7 @@ namespace SOLSARIA.MyOpenXML
                             var url = link.Substring(0, link.LastIndexOf("/") + 1) + "_rels" + link.Substring(link.LastIndexOf("/"), link.Length - link.LastIndexOf("/")) + ".rels";
                             // This reload replaces the shared document that tNodes came from.
                             xDoc.Load(PresentationPath + "/ppt/" + url);
-                            var nodes = xDoc.SelectNodes("Relationships/Relationship", NamespaceManager);
+                            var nodes = xDoc.SelectNodes("rel:Relationships/rel:Relationship", NamespaceManager);
                             for (var k = 0; k < nodes.Count; k++)
                             {
                                 outText += nodes[k].SelectSingleNode("@Type").Value + ":" + nodes[k].SelectSingleNode("@Target").Value + "\r\n";
@@ -352,7 +352,7 @@ namespace SOLSARIA.MyOpenXML
             var outText = false;
             try
             {
-                xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 // This is a raw substring search over the whole slide XML, not a check of OLE
                 // elements only.
                 if (xDoc.InnerXml.IndexOf(oleType) >= 0)
@@ -378,7 +378,7 @@ namespace SOLSARIA.MyOpenXML
                 // being fetched.
                 var xdoc = new XmlDocument();
                 xdoc.XmlResolver = null;
-                xdoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+                xdoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
                 var str = xdoc.SelectSingleNode("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/c:chart/@r:id", NamespaceManager).Value;
                 for (var i = 0; i < l_Slide[slideID].l_Relationships.Count; i++)
                 {
@@ -422,8 +422,8 @@ namespace SOLSARIA.MyOpenXML
             try {
                 var url = l_Slide[slideID].slide.fileName;
                 url = url.Substring(0, url.LastIndexOf("/") + 1) + "_rels" + url.Substring(url.LastIndexOf("/"), url.Length - url.LastIndexOf("/")) + ".rels";
-                xDoc.Load(PresentationPath + "/" + url);
-                var nodes = xDoc.SelectNodes("Relationships/Relationship", NamespaceManager);
+                xDoc.Load(PresentationPath + "/ppt/" + url);
+                var nodes = xDoc.SelectNodes("rel:Relationships/rel:Relationship", NamespaceManager);
                 for (var i = 0; i < nodes.Count; i++)
                 {
                     // Only the presence of a notes relationship is checked. A notes page with
@@ -450,14 +450,14 @@ namespace SOLSARIA.MyOpenXML
             {
                 var url = l_Slide[slideID].slide.fileName;
                 url = url.Substring(0, url.LastIndexOf("/") + 1) + "_rels" + url.Substring(url.LastIndexOf("/"), url.Length - url.LastIndexOf("/")) + ".rels";
-                xDoc.Load(PresentationPath + "/" + url);
-                var nodes = xDoc.SelectNodes("Relationships/Relationship", NamespaceManager);
+                xDoc.Load(PresentationPath + "/ppt/" + url);
+                var nodes = xDoc.SelectNodes("rel:Relationships/rel:Relationship", NamespaceManager);
                 for (var i = 0; i < nodes.Count; i++)
                 {
                     if (nodes[i].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/notesSlide")
                     {
                         url = nodes[i].SelectSingleNode("@Target", NamespaceManager).Value.Replace("../", "");
-                        url = url.Substring(url.IndexOf("/") + 13, url.Length - url.IndexOf("/") - 13);
+                        url = url.Substring(url.IndexOf("/") + 1, url.Length - url.IndexOf("/") - 1);
                         xDoc.Load(PresentationPath + "/ppt/notesSlides/" + url);
                         // Text is collected from every shape body on the notes page, including
                         // placeholders such as the slide number.
@@ -497,7 +497,7 @@ namespace SOLSARIA.MyOpenXML
             var st = "";
             // This load sits outside the try, so a missing slide file propagates instead of
             // returning "NoEntry".
-            xDoc.Load(PresentationPath + "/" + l_Slide[slideID].slide.fileName);
+            xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
                 var nodes = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp/p:txBody", NamespaceManager);

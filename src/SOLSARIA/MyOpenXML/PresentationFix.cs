@@ -39,7 +39,12 @@ namespace SOLSARIA.MyOpenXML
             NamespaceManager.AddNamespace("s", "http://schemas.openxmlformats.org/schemaLibrary/2006/main");
             NamespaceManager.AddNamespace("t", "http://schemas.openxmlformats.org/drawingml/2006/picture");
             NamespaceManager.AddNamespace("now", "http://schemas.microsoft.com/office/powerpoint/2015/02/main");
-            GetFileCollection(Common.xmlBasePath + "ppt\\_rels\\presentation.xml.rels");
+            NamespaceManager.AddNamespace("vt", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes");
+            NamespaceManager.AddNamespace("dsp", "http://schemas.microsoft.com/office/drawing/2008/diagram");
+            NamespaceManager.AddNamespace("dgm", "http://schemas.openxmlformats.org/drawingml/2006/diagram");
+            NamespaceManager.AddNamespace("c", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            NamespaceManager.AddNamespace("rel", "http://schemas.openxmlformats.org/package/2006/relationships");
+            GetFileCollection(Common.xmlBasePath + "\\ppt\\_rels\\presentation.xml.rels");
             GetSlides();
 
         }
@@ -60,7 +65,7 @@ namespace SOLSARIA.MyOpenXML
         {
             xDoc.Load(fileName);
             FileCollection fc;
-            XmlNodeList xnl = xDoc.SelectNodes("/r:Relationships/r:Relationship", NamespaceManager);
+            XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
             for (int i = 0; i < xnl.Count; i++)
             {
                 fc = new FileCollection();
@@ -73,7 +78,7 @@ namespace SOLSARIA.MyOpenXML
         public static void GetSlides()
         {
             l_Slide = new List<Slide>();
-            xDoc.Load(Common.xmlBasePath + "ppt\\presentation.xml");
+            xDoc.Load(Common.xmlBasePath + "\\ppt\\presentation.xml");
             XmlNodeList xnl1 = xDoc.SelectNodes("/p:presentation/p:sldIdLst/p:sldId", NamespaceManager);
             for (int i1 = 0; i1 < xnl1.Count; i1++)
             {
@@ -103,22 +108,21 @@ namespace SOLSARIA.MyOpenXML
         {
             XmlDocument xd = new XmlDocument();
             XmlNamespaceManager xnm = new XmlNamespaceManager(xd.NameTable);
-            xnm.AddNamespace("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            xnm.AddNamespace("r", "http://schemas.openxmlformats.org/package/2006/relationships");
             for (int i1 = 0; i1 < l_Slide.Count; i1++)
             {
-                // Keeps the text after the first backslash, for example "slides\slide3.xml"
-                // becomes "slide3.xml". A target with only forward slashes has no backslash, so
-                // IndexOf gives -1 and the whole string is kept.
-                string fileName = l_Slide[i1].slide.fileName.Substring(l_Slide[i1].slide.fileName.IndexOf("\\") + 1, l_Slide[i1].slide.fileName.Length - l_Slide[i1].slide.fileName.IndexOf("\\") - 1);
-                xd.Load(Common.xmlBasePath + "ppt\\slides\\_rels\\" + fileName + ".rels");
+                // Keeps the text after the first slash, for example "slides/slide3.xml"
+                // becomes "slide3.xml".
+                string fileName = l_Slide[i1].slide.fileName.Substring(l_Slide[i1].slide.fileName.IndexOf("/") + 1, l_Slide[i1].slide.fileName.Length - l_Slide[i1].slide.fileName.IndexOf("/") - 1);
+                xd.Load(Common.xmlBasePath + "\\ppt\\slides\\_rels\\" + fileName + ".rels");
                 XmlNodeList xnl = xd.SelectNodes("/r:Relationships/r:Relationship", xnm);
                 for (int i0 = 0; i0 < xnl.Count; i0++)
                 {
                     SlideStruct st1 = new SlideStruct();
                     st1.Type = xnl[i0].SelectSingleNode("@Type", xnm).Value;
                     st1.RelationshipId = xnl[i0].SelectSingleNode("@Id", xnm).Value;
-                    // Drops "./" so targets can be joined straight onto a folder path.
-                    st1.fileName = xnl[i0].SelectSingleNode("@Target", xnm).Value.Replace("./", "");
+                    // Drops "../" so targets can be joined straight onto the ppt folder path.
+                    st1.fileName = xnl[i0].SelectSingleNode("@Target", xnm).Value.Replace("../", "");
                     l_Slide[i1].l_Relationships.Add(st1);
                 }
             }
@@ -133,12 +137,10 @@ namespace SOLSARIA.MyOpenXML
                     if (l_Slide[Int32.Parse(slideID)].l_Relationships[i].Type == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout")
                     {
                         string fileName = l_Slide[Int32.Parse(slideID)].l_Relationships[i].fileName;
-                        // Cuts a fixed number of characters after ".." to get the bare layout file
-                        // name. The offset depends on the exact "../slideLayouts/" prefix the
-                        // target carries.
-                        fileName = fileName.Substring(fileName.IndexOf("..") + 14, fileName.Length - fileName.IndexOf("..") - 14);
-                        xdoc.Load(Common.xmlBasePath + @"ppt/slideLayouts/" + fileName + ".rels");
-                        xnm.AddNamespace("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+                        // Keeps the text after "slideLayouts/", the bare layout file name.
+                        fileName = fileName.Substring(fileName.IndexOf("slideLayouts/") + 13, fileName.Length - fileName.IndexOf("slideLayouts/") - 13);
+                        xdoc.Load(Common.xmlBasePath + @"/ppt/slideLayouts/_rels/" + fileName + ".rels");
+                        xnm.AddNamespace("r", "http://schemas.openxmlformats.org/package/2006/relationships");
                         xnl = xdoc.SelectNodes("/r:Relationships/r:Relationship", xnm);
                         for (int i1 = 0; i1 < xnl.Count; i1++)
                         {
@@ -152,10 +154,9 @@ namespace SOLSARIA.MyOpenXML
                             if (xnl[i1].SelectSingleNode("@Type", xnm).Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideMaster")
                             {
                                 fileName = xnl[i1].SelectSingleNode("@Target", xnm).Value.Replace("./", "");
-                                // Same fixed-offset cut as for layouts, this time counted from
-                                // "slideMasters/".
-                                fileName = fileName.Substring(fileName.IndexOf("slideMasters/") + 14, fileName.Length - fileName.IndexOf("slideMasters/") - 14);
-                                xdoc.Load(Common.xmlBasePath + @"ppt/slideMasters/" + fileName + ".rels");
+                                // Keeps the text after "slideMasters/".
+                                fileName = fileName.Substring(fileName.IndexOf("slideMasters/") + 13, fileName.Length - fileName.IndexOf("slideMasters/") - 13);
+                                xdoc.Load(Common.xmlBasePath + @"/ppt/slideMasters/_rels/" + fileName + ".rels");
                                 xnl = xdoc.SelectNodes("/r:Relationships/r:Relationship", xnm);
                                 for (int i2 = 0; i2 < xnl.Count; i2++)
                                 {
@@ -229,7 +230,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 // Loads the layout of the first slide; only the first slideLayout relationship is
                 // used.
-                for (int i = 0; i < l_Slide[0].l_Relationships.Count; i++) { if (l_Slide[0].l_Relationships[i].Type == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout") { xDoc.Load(Common.xmlBasePath + "ppt\\slideLayouts\\" + l_Slide[0].l_Relationships[i].fileName); break; } }
+                for (int i = 0; i < l_Slide[0].l_Relationships.Count; i++) { if (l_Slide[0].l_Relationships[i].Type == @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout") { xDoc.Load(Common.xmlBasePath + "\\ppt\\" + l_Slide[0].l_Relationships[i].fileName); break; } }
                 xx = xDoc.SelectSingleNode("/a:theme/a:themeElements/a:clrScheme/a:accent2/a:srgbClr/@val", NamespaceManager).Value;
             }
             catch { xx = "就职演讲"; }

@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using SOLSARIA.MyOpenXML;
+using Xunit;
+
+namespace SOLSARIA.Tests
+{
+    public class PresentationTests
+    {
+        const string NS = "xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\"";
+        const string REL = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
+
+        static string Rels(params string[] idTypeTarget)
+        {
+            string s = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">";
+            for (int i = 0; i + 2 < idTypeTarget.Length; i += 3)
+            {
+                s += "<Relationship Id=\"" + idTypeTarget[i] + "\" Type=\"" + idTypeTarget[i + 1] + "\" Target=\"" + idTypeTarget[i + 2] + "\"/>";
+            }
+            return s + "</Relationships>";
+        }
+
+        static string Text(string text)
+        {
+            return "<p:sp><p:nvSpPr><p:cNvPr id=\"2\" name=\"Box " + text + "\"/><p:cNvSpPr/><p:nvPr/></p:nvSpPr><p:txBody><a:p><a:r><a:t>" + text + "</a:t></a:r></a:p></p:txBody></p:sp>";
+        }
+
+        /// <summary>A .pptx with one slide per body (slides/slideN.xml, rId(N+9)), listed in sldIdLst
+        /// in the given order, one layout, master and theme, and any extra parts.</summary>
+        static string Pptx(string name, string[] bodies, int[] order, string presentationExtra, params string[] extraParts)
+        {
+            var parts = new List<string>(extraParts);
+            string ids = "";
+            var prels = new List<string> { "rId1", REL + "slideMaster", "slideMasters/slideMaster1.xml" };
+            foreach (int i in order)
+            {
+                ids += "<p:sldId id=\"" + (256 + i) + "\" r:id=\"rId" + (10 + i) + "\"/>";
+            }
+            for (int i = 0; i < bodies.Length; i++)
+            {
+                prels.AddRange(new[] { "rId" + (10 + i), REL + "slide", "slides/slide" + (i + 1) + ".xml" });
+                parts.AddRange(new[] { "ppt/slides/slide" + (i + 1) + ".xml", "<p:sld " + NS + "><p:cSld><p:spTree>" + bodies[i] + "</p:spTree></p:cSld></p:sld>" });
+                if (!parts.Contains("ppt/slides/_rels/slide" + (i + 1) + ".xml.rels"))
+                {
+                    parts.AddRange(new[] { "ppt/slides/_rels/slide" + (i + 1) + ".xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml") });
+                }
+            }
+            parts.AddRange(new[] {
+                "ppt/presentation.xml", "<p:presentation " + NS + "><p:sldIdLst>" + ids + "</p:sldIdLst>" + presentationExtra + "</p:presentation>",
+                "ppt/_rels/presentation.xml.rels", Rels(prels.ToArray()),
+                "ppt/slideLayouts/slideLayout1.xml", "<p:sldLayout " + NS + "><p:cSld name=\"L\"/></p:sldLayout>",
+                "ppt/slideLayouts/_rels/slideLayout1.xml.rels", Rels("rId1", REL + "slideMaster", "../slideMasters/slideMaster1.xml"),
+                "ppt/slideMasters/slideMaster1.xml", "<p:sldMaster " + NS + "><p:cSld><p:spTree>" + Text("Master text") + "</p:spTree></p:cSld></p:sldMaster>",
+                "ppt/slideMasters/_rels/slideMaster1.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "theme", "../theme/theme1.xml"),
+                "ppt/theme/theme1.xml", "<a:theme " + NS + " name=\"T\"><a:themeElements><a:clrScheme name=\"Scheme T\"/></a:themeElements></a:theme>" });
+            return AnswerDb.Package(Path.Combine(Application.StartupPath, name), parts.ToArray());
+        }
+
+        [Fact]
+        public void Set11GivesOneForATextThatIsThereAndTwoForOneThatIsNot()
+        {
+            AnswerDb.Seed(11, 2, 18);
+            string file = Pptx("set11.pptx", new[] { Text("输出输变电结构图"), Text("电力系统的构建"), Text("火力发电"), Text("水利发电"), "", Text("我国电力的发展现状"), "" }, new[] { 0, 1, 2, 3, 4, 5, 6 }, "");
+
+            var answers = Common.Judge(file, 2, 11);
+
+            Assert.Equal(18, answers.Count);
+            Assert.Equal(1, answers[2].result);
+            Assert.Equal(2, answers[3].result);
+            Assert.Equal(1, answers[8].result);
+            Assert.DoesNotContain(answers, a => a.result == 3);
+        }
+
+        [Fact]
+        public void AnUnknownSetLeavesTheResultsAsSeeded()
+        {
+            AnswerDb.Seed(99, 2, 3);
+            string file = Pptx("unknown.pptx", new[] { Text("x") }, new[] { 0 }, "");
+
+            var answers = Common.Judge(file, 2, 99);
+
+            Assert.Equal(new[] { 0, 0, 0 }, answers.ConvertAll(a => a.result));
+        }
+
+        [Fact]
+        public void SlidesFollowTheSldIdLstOrder()
+        {
+            new PresentationFix(Pptx("order.pptx", new[] { Text("first part"), Text("second part") }, new[] { 1, 0 }, ""));
+
+            Assert.Equal("slides/slide2.xml", PresentationFix.l_Slide[0].slide.fileName);
+            Assert.Equal("slides/slide1.xml", PresentationFix.l_Slide[1].slide.fileName);
+            Assert.Equal("slideLayouts/slideLayout1.xml", PresentationFix.l_Slide[0].l_Relationships[0].fileName);
+            Assert.True(PresentationFix.CheckTextInSlide("second", 0, 0, 0));
+        }
+
+        [Fact]
+        public void MendedHelpersReadTheirParts()
+        {
+            string diagram = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"3\" name=\"D\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><dgm:relIds xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\" r:dm=\"rId2\"/></a:graphicData></a:graphic></p:graphicFrame>";
+            string chart = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"4\" name=\"C\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"rId5\"/></a:graphicData></a:graphic></p:graphicFrame>";
+            string sections = "<p:extLst><p:ext><p14:sectionLst xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\"><p14:section name=\"A\"><p14:sldIdLst><p14:sldId id=\"256\"/></p14:sldIdLst></p14:section><p14:section name=\"B\"/></p14:sectionLst></p:ext></p:extLst>";
+            string file = Pptx("helpers.pptx", new[] { Text("x"), diagram + chart }, new[] { 0, 1 }, "<p:custShowLst><p:custShow name=\"S\"><p:sldLst><p:sld r:id=\"rId11\"/></p:sldLst></p:custShow></p:custShowLst>" + sections,
+                "ppt/slides/_rels/slide1.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "notesSlide", "../notesSlides/notesSlide1.xml"),
+                "ppt/notesSlides/notesSlide1.xml", "<p:notes " + NS + "><p:cSld><p:spTree>" + Text("note") + "</p:spTree></p:cSld></p:notes>",
+                "ppt/slides/_rels/slide2.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "diagramData", "../diagrams/data1.xml",
+                    "rId3", "http://schemas.microsoft.com/office/2007/relationships/diagramDrawing", "../diagrams/drawing1.xml", "rId5", REL + "chart", "../charts/chart1.xml"),
+                "ppt/diagrams/data1.xml", "<dgm:dataModel xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\"><dgm:ptLst><dgm:pt><dgm:t>one</dgm:t></dgm:pt><dgm:pt><dgm:t>two</dgm:t></dgm:pt></dgm:ptLst></dgm:dataModel>",
+                "ppt/diagrams/_rels/data1.xml.rels", Rels("rId1", REL + "slide", "../slides/slide1.xml"),
+                "ppt/diagrams/drawing1.xml", "<dsp:drawing xmlns:dsp=\"http://schemas.microsoft.com/office/drawing/2008/diagram\"><dsp:spTree name=\"Cycle\"/></dsp:drawing>",
+                "ppt/charts/chart1.xml", "<c:chartSpace xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\"><c:chart><c:plotArea><c:layout layoutMethod=\"cust\"/></c:plotArea></c:chart></c:chartSpace>",
+                "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"/>");
+            var p = new PresentationFix(file);
+
+            Assert.Equal("rId11,", PresentationFix.CheckCustShow("S"));
+            Assert.Equal(2, PresentationFix.GetSectionCount());
+            Assert.Equal("B", PresentationFix.GetSectionNameAndSlides(1));
+            Assert.Equal("|Scheme T|", PresentationFix.GetThemeName(0));
+            Assert.Contains("Master text", PresentationFix.GetSlideMaster(1));
+            Assert.NotEqual("Error", PresentationFix.CheckShowProperties(3));
+            Assert.True(PresentationFix.CheckNoteInSlide(0));
+            Assert.Equal("note\r\n", PresentationFix.CheckNoteTextInSlide(0));
+            Assert.Equal("Cycle", PresentationFix.GetSmartArtName(1));
+            Assert.Equal("one\r\ntwo\r\n", PresentationFix.GetSmartArtInSlide(1, 0, 2));
+            Assert.Contains(REL + "slide:../slides/slide1.xml", PresentationFix.GetSmartArtHlinkClick(1));
+            Assert.Equal("cust", PresentationFix.GetChartFilePro(1, 0));
+            Assert.Equal("Box x", PresentationFix.GetTextBoxTextParagraphProperties2(0, "x", "../p:nvSpPr/p:cNvPr/@name"));
+            var xnm = new System.Xml.XmlNamespaceManager(new System.Xml.NameTable());
+            xnm.AddNamespace("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            p.ParseSlideLayout("0", new System.Xml.XmlDocument(), xnm, new List<string>());
+            Assert.NotNull(PresentationFix.l_Slide[0].slideMaster);
+        }
+    }
+}

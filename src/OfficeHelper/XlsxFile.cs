@@ -92,7 +92,7 @@ namespace OfficeHelper
         /// </summary>
         public void GetFonts()
         {
-            styleTables.Fonts = new zDe5NYZsxe8cH6D6KV.StyleCollection();
+            styleTables.Fonts = new StyleCollection();
             // One StyleBundle is filled per font element; child tags such as sz and color write
             // into whichever bundle is current.
             Drawing.StyleBundle font = new Drawing.StyleBundle();
@@ -192,10 +192,10 @@ namespace OfficeHelper
                         }
                         if (fontFamilyNumbering != null)
                         {
-                            font.L1RwcLITUD = new FontFamilyNumbering();
+                            font.FontFamilyOption = new FontFamilyNumbering();
                             // Parsed again from Reader.Value after the loop, so this depends on
                             // val being the last attribute read.
-                            font.L1RwcLITUD.Val = int.Parse(Reader.Value);
+                            font.FontFamilyOption.Val = int.Parse(Reader.Value);
                         }
                         Reader.MoveToElement();
                     }
@@ -321,7 +321,7 @@ namespace OfficeHelper
                                 // those same members.
                                 if (nodeName == "fgColor")
                                 {
-                                    patternFill.Data.Ei3wp0psit(uint.Parse(Reader.Value));
+                                    patternFill.Data.SetLevel(uint.Parse(Reader.Value));
                                 }
                                 else
                                 {
@@ -420,23 +420,23 @@ namespace OfficeHelper
                             {
                                 if (nodeName == "left")
                                 {
-                                    border.FirstStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FirstStyle.Name = Reader.Value;
                                 }
                                 else if (nodeName == "right")
                                 {
-                                    border.SecondStyle.ERQbFPRqSp(Reader.Value);
+                                    border.SecondStyle.Name = Reader.Value;
                                 }
                                 else if (nodeName == "top")
                                 {
-                                    border.ThirdStyle.ERQbFPRqSp(Reader.Value);
+                                    border.ThirdStyle.Name = Reader.Value;
                                 }
                                 else if (nodeName == "bottom")
                                 {
-                                    border.FourthStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FourthStyle.Name = Reader.Value;
                                 }
                                 else if (nodeName == "diagonal")
                                 {
-                                    border.FifthStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FifthStyle.Name = Reader.Value;
                                 }
                             }
                         }
@@ -454,69 +454,69 @@ namespace OfficeHelper
                             {
                                 if (nodeName == "left")
                                 {
-                                    border.FirstStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FirstStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (nodeName == "right")
                                 {
-                                    border.SecondStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.SecondStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (nodeName == "top")
                                 {
-                                    border.ThirdStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.ThirdStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (nodeName == "bottom")
                                 {
-                                    border.FourthStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FourthStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (nodeName == "diagonal")
                                 {
-                                    border.FifthStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FifthStyle.Color.Auto = (Reader.Value == "1");
                                 }
                             }
                             else if (Reader.Name == "indexed")
                             {
                                 if (nodeName == "left")
                                 {
-                                    border.FirstStyle.ec1b0AMhSE.indexed = Reader.Value;
+                                    border.FirstStyle.Color.indexed = Reader.Value;
                                 }
                                 else if (nodeName == "right")
                                 {
-                                    border.SecondStyle.ec1b0AMhSE.indexed = Reader.Value;
+                                    border.SecondStyle.Color.indexed = Reader.Value;
                                 }
                                 else if (nodeName == "top")
                                 {
-                                    border.ThirdStyle.ec1b0AMhSE.indexed = Reader.Value;
+                                    border.ThirdStyle.Color.indexed = Reader.Value;
                                 }
                                 else if (nodeName == "bottom")
                                 {
-                                    border.FourthStyle.ec1b0AMhSE.indexed = Reader.Value;
+                                    border.FourthStyle.Color.indexed = Reader.Value;
                                 }
                                 else if (nodeName == "diagonal")
                                 {
-                                    border.FifthStyle.ec1b0AMhSE.indexed = Reader.Value;
+                                    border.FifthStyle.Color.indexed = Reader.Value;
                                 }
                             }
                             else if (Reader.Name == "theme")
                             {
                                 if (nodeName == "left")
                                 {
-                                    border.FirstStyle.ec1b0AMhSE.Theme = uint.Parse(Reader.Value);
+                                    border.FirstStyle.Color.Theme = uint.Parse(Reader.Value);
                                 }
                                 else if (nodeName == "right")
                                 {
-                                    border.SecondStyle.ec1b0AMhSE.Theme = uint.Parse(Reader.Value);
+                                    border.SecondStyle.Color.Theme = uint.Parse(Reader.Value);
                                 }
                                 else if (nodeName == "top")
                                 {
-                                    border.ThirdStyle.ec1b0AMhSE.Theme = uint.Parse(Reader.Value);
+                                    border.ThirdStyle.Color.Theme = uint.Parse(Reader.Value);
                                 }
                                 else if (nodeName == "bottom")
                                 {
-                                    border.FourthStyle.ec1b0AMhSE.Theme = uint.Parse(Reader.Value);
+                                    border.FourthStyle.Color.Theme = uint.Parse(Reader.Value);
                                 }
                                 else if (nodeName == "diagonal")
                                 {
-                                    border.FifthStyle.ec1b0AMhSE.Theme = uint.Parse(Reader.Value);
+                                    border.FifthStyle.Color.Theme = uint.Parse(Reader.Value);
                                 }
                             }
                         }
@@ -526,7 +526,7 @@ namespace OfficeHelper
                 }
                 else if (Reader.Name == "border")
                 {
-                    styleTables.Borders.SKgbHuna2j(border);
+                    styleTables.Borders.AddCell(border);
                     Reader.Read();
                 }
                 else
@@ -576,7 +576,7 @@ namespace OfficeHelper
                             }
                             else if (Reader.Name == "applyNumberFormat")
                             {
-                                XF.abyb6p5X9B = (Reader.Value == "1");
+                                XF.HasHeaderRow = (Reader.Value == "1");
                             }
                             else if (Reader.Name == "applyFont")
                             {
@@ -619,11 +619,11 @@ namespace OfficeHelper
                         {
                             if (Reader.Name == "horizontal")
                             {
-                                XF.Border.DnxbeaQfIw(Reader.Value);
+                                XF.Border.Left = Reader.Value;
                             }
                             else if (Reader.Name == "vertical")
                             {
-                                XF.Border.v81bNwiOlt(Reader.Value);
+                                XF.Border.Right = Reader.Value;
                             }
                         }
                         // Alignment is copied onto the last appended entry; with no xf appended
@@ -680,7 +680,7 @@ namespace OfficeHelper
                             }
                             else if (Reader.Name == "applyNumberFormat")
                             {
-                                XF.abyb6p5X9B = (Reader.Value == "1");
+                                XF.HasHeaderRow = (Reader.Value == "1");
                             }
                             else if (Reader.Name == "applyFont")
                             {
@@ -720,11 +720,11 @@ namespace OfficeHelper
                         {
                             if (Reader.Name == "horizontal")
                             {
-                                XF.Border.DnxbeaQfIw(Reader.Value);
+                                XF.Border.Left = Reader.Value;
                             }
                             else if (Reader.Name == "vertical")
                             {
-                                XF.Border.v81bNwiOlt(Reader.Value);
+                                XF.Border.Right = Reader.Value;
                             }
                         }
                         // Same rule as in cellStyleXfs: alignment belongs to the last appended xf.
@@ -767,17 +767,17 @@ namespace OfficeHelper
                             }
                             else if (Reader.Name == "xfId")
                             {
-                                CellStyle.gqXJCVvbE1(uint.Parse(Reader.Value));
+                                CellStyle.SetXfId(uint.Parse(Reader.Value));
                             }
                             else if (Reader.Name == "builtinId")
                             {
-                                CellStyle.sPHJ7t81SI(uint.Parse(Reader.Value));
+                                CellStyle.SetBuiltinId(uint.Parse(Reader.Value));
                             }
                         }
 
                         if (CellStyle != null)
                         {
-                            styleTables.CellStyles.LmlJ9cyVQi(CellStyle);
+                            styleTables.CellStyles.Add(CellStyle);
                         }
                         Reader.MoveToElement();
                     }
@@ -856,31 +856,31 @@ namespace OfficeHelper
                             {
                                 if (currentName == "b")
                                 {
-                                    font.ToggleOption.Ek1qYCY1B((Reader.Value == "1"));
+                                    font.ToggleOption.SetEnabled((Reader.Value == "1"));
                                 }
                                 else if (currentName == "i")
                                 {
-                                    font.Swaw0B9PAL.rmQM6PFql((Reader.Value == "1"));
+                                    font.SwitchOption.SetActive((Reader.Value == "1"));
                                 }
                                 else if (currentName == "u")
                                 {
-                                    font.FlagOption.F888C4rs4((Reader.Value == "1"));
+                                    font.FlagOption.SetSelected((Reader.Value == "1"));
                                 }
                                 else if (currentName == "strike")
                                 {
-                                    font.LockOption.HYoBIR2Kq((Reader.Value == "1"));
+                                    font.LockOption.SetLocked((Reader.Value == "1"));
                                 }
                                 else if (currentName == "outline")
                                 {
-                                    font.ProtectionOption.nlPjtDRES((Reader.Value == "1"));
+                                    font.ProtectionOption.SetProtected((Reader.Value == "1"));
                                 }
                                 else if (currentName == StringTable.Strings.rJoPLonb8A(121072))
                                 {
-                                    font.TextOption.iOSaTd04A(Reader.Value);
+                                    font.TextOption.SetLabel(Reader.Value);
                                 }
                                 else if (currentName == StringTable.Strings.rJoPLonb8A(121078))
                                 {
-                                    font.NamedOption.pnMwJXNOxt(Reader.Value);
+                                    font.NamedOption.SetValue(Reader.Value);
                                 }
                                 else if (currentName == "sz")
                                 {
@@ -950,31 +950,31 @@ namespace OfficeHelper
                             {
                                 if (tagName == "left")
                                 {
-                                    border.FirstStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FirstStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "right")
                                 {
-                                    border.SecondStyle.ERQbFPRqSp(Reader.Value);
+                                    border.SecondStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "top")
                                 {
-                                    border.ThirdStyle.ERQbFPRqSp(Reader.Value);
+                                    border.ThirdStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "bottom")
                                 {
-                                    border.FourthStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FourthStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "diagonal")
                                 {
-                                    border.FifthStyle.ERQbFPRqSp(Reader.Value);
+                                    border.FifthStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "vertical")
                                 {
-                                    border.SixthStyle.ERQbFPRqSp(Reader.Value);
+                                    border.SixthStyle.Name = Reader.Value;
                                 }
                                 else if (tagName == "horizontal")
                                 {
-                                    border.SeventhStyle.ERQbFPRqSp(Reader.Value);
+                                    border.SeventhStyle.Name = Reader.Value;
                                 }
                             }
                         }
@@ -992,31 +992,31 @@ namespace OfficeHelper
                             {
                                 if (tagName == "left")
                                 {
-                                    border.FirstStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FirstStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "right")
                                 {
-                                    border.SecondStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.SecondStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "top")
                                 {
-                                    border.ThirdStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.ThirdStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "bottom")
                                 {
-                                    border.FourthStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FourthStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "diagonal")
                                 {
-                                    border.FifthStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.FifthStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "vertical")
                                 {
-                                    border.SixthStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.SixthStyle.Color.Auto = (Reader.Value == "1");
                                 }
                                 else if (tagName == "horizontal")
                                 {
-                                    border.SeventhStyle.ec1b0AMhSE.Auto = (Reader.Value == "1");
+                                    border.SeventhStyle.Color.Auto = (Reader.Value == "1");
                                 }
                             }
                         }
@@ -1073,7 +1073,7 @@ namespace OfficeHelper
                 {
                     // Closing dxf tag appends it; the position in Dxfs is the dxfId that
                     // conditional formatting references.
-                    styleTables.Dxfs.nCBJKc8e1W(dxf);
+                    styleTables.Dxfs.Add(dxf);
                     Reader.Read();
                 }
                 else
@@ -1108,17 +1108,17 @@ namespace OfficeHelper
                             }
                             else if (Reader.Name == "pivot")
                             {
-                                tableStyle.MD9JN09cbb((Reader.Value == "1"));
+                                tableStyle.SetPivot((Reader.Value == "1"));
                             }
                             else if (Reader.Name == "count")
                             {
-                                tableStyle.LhmJrRkZJw(uint.Parse(Reader.Value));
+                                tableStyle.SetCount(uint.Parse(Reader.Value));
                             }
                         }
 
                         if (tableStyle != null)
                         {
-                            styleTables.TableStyles.yRJJUFdOSl(tableStyle);
+                            styleTables.TableStyles.Add(tableStyle);
                         }
                         Reader.MoveToElement();
                     }
@@ -1510,7 +1510,7 @@ namespace OfficeHelper
                                     }
                                 }
                                 // 填充
-                                if (Style.IsStriped)
+                                if (Style.IsBanded)
                                 {
                                     // Column holds fillId.
                                     Nodes.Node Fill = styleTables.Fills.Nodes[int.Parse(Style.Column.ToString())];
@@ -1539,22 +1539,22 @@ namespace OfficeHelper
                                 // 对齐
                                 if (Style.IsLocked)
                                 {
-                                    if (Style.Border.GI1bh15S64() != null && Style.Border.GI1bh15S64().Length > 0)
+                                    if (Style.Border.Left != null && Style.Border.Left.Length > 0)
                                     {
                                         sheets[sheetsNum].list.Add(currentName);
-                                        sheets[sheetsNum].list.Add("H:" + Style.Border.GI1bh15S64());
+                                        sheets[sheetsNum].list.Add("H:" + Style.Border.Left);
                                         sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                     }
 
-                                    if (Style.Border.lUHbZHNVOY() != null && Style.Border.lUHbZHNVOY().Length > 0)
+                                    if (Style.Border.Right != null && Style.Border.Right.Length > 0)
                                     {
                                         sheets[sheetsNum].list.Add(currentName);
-                                        sheets[sheetsNum].list.Add("V:" + Style.Border.lUHbZHNVOY());
+                                        sheets[sheetsNum].list.Add("V:" + Style.Border.Right);
                                         sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                     }
                                 }
                                 // 数字
-                                if (Style.abyb6p5X9B)
+                                if (Style.HasHeaderRow)
                                 {
                                     // Built-in formats under 50 are not in numFmts, so id 10 is
                                     // handled by switch; the numFmts lookup below still runs for
@@ -2009,7 +2009,7 @@ namespace OfficeHelper
                                     }
                                 }
                                 // 填充
-                                if (Style.IsStriped)
+                                if (Style.IsBanded)
                                 {
                                     Nodes.Node Fill = styleTables.Fills.Nodes[int.Parse(Style.Column.ToString())];
 
@@ -2037,24 +2037,24 @@ namespace OfficeHelper
                                 // 对齐
                                 if (Style.IsLocked)
                                 {
-                                    if (Style.Border.GI1bh15S64() != null && Style.Border.GI1bh15S64().Length > 0)
+                                    if (Style.Border.Left != null && Style.Border.Left.Length > 0)
                                     {
                                         sheets[sheetsNum].list.Add(labelCurrentName);
-                                        sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122556) + Style.Border.GI1bh15S64());
+                                        sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122556) + Style.Border.Left);
                                         sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122570));
                                         sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122570));
                                     }
 
-                                    if (Style.Border.lUHbZHNVOY() != null && Style.Border.lUHbZHNVOY().Length > 0)
+                                    if (Style.Border.Right != null && Style.Border.Right.Length > 0)
                                     {
                                         sheets[sheetsNum].list.Add(labelCurrentName);
-                                        sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122588) + Style.Border.lUHbZHNVOY());
+                                        sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122588) + Style.Border.Right);
                                         sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122602));
                                         sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(122602));
                                     }
                                 }
                                 // 边框
-                                if (Style.IsBanded)
+                                if (Style.IsHidden)
                                 {
                                     // Row holds borderId; only the first four sides are output, as
                                     // LS/RS/TS/BS styles with LC/RC/TC/BC colours.
@@ -2062,93 +2062,93 @@ namespace OfficeHelper
 
                                     if (NxlStruct.FirstStyle != null)
                                     {
-                                        if (NxlStruct.FirstStyle.yDybcrSlCL().Length > 0)
+                                        if (NxlStruct.FirstStyle.Name != null && NxlStruct.FirstStyle.Name.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("LS:" + NxlStruct.FirstStyle.yDybcrSlCL());
+                                            sheets[sheetsNum].list.Add("LS:" + NxlStruct.FirstStyle.Name);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
                                         // An indexed colour wins; the theme number is used only
                                         // when no index is set and the theme is not 0.
-                                        if (NxlStruct.FirstStyle.ec1b0AMhSE.indexed.Length > 0)
+                                        if (NxlStruct.FirstStyle.Color.indexed != null && NxlStruct.FirstStyle.Color.indexed.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("LC:" + NxlStruct.FirstStyle.ec1b0AMhSE.indexed);
+                                            sheets[sheetsNum].list.Add("LC:" + NxlStruct.FirstStyle.Color.indexed);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        else if (NxlStruct.FirstStyle.ec1b0AMhSE.Theme != 0)
+                                        else if (NxlStruct.FirstStyle.Color.Theme != 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("LC:" + NxlStruct.FirstStyle.ec1b0AMhSE.Theme);
+                                            sheets[sheetsNum].list.Add("LC:" + NxlStruct.FirstStyle.Color.Theme);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
                                     }
                                     if (NxlStruct.SecondStyle != null)
                                     {
-                                        if (NxlStruct.SecondStyle.yDybcrSlCL().Length > 0)
+                                        if (NxlStruct.SecondStyle.Name != null && NxlStruct.SecondStyle.Name.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("RS:" + NxlStruct.SecondStyle.yDybcrSlCL());
+                                            sheets[sheetsNum].list.Add("RS:" + NxlStruct.SecondStyle.Name);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        if (NxlStruct.SecondStyle.ec1b0AMhSE.indexed.Length > 0)
+                                        if (NxlStruct.SecondStyle.Color.indexed != null && NxlStruct.SecondStyle.Color.indexed.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("RC:" + NxlStruct.SecondStyle.ec1b0AMhSE.indexed);
+                                            sheets[sheetsNum].list.Add("RC:" + NxlStruct.SecondStyle.Color.indexed);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        else if (NxlStruct.SecondStyle.ec1b0AMhSE.Theme != 0)
+                                        else if (NxlStruct.SecondStyle.Color.Theme != 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("RC:" + NxlStruct.SecondStyle.ec1b0AMhSE.Theme);
+                                            sheets[sheetsNum].list.Add("RC:" + NxlStruct.SecondStyle.Color.Theme);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
                                     }
                                     if (NxlStruct.ThirdStyle != null)
                                     {
-                                        if (NxlStruct.ThirdStyle.yDybcrSlCL().Length > 0)
+                                        if (NxlStruct.ThirdStyle.Name != null && NxlStruct.ThirdStyle.Name.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("TS:" + NxlStruct.ThirdStyle.yDybcrSlCL());
+                                            sheets[sheetsNum].list.Add("TS:" + NxlStruct.ThirdStyle.Name);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        if (NxlStruct.ThirdStyle.ec1b0AMhSE.indexed.Length > 0)
+                                        if (NxlStruct.ThirdStyle.Color.indexed != null && NxlStruct.ThirdStyle.Color.indexed.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("TC:" + NxlStruct.ThirdStyle.ec1b0AMhSE.indexed);
+                                            sheets[sheetsNum].list.Add("TC:" + NxlStruct.ThirdStyle.Color.indexed);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        else if (NxlStruct.ThirdStyle.ec1b0AMhSE.Theme != 0)
+                                        else if (NxlStruct.ThirdStyle.Color.Theme != 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("TC:" + NxlStruct.ThirdStyle.ec1b0AMhSE.Theme);
+                                            sheets[sheetsNum].list.Add("TC:" + NxlStruct.ThirdStyle.Color.Theme);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
                                     }
                                     if (NxlStruct.FourthStyle != null)
                                     {
-                                        if (NxlStruct.FourthStyle.yDybcrSlCL().Length > 0)
+                                        if (NxlStruct.FourthStyle.Name != null && NxlStruct.FourthStyle.Name.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("BS:" + NxlStruct.FourthStyle.yDybcrSlCL());
+                                            sheets[sheetsNum].list.Add("BS:" + NxlStruct.FourthStyle.Name);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        if (NxlStruct.FourthStyle.ec1b0AMhSE.indexed.Length > 0)
+                                        if (NxlStruct.FourthStyle.Color.indexed != null && NxlStruct.FourthStyle.Color.indexed.Length > 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("BC:" + NxlStruct.FourthStyle.ec1b0AMhSE.indexed);
+                                            sheets[sheetsNum].list.Add("BC:" + NxlStruct.FourthStyle.Color.indexed);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
-                                        else if (NxlStruct.FourthStyle.ec1b0AMhSE.Theme != 0)
+                                        else if (NxlStruct.FourthStyle.Color.Theme != 0)
                                         {
                                             sheets[sheetsNum].list.Add(labelCurrentName);
-                                            sheets[sheetsNum].list.Add("BC:" + NxlStruct.FourthStyle.ec1b0AMhSE.Theme);
+                                            sheets[sheetsNum].list.Add("BC:" + NxlStruct.FourthStyle.Color.Theme);
                                             sheets[sheetsNum].list.Add("\\"); sheets[sheetsNum].list.Add("\\");
                                         }
                                     }
                                 }
                                 // 数字
-                                if (Style.abyb6p5X9B)
+                                if (Style.HasHeaderRow)
                                 {
                                     if (Style.Width < 50)
                                     {
@@ -2188,17 +2188,17 @@ namespace OfficeHelper
                             }
                         }
                     }
-                    else if (l_temp[i + 1] == "t=\"str\"") //获取单元格theType属性:值
+                    else if (l_temp[i + 1] == "t=s") //获取单元格theType属性:值
                     {
-                        // textList is used as a flag; the next v pair decides between a shared
-                        // string lookup and the raw value.
+                        // textList is used as a flag; the value's text pair that follows decides
+                        // between a shared string lookup and the raw value.
                         textList = "s";
                     }
                 }
-                else if (l_temp[i] == "v") //v
+                else if (l_temp[i] == "#text") //v
                 {
-                    // Uses the flag set by the cell's type pair; e.g. flag "s" and v "5" outputs
-                    // sharedStrings[5].
+                    // The lister gives a v's value as a "#text" pair. Uses the flag set by the
+                    // cell's type pair; e.g. flag "s" and v "5" outputs sharedStrings[5].
                     if (textList == "s")
                     {
                         textList = sharedStrings[int.Parse(l_temp[i + 1])];
@@ -2253,7 +2253,7 @@ namespace OfficeHelper
                         // The 6-character prefix is removed to leave the number that indexes Dxfs.
                         int dxfIndex = int.Parse(l_temp[i + 1].Substring(6, l_temp[i + 1].Length - 6));
                         Documents.Document dxf = new Documents.Document();
-                        dxf = styleTables.Dxfs.vZcJZxLPdV[dxfIndex];
+                        dxf = styleTables.Dxfs.Items[dxfIndex];
 
                         if (dxf.Numbering != null && dxf.Numbering.FormatCoce != null && dxf.Numbering.FormatCoce.Length > 0)
                         {
@@ -2282,10 +2282,10 @@ namespace OfficeHelper
                             sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(123628));
                             sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(123628));
                         }
-                        if (dxf.Header != null && dxf.Header.FirstStyle.ec1b0AMhSE.RGB != null && dxf.Header.FirstStyle.ec1b0AMhSE.RGB.Length > 0)
+                        if (dxf.Header != null && dxf.Header.FirstStyle.Color.RGB != null && dxf.Header.FirstStyle.Color.RGB.Length > 0)
                         {
                             sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(123656));
-                            sheets[sheetsNum].list.Add(dxf.Header.FirstStyle.ec1b0AMhSE.RGB);
+                            sheets[sheetsNum].list.Add(dxf.Header.FirstStyle.Color.RGB);
                             sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(123678));
                             sheets[sheetsNum].list.Add(StringTable.Strings.rJoPLonb8A(123678));
                         }
@@ -2515,10 +2515,10 @@ namespace OfficeHelper
         {
             string drawRelsPath = xmlBasePath + "\\\\xl\\\\worksheets\\\\_rels\\\\"
                 + sheets[sheetsNum].target.Substring(sheets[sheetsNum].target.IndexOf("/"), (sheets[sheetsNum].target.Length - (sheets[sheetsNum].target.IndexOf("/")))).Replace("/", "\\\\") + ".rels";
-            // The first path is overwritten; the used path puts a _rels folder under the folder
+            // The first path is overwritten; the used path puts the _rels folder under the folder
             // part of target, e.g. "worksheets/sheet1.xml" gives
-            // "...\\xl\\worksheets\\_rels\\worksheets\\_rels\\\\sheet1.xml.rels".
-            drawRelsPath = xmlBasePath + "\\\\xl\\\\worksheets\\\\_rels\\\\"
+            // "...\\xl\\worksheets\\_rels\\\\sheet1.xml.rels".
+            drawRelsPath = xmlBasePath + "\\\\xl\\\\"
                 + sheets[sheetsNum].target.Substring(0, sheets[sheetsNum].target.IndexOf("/")) + "\\\\_rels\\\\"
                 + sheets[sheetsNum].target.Substring(sheets[sheetsNum].target.IndexOf("/"), (sheets[sheetsNum].target.Length - (sheets[sheetsNum].target.IndexOf("/")))).Replace("/", "\\\\") + ".rels";
 
@@ -2534,39 +2534,31 @@ namespace OfficeHelper
                 {
                     // Relationship ids decide the kind: rId1 is taken as the drawing, rId2 as the
                     // pivot table.
-                    if (l_temp[i + 1] == "@0 Id=rId1")
+                    if (l_temp[i + 1] == "Id=rId1")
                     {
                         DrawParentPath = "drawing";
                     }
-                    else if (l_temp[i + 1] == "@0 Id=rId2")
+                    else if (l_temp[i + 1] == "Id=rId2")
                     {
                         DrawParentPath = "T:pivotTables";
                     }
-                    else if (l_temp[i + 1].IndexOf("@0 Type=") == 0)
+                    else if (l_temp[i + 1].IndexOf("Type=") == 0)
                     {
-                        // 7 characters are removed from a string that begins with the 8-character
-                        // "@0 Type=".
-                        tempType = l_temp[i + 1].Substring(7, l_temp[i + 1].Length - 7);
-
-                        // A target must have been seen before the Type pair; the saved value is
-                        // then cleared for the next relationship.
-                        if (tempTarget.Length > 0)
-                        {
-                            if (DrawParentPath == "drawing")
-                            {
-                                sheets[sheetsNum].drawFileName = tempType;
-                            }
-                            else if (DrawParentPath == "T:pivotTables")
-                            {
-                                sheets[sheetsNum].PivotTableName = tempType;
-                            }
-
-                            tempTarget = "";
-                        }
+                        tempType = l_temp[i + 1].Substring(5, l_temp[i + 1].Length - 5);
                     }
-                    else if (l_temp[i + 1].IndexOf("@1 Target=") == 0)
+                    else if (l_temp[i + 1].IndexOf("Target=") == 0)
                     {
-                        tempTarget = l_temp[i + 1].Substring(3, l_temp[i + 1].Length - 3);
+                        // The Id pair came first and set the kind; the target names the part.
+                        tempTarget = l_temp[i + 1].Substring(7, l_temp[i + 1].Length - 7);
+
+                        if (DrawParentPath == "drawing")
+                        {
+                            sheets[sheetsNum].drawFileName = tempTarget;
+                        }
+                        else if (DrawParentPath == "T:pivotTables")
+                        {
+                            sheets[sheetsNum].PivotTableName = tempTarget;
+                        }
                     }
                 }
             }
@@ -3187,9 +3179,7 @@ namespace OfficeHelper
                         Reader.Read();
                     }
                 }
-                // Runs after the barDir/grouping/varyColors checks in the same turn, so ser is
-                // tested on the node those branches moved to.
-                if (Reader.IsStartElement("ser"))
+                else if (Reader.IsStartElement("ser"))
                 {
                     ReadChart_plotArea_barChart_ser();
                 }
@@ -3218,7 +3208,7 @@ namespace OfficeHelper
 
             public NumberingFormats NumberFormats;
 
-            public zDe5NYZsxe8cH6D6KV.StyleCollection Fonts;
+            public StyleCollection Fonts;
 
             public NodeLists.NodeList Fills;
 

@@ -20,18 +20,16 @@ namespace OfficeHelper
             //匯入xml文件
             xmlDoc.Load(path);
             XmlNodeList nodeList1 = xmlDoc.DocumentElement.ChildNodes;
-            // Takes the node after the document's first child, which is the root only when the
-            // file starts with an XML declaration; NodeOperate stops its upward climb when it
-            // reaches a node with this name.
-            fuck = xmlDoc.FirstChild.NextSibling.Name;
+            // The root's name: NodeOperate stops its upward climb when it reaches a node with this
+            // name.
+            fuck = xmlDoc.DocumentElement.Name;
             l_now.Add(fuck);
             l_now.Add("");
             //遍歷root下面的所有儲存點
             foreach (XmlNode node in nodeList1)
             {//判斷這個節點是不是一個null
-                // Text, comment and whitespace nodes have null Attributes, so the loop below would
-                // throw for them.
-                if (node != null)
+                // Text, comment and whitespace nodes have null Attributes and add nothing here.
+                if (node.Attributes != null)
                 {//自上而下添加子節點
                     //添加屬性
                     for (int i = 0; i < node.Attributes.Count; i++)
@@ -46,8 +44,9 @@ namespace OfficeHelper
                 if (firstNode != null)
                 {
                     // Only the first child is passed; NodeOperate reaches its siblings and climbs
-                    // back up on its own.
+                    // back up on its own through the rest of the document, so the loop ends here.
                     NodeOperate(firstNode);
+                    break;
                 }
 
             }

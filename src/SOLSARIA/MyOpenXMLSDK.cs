@@ -292,6 +292,8 @@ namespace Drawing
             ToggleOption = new ToggleSetting();
             SwitchOption = new SwitchSetting();
             FlagOption = new FlagSetting();
+            LockOption = new LockSetting();
+            ProtectionOption = new ProtectionSetting();
             TextOption = new TextSetting();
             NamedOption = new NamedValue();
 
@@ -412,6 +414,73 @@ namespace Configuration
         public void SetIdentifier(uint value)
         {
             identifier = value;
+        }
+    }
+}
+namespace fuo3tBVNPDMpliRNPy
+{
+    class CellStyleList
+    {
+        List<dSL2J4EZNeinXEcWCW.CellStyleEntry> items = new List<dSL2J4EZNeinXEcWCW.CellStyleEntry>();
+        public void Add(dSL2J4EZNeinXEcWCW.CellStyleEntry entry)
+        {
+            items.Add(entry);
+        }
+    }
+}
+namespace dSL2J4EZNeinXEcWCW
+{
+    class CellStyleEntry
+    {
+        uint xfId;
+        uint builtinId;
+        public string Name;
+        public void SetXfId(uint value)
+        {
+            xfId = value;
+        }
+        public void SetBuiltinId(uint value)
+        {
+            builtinId = value;
+        }
+    }
+}
+namespace IsksQbntRTlLu7cIXs
+{
+    class DxfList
+    {
+        public List<Documents.Document> Items = new List<Documents.Document>();
+        public void Add(Documents.Document dxf)
+        {
+            Items.Add(dxf);
+        }
+    }
+}
+namespace I7xBHxFi3KjHI5WxZE
+{
+    class TableStyleList
+    {
+        List<naWwGhiF1eyHMoilHr.TableStyleEntry> items = new List<naWwGhiF1eyHMoilHr.TableStyleEntry>();
+        public void Add(naWwGhiF1eyHMoilHr.TableStyleEntry entry)
+        {
+            items.Add(entry);
+        }
+    }
+}
+namespace naWwGhiF1eyHMoilHr
+{
+    class TableStyleEntry
+    {
+        bool pivot;
+        uint count;
+        public string Name;
+        public void SetPivot(bool value)
+        {
+            pivot = value;
+        }
+        public void SetCount(uint value)
+        {
+            count = value;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace XmlLookup
             // only direct children of the root are searched.
             foreach (XmlElement element in doc.DocumentElement.ChildNodes)
             {//根据属性名key在XmlElement中获取相应的属性值
-                attr = element.Attributes["ID"];
+                attr = element.Attributes["Id"];
                 // The comparison is case-sensitive and ordinal, and the first match wins.
                 if (attr != null && attr.Value == attrValue)
                 {

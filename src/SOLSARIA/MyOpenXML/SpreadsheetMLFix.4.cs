@@ -446,7 +446,7 @@ namespace SOLSARIA.MyOpenXML
             List<double> values = new List<double>();
             string[] ends = range.Split(':');
             string col1 = ends[0].TrimEnd("0123456789".ToCharArray()), col2 = ends[1].TrimEnd("0123456789".ToCharArray());
-            int c1 = 0, c2 = 0;
+            int c1 = 0, c2 = 0, r1 = int.Parse(ends[0].Substring(col1.Length)), r2 = int.Parse(ends[1].Substring(col2.Length));
             foreach (char ch in col1) c1 = c1 * 26 + ch - 'A' + 1;
             foreach (char ch in col2) c2 = c2 * 26 + ch - 'A' + 1;
             for (int c = c1; c <= c2; c++)
@@ -454,7 +454,7 @@ namespace SOLSARIA.MyOpenXML
                 string col = "";
                 for (int k = c; k > 0; k = (k - 1) / 26)
                     col = (char)('A' + (k - 1) % 26) + col;
-                for (int r = int.Parse(ends[0].Substring(col1.Length)); r <= int.Parse(ends[1].Substring(col2.Length)); r++)
+                for (int r = r1; r <= r2; r++)
                 {
                     double v;
                     if (double.TryParse(GetCellText(col + r), NumberStyles.Float, CultureInfo.InvariantCulture, out v))

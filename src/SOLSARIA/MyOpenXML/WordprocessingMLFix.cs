@@ -110,7 +110,8 @@ namespace SOLSARIA.MyOpenXML {
                 // attributes throws and stops the load.
                 fc.rId = xnl[i].SelectSingleNode("@Id").Value;
                 fc.Target = xnl[i].SelectSingleNode("@Target").Value;
-                fc.fileType = xnl[i].SelectSingleNode("@Type").Value.Substring(xnl[i].SelectSingleNode("@Type").Value.LastIndexOf('/') + 1);
+                string type = xnl[i].SelectSingleNode("@Type").Value;
+                fc.fileType = type.Substring(type.LastIndexOf('/') + 1);
                 l_FileCollection.Add(fc);
             }
         }

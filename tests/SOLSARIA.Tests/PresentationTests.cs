@@ -112,7 +112,7 @@ namespace SOLSARIA.Tests
                 "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"/>");
             var p = new PresentationFix(file);
 
-            Assert.Equal("rId11,", PresentationFix.CheckCustShow("S"));
+            Assert.Equal("rId11|", PresentationFix.CheckCustShow("S"));
             Assert.Equal(2, PresentationFix.GetSectionCount());
             Assert.Equal("B", PresentationFix.GetSectionNameAndSlides(1));
             Assert.Equal("|Scheme T|", PresentationFix.GetThemeName(0));

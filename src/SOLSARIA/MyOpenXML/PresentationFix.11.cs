@@ -64,9 +64,9 @@ namespace SOLSARIA.MyOpenXML
                    XmlNodeList lst_sl = custNode.SelectNodes("p:sldLst/p:sld", nsm);
                    foreach (XmlNode sldn in lst_sl)
                    {
-                       // Each relationship id is followed by a comma, so the result ends with ",".
+                       // Each relationship id is followed by "|", as the callers split, so the result ends with "|".
                        // It is empty when no show has the given name.
-                       sldst += sldn.SelectSingleNode("@r:id", nsm).Value + ',';
+                       sldst += sldn.SelectSingleNode("@r:id", nsm).Value + '|';
                    }
                    // Only the first show with a matching name is read.
                    break;

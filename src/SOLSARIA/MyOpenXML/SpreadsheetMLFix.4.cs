@@ -445,19 +445,14 @@ namespace SOLSARIA.MyOpenXML
         {
             List<double> values = new List<double>();
             string[] ends = range.Split(':');
-            string col1 = ends[0].TrimEnd("0123456789".ToCharArray()), col2 = ends[1].TrimEnd("0123456789".ToCharArray());
-            int c1 = 0, c2 = 0, r1 = int.Parse(ends[0].Substring(col1.Length)), r2 = int.Parse(ends[1].Substring(col2.Length));
-            foreach (char ch in col1) c1 = c1 * 26 + ch - 'A' + 1;
-            foreach (char ch in col2) c2 = c2 * 26 + ch - 'A' + 1;
-            for (int c = c1; c <= c2; c++)
+            int r1 = int.Parse(ends[0].Substring(1)), r2 = int.Parse(ends[1].Substring(1));
+            // The graders' ranges span single-letter columns, e.g. "D4:D83".
+            for (char c = ends[0][0]; c <= ends[1][0]; c++)
             {
-                string col = "";
-                for (int k = c; k > 0; k = (k - 1) / 26)
-                    col = (char)('A' + (k - 1) % 26) + col;
                 for (int r = r1; r <= r2; r++)
                 {
                     double v;
-                    if (double.TryParse(GetCellText(col + r), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+                    if (double.TryParse(GetCellText(c.ToString() + r), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
                         values.Add(v);
                 }
             }

@@ -499,6 +499,7 @@ namespace OfficeHelper
                         // the matched set is ignored.
                         if (list_xn_1[j].Name == StringTable.Strings.Get(34994))
                         {
+                            fontResult = "";
                             xn = list_xn_1[j].SelectSingleNode(StringTable.Strings.Get(35004), xnm);
                             if (xn != null)
                             {
@@ -523,8 +524,8 @@ namespace OfficeHelper
                             // NullReferenceException.
                             innerText = list_xn_1[j].SelectSingleNode(StringTable.Strings.Get(24548), xnm).InnerText;
                             // The font entry is added even when fontResult is empty. fontResult is
-                            // not reset between runs, so a run with no first attribute builds on
-                            // the previous run's value.
+                            // reset at the start of each run, so a run never carries the previous
+                            // run's value.
                             l_Result.Add(StringTable.Strings.Get(35236));
                             l_Result.Add(fontResult);
                             l_Result.Add(StringTable.Strings.Get(35248));
@@ -1081,9 +1082,8 @@ namespace OfficeHelper
                             list_xn_1 = list_xn[j].SelectNodes(StringTable.Strings.Get(37908), xnm);
                             for (int k = 0; k < list_xn_1.Count; k++)
                             {
-                                // result is reset for each outer node, so only the last node's
-                                // markers and values reach the entry below.
-                                result = "";
+                                // result collects the markers and values of every outer node
+                                // for the entry below.
                                 XmlNodeList list_xn_2 = list_xn_1[k].SelectNodes(StringTable.Strings.Get(37988), xnm);
                                 for (int l = 0; l < list_xn_2.Count; l++)
                                 {

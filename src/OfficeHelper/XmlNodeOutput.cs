@@ -7,8 +7,8 @@ namespace OfficeHelper
     public class XmlNodeOutput
     {
         /// <summary>
-        /// This list is separate from the walker's, but it is also static and never cleared, so
-        /// repeated calls accumulate lines.
+        /// This list is separate from the walker's; it is static and replaced with a fresh list
+        /// at the start of each call to Main.
         /// </summary>
         public static List<string> l_now = new List<string>();
         // 遍历XmlElement节点及其属性（递归实现）  
@@ -19,6 +19,7 @@ namespace OfficeHelper
 
         public static List<string> Main(string filename)
         {
+            l_now = new List<string>();
             XmlDocument objDoc = new XmlDocument();
             objDoc.Load(filename);
             // 从一个指定的元素开始遍历：DocumentElement代表XML文档的根元素节点 

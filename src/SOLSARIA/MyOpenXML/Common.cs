@@ -381,6 +381,7 @@ namespace SOLSARIA.MyOpenXML
             param1.Value = buf;
             sqliteCom.Parameters.Add(param1);
             sqliteCom.ExecuteNonQuery();
+            sqliteCon.Close();
         }
         public static byte[] ReadFileDataFormDB(int id, string fileName)
         {
@@ -451,6 +452,7 @@ namespace SOLSARIA.MyOpenXML
                             break;
                     }
 
+                    SQLiteDataReader sqliteReader = null;
                     try
                     {
                         #region 标准答案读入
@@ -468,7 +470,7 @@ namespace SOLSARIA.MyOpenXML
                         // example, fileType 1 gives "%1", which matches any name ending in "1".
                         sqliteCom.Parameters.AddWithValue("@FileType", "%" + fileType);
                         //执行查询
-                        SQLiteDataReader sqliteReader = sqliteCom.ExecuteReader();
+                        sqliteReader = sqliteCom.ExecuteReader();
 
                         // Only the first matching attachment is used. With no row, sAnswerFile
                         // stays empty and the next query runs with an empty base name.
@@ -536,6 +538,17 @@ namespace SOLSARIA.MyOpenXML
                         instance.result = 3;
                         instance.ErrorHint = "答案文件   " + fileName + "   不存在或损坏";
                         l_sa.Add(instance);
+                    }
+                    finally
+                    {
+                        if (sqliteReader != null && !sqliteReader.IsClosed)
+                        {
+                            sqliteReader.Close();
+                        }
+                        if (sqliteCon != null)
+                        {
+                            sqliteCon.Close();
+                        }
                     }
                 }
                 else

@@ -9,7 +9,7 @@ namespace SOLSARIA.MyOpenXML
     {
         /// <summary>
         /// Returns the value of the XPath `attribute`, taken relative to the whole p:sp shape, for
-        /// a shape with a paragraph whose a:t child contains checkText. The break leaves only the
+        /// a shape with a paragraph whose text contains checkText. The break leaves only the
         /// paragraph loop, so a later matching shape overwrites the result and the last match wins.
         /// Returns "" when nothing matches and "0" only when the outer query throws.
         /// </summary>
@@ -37,9 +37,9 @@ namespace SOLSARIA.MyOpenXML
                                 try
                                 {
                                     // An empty checkText matches the first paragraph, because
-                                    // IndexOf("") is 0. Paragraphs without a direct a:t child
-                                    // throw and are skipped silently.
-                                    if (RunNode.SelectSingleNode("a:t", NamespaceManager).InnerText.IndexOf(checkText) >= 0)
+                                    // IndexOf("") is 0. The paragraph text is read across all
+                                    // of its runs.
+                                    if (RunNode.InnerText.IndexOf(checkText) >= 0)
                                     {
                                         properties = theNode.SelectSingleNode(attribute, NamespaceManager).Value;
                                         break;
@@ -217,7 +217,7 @@ namespace SOLSARIA.MyOpenXML
                             {
                                 try
                                 {
-                                    if (RunNode.SelectSingleNode("a:t", NamespaceManager).InnerText.IndexOf(checkText) >= 0)
+                                    if (RunNode.InnerText.IndexOf(checkText) >= 0)
                                     {
                                         try
                                         {
@@ -476,8 +476,8 @@ namespace SOLSARIA.MyOpenXML
         }
         /// <summary>
         /// textBoxID is a zero-based index over the slide's p:sp elements in document order. The
-        /// shape's placeholder idx is compared with the spid values in the timing tree. A shape
-        /// that is not a placeholder throws on the idx lookup and yields false.
+        /// shape's cNvPr id is compared with the spid values in the timing tree. A shape
+        /// without an id throws on the id lookup and yields false.
         /// </summary>
         public static bool CheckSlideTextBoxIsTiming(int slideID, int textBoxID)
         {
@@ -487,7 +487,7 @@ namespace SOLSARIA.MyOpenXML
             try
             {
                 XmlNodeList theNodeList = xDoc.SelectNodes("/p:sld/p:cSld/p:spTree/p:sp", NamespaceManager);
-                string id = theNodeList[textBoxID].SelectSingleNode("p:nvSpPr/p:nvPr/p:ph/@idx", NamespaceManager).Value;
+                string id = theNodeList[textBoxID].SelectSingleNode("p:nvSpPr/p:cNvPr/@id", NamespaceManager).Value;
 
                 // This looks only at the third nesting level of timing nodes. If the slide-rooted
                 // path finds nothing, the descendant search below retries from any p:timing in the
@@ -544,8 +544,8 @@ namespace SOLSARIA.MyOpenXML
         }
         /// <summary>
         /// The text test uses IndexOf == 0, so the shape's text must begin with checkText and not
-        /// merely contain it. Any throw, such as a matching shape that is not a placeholder or a
-        /// timing node without a start-condition spid, makes the whole result false.
+        /// merely contain it. Any throw, such as a timing node without a start-condition spid,
+        /// makes the whole result false.
         /// </summary>
         public static bool CheckSlideTextIsTiming(int slideID, string checkText)
         {
@@ -561,7 +561,7 @@ namespace SOLSARIA.MyOpenXML
                     
                     if (theNode.InnerText.IndexOf(checkText) == 0)
                     {
-                        string id = theNode.SelectSingleNode("p:nvSpPr/p:nvPr/p:ph/@idx", NamespaceManager).Value;
+                        string id = theNode.SelectSingleNode("p:nvSpPr/p:cNvPr/@id", NamespaceManager).Value;
 
                         // Reassigning theNodeList does not disturb the outer foreach, which keeps
                         // enumerating the shape list it started with.

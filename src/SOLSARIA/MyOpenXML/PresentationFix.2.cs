@@ -167,10 +167,24 @@ namespace SOLSARIA.MyOpenXML
 			list_Answer[8].result = ((GetPicCount(3) == 4) ? 1 : 2);
 			list_Answer[9].result = ((GetPicCount(4) == 4) ? 1 : 2);
 			list_Answer[10].result = ((GetPicCount(5) == 4) ? 1 : 2);
-			// Unlike slot 13 below, slots 11 and 12 are not wrapped in try/catch. An exception
-			// from indexing l_Slide[2] or l_Slide[3] here leaves Judg5.
-			list_Answer[11].result = ((GetSmartArtHlinkClick(1).IndexOf(LookupStrings.StringTable.GetString(9928) + l_Slide[2].slide.fileName) >= 0) ? 1 : 2);
-			list_Answer[12].result = ((GetSmartArtHlinkClick(1).IndexOf(LookupStrings.StringTable.GetString(9948) + l_Slide[3].slide.fileName) >= 0) ? 1 : 2);
+			// Like slot 13 below, slots 11 and 12 are wrapped in try/catch. An exception
+			// from indexing l_Slide[2] or l_Slide[3] here marks the answer failed.
+			try
+			{
+				list_Answer[11].result = ((GetSmartArtHlinkClick(1).IndexOf(LookupStrings.StringTable.GetString(9928) + l_Slide[2].slide.fileName) >= 0) ? 1 : 2);
+			}
+			catch
+			{
+				list_Answer[11].result = 2;
+			}
+			try
+			{
+				list_Answer[12].result = ((GetSmartArtHlinkClick(1).IndexOf(LookupStrings.StringTable.GetString(9948) + l_Slide[3].slide.fileName) >= 0) ? 1 : 2);
+			}
+			catch
+			{
+				list_Answer[12].result = 2;
+			}
 			try
 			{
 				list_Answer[13].result = ((GetSmartArtHlinkClick(1).IndexOf(LookupStrings.StringTable.GetString(9968) + l_Slide[4].slide.fileName) >= 0) ? 1 : 2);

@@ -230,13 +230,13 @@ namespace SOLSARIA.MyOpenXML {
             list_Answer[6].result = GetTableCellText(6, 0, 3) == "院系" ? 1 : 2;
             list_Answer[7].result = GetTableCellText(6, 0, 4) == "专业" ? 1 : 2;
             list_Answer[8].result = GetTableCellText(6, 0, 5) == "班级" ? 1 : 2;
-            // Without RemoveEmptyEntries, blank entries stay in the array and count toward the
-            // length checked below.
-            string[] array = CheckCustShow("放映展览1").Split('|');
+            // RemoveEmptyEntries drops the empty part after the trailing "|", so a missing or
+            // empty custom show leaves zero entries and fails item 9.
+            string[] array = CheckCustShow("放映展览1").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             list_Answer[9].result = array.Length == 0 ? 2 : 1;
-            // Five entries are required here, compared with three in Judg16. The two tasks expect
+            // Four slides are required here, compared with three in Judg16. The two tasks expect
             // different custom show contents.
-            list_Answer[10].result = array.Length == 5 ? 1 : 2;
+            list_Answer[10].result = array.Length == 4 ? 1 : 2;
             list_Answer[11].result = GetTransition(0) > 2 ? 1 : 2;
             list_Answer[12].result = GetAudioRepeatCount(0) == "indefinite" ? 1 : 2;
         }

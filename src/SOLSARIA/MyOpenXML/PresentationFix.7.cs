@@ -98,9 +98,8 @@ namespace SOLSARIA.MyOpenXML
             for (int i = 0; i < l_Slide.Count; i++)
             {
                 // GetTransition takes a 1-based slide number because 0 means all slides, so
-                // passing the 0-based i here checks slide i-1 and, when i is 0, counts every slide
-                // together.
-                if (GetTransition(i) < 1) {
+                // the 0-based i is converted to a slide number here.
+                if (GetTransition(i + 1) < 1) {
                     list_Answer[46].result = 2;
                     break;
                 }

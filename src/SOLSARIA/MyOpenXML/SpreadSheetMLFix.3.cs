@@ -86,8 +86,9 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[6].result = (GetCellText(sResource._4_2_4_计量证书_检定结论) == sResource._4_3_不合格) ? 1 : 2;
                 string[] a = GetCellStyle(sResource._4_2_5_计量证书_CGS天然气密度仪型号_F1618QYMD_A1_I, 0).Split('|');
                 list_Answer[7].result = (GetCellText(sResource._4_2_5_计量证书_CGS天然气密度仪型号_F1618QYMD_A1_I) == sResource._4_3_F1100QYMD && (a[0] == sResource._4_2_0x4a81bc)) ? 1 : 2;
-                // yuance still holds any error set in the 4.2 loop. If 4.2 failed, answer 11 is
-                // marked wrong regardless of this sheet.
+                // yuance is cleared here so that an error from the 4.2 loop does not affect
+                // answer 11.
+                yuance = "";
                 for (int i = 2; (i < 35); i++)
                 {
                     try
@@ -278,9 +279,8 @@ namespace SOLSARIA.MyOpenXML
                         break;
                     }
                 }
-                // Answer 37 is set to 1 unconditionally, so the outcome of the loop just before it
-                // is never used.
-                list_Answer[37].result = 1;
+                // Answer 37 is scored from the outcome of the loop just before it.
+                list_Answer[37].result = (yuance == sResource._4_2_error) ? 2 : 1;
                 yuance = "";
                 for (int i = 4; (i < 15); i++)
                 {

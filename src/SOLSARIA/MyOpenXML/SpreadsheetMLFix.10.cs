@@ -360,8 +360,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     list_Answer[1].result = 2;
                 }
-                // Uses the same range and tests as slot 1, but without a try. An exception here
-                // leaves Juge14 and skips every slot after it.
+                // Uses the same range and tests as slot 1.
                 foreach (string format in GetConditionalFormatting(LookupStrings.StringTable.rJoPLonb8A(52032), 0))
                 {
                     if (format.IndexOf(LookupStrings.StringTable.rJoPLonb8A(52062)) >= 0 && format.IndexOf(LookupStrings.StringTable.rJoPLonb8A(42650)) >= 0)
@@ -521,8 +520,10 @@ namespace SOLSARIA.MyOpenXML
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:tx/x:strRef/x:strCache/x:pt/x:v|" +
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:cat/x:strRef/x:strCache/x:pt/x:v|" +
                     "/x:chartSpace/x:chart/x:plotArea/x:barChart/x:ser/x:val/x:numRef/x:numCache/x:pt/x:v", NamespaceManager);
-                bool flag = true;
-                // If the node list is empty, flag stays true and slot 23 counts as right.
+                bool flag = xmlNodeList.Count > 0;
+                // If the node list is empty, flag is false and slot 23 counts as wrong.
+                if (!flag)
+                    list_Answer[23].result = 2;
                 for (int j = 0; j < xmlNodeList.Count; j++)
                 {
                     try

@@ -50,9 +50,9 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[2].result = 1;
                 for (int i = 2; i <= 20; i++)
                 {
-                    // Inverted test: finding this colour anywhere in the mode 1 style text of rows
-                    // 2 to 20 fails the criterion, and its absence passes.
-                    if (GetCellStyle("A" + i.ToString(), 1).IndexOf("FFFFE699") >= 0)
+                    // Every cell in rows 2 to 20 must have this colour in its mode 1 style text;
+                    // the first cell without it fails the criterion.
+                    if (GetCellStyle("A" + i.ToString(), 1).IndexOf("FFFFE699") < 0)
                     {
                         list_Answer[2].result = 2;
                         break;
@@ -215,12 +215,12 @@ namespace SOLSARIA.MyOpenXML
             {
                 xDoc.Load(Common.xmlBasePath + @"/xl/" + nowTarget.Replace("xl/", "")); //循环1次
                 //判断填充色
-                list_Answer[0].result = (GetCellStyle("D10", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
-                list_Answer[1].result = (GetCellStyle("D19", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
-                list_Answer[2].result = (GetCellStyle("D26", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
-                list_Answer[3].result = (GetCellStyle("D36", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
-                list_Answer[4].result = (GetCellStyle("D37", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
-                list_Answer[5].result = (GetCellStyle("D38", 0).IndexOf("FFFFFF00") > 0) ? 1 : 2;
+                list_Answer[0].result = (GetCellStyle("D10", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
+                list_Answer[1].result = (GetCellStyle("D19", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
+                list_Answer[2].result = (GetCellStyle("D26", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
+                list_Answer[3].result = (GetCellStyle("D36", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
+                list_Answer[4].result = (GetCellStyle("D37", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
+                list_Answer[5].result = (GetCellStyle("D38", 0).IndexOf("FFFFFF00") >= 0) ? 1 : 2;
 
                 list_Answer[6].result = 1;//判断行高
                 try

@@ -36,11 +36,11 @@ namespace SOLSARIA.MyOpenXML
                 // Each range check starts as pass (1) and any mismatch or exception sets fail (2).
                 // Nothing sets it back to 1 inside the loop.
                 list_Answer[0].result = 1;
+                // One Random, seeded from the clock once, supplies every pass of the sampling
+                // loops, so each pass samples a fresh row.
+                Random ran = new Random((int)DateTime.Now.Ticks);
                 for (int i = 1; i <= 50; i++)
                 {
-                    // A new Random is seeded from the clock on each pass. Passes that fall within
-                    // the same tick therefore get the same seed and sample the same row.
-                    Random ran = new Random((int)DateTime.Now.Ticks);
                     // The upper bound of Next is exclusive, so sampled rows run from 2 to 549.
                     int l_i = ran.Next(2, 550);
                     try
@@ -100,7 +100,6 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[3].result = 1;
                 for (int i = 1; i <= 50; i++)
                 {
-                    Random ran = new Random((int)DateTime.Now.Ticks);
                     int l_i = ran.Next(2, 550);
                     try
                     {
@@ -119,7 +118,6 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[4].result = 1;
                 for (int i = 1; i <= 50; i++)
                 {
-                    Random ran = new Random((int)DateTime.Now.Ticks);
                     int l_i = ran.Next(2, 550);
                     try
                     {
@@ -153,7 +151,6 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[17].result = 1;
                 for (int i = 1; i <= 50; i++)
                 {
-                    Random ran = new Random((int)DateTime.Now.Ticks);
                     int l_i = ran.Next(2, 550);
                     try
                     {

@@ -57,7 +57,14 @@ namespace SOLSARIA.MyOpenXML
                 // and field 1 must not be "6.75pt".
                 split_Str = GetCellStyle("B6", 2).Split('|');
                 list_Answer[17].result = split_Str[0] != "center" ? 1 : 2;
-                list_Answer[18].result = split_Str[1] != "6.75pt" ? 1 : 2;
+                try
+                {
+                    list_Answer[18].result = split_Str[1] != "6.75pt" ? 1 : 2;
+                }
+                catch
+                {
+                    list_Answer[18].result = 2;
+                }
                 list_Answer[25].result = GetTableStyle() == "auto" ? 1 : 2;
                 // This starts as a pass, and any single non-centred cell turns it into a fail.
                 list_Answer[29].result = 1;

@@ -251,9 +251,8 @@ namespace SOLSARIA.MyOpenXML
                 }
             }
 
-            // No xDoc.Load is done in this method, so the cell, style, pivot and chart helpers
-            // read whatever document was last loaded. The sheet lookup serves only as a presence
-            // test.
+            // No xDoc.Load is done in this method: the cell, style, pivot and chart helpers used
+            // here each load the part named by nowTarget themselves.
             if (nowTarget.Length > 0)
             {
                 list_Answer[0].result = GetCellText(LookupStrings.StringTable.Get(52876)) == LookupStrings.StringTable.Get(56758) ? 1 : 2;

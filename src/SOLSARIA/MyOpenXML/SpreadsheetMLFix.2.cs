@@ -80,6 +80,7 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[4].result = GetCellText("B3") == "设备维修及问题处理记录" ? 1 : 2;//7小问
                 list_Answer[5].result = GetCellText("B42") == "重点设备点检标准" ? 1 : 2;//8小问
                 list_Answer[6].result = GetCellText("A70") == "备注" ? 1 : 2;//9小问
+                st_convert = "";
                 for (int i = 2; i < 22; i++)//第10小问样式检查
                 {
                     try
@@ -122,6 +123,7 @@ namespace SOLSARIA.MyOpenXML
             list_Answer[8].result = GetCellText("B3") == "设备维修及问题处理记录" ? 1 : 2;//11小问
             list_Answer[9].result = GetCellText("B42") == "重点设备点检标准" ? 1 : 2;//12小问
             list_Answer[10].result = GetCellText("A70") == "备注" ? 1 : 2;//13小问
+            st_convert = "";
             for (int i = 2; i < 22; i++)//第14小问样式检查
             {
                 try
@@ -172,7 +174,7 @@ namespace SOLSARIA.MyOpenXML
 
             // Compares column A of each row, starting at row 3, with the expected entries in
             // order. A mismatch stops the loop and fails the check.
-            for (int i = 3; i < 23; i++)
+            for (int i = 3; i < 3 + st_arr.Length; i++)
             {
                 if (GetCellText("A" + i.ToString()) != st_arr[i - 3])
                 {

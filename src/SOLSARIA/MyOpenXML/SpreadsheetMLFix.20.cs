@@ -239,13 +239,16 @@ namespace SOLSARIA.MyOpenXML
 
                 //数据部分行高
 
-                list_Answer[1].result = 2;
+                list_Answer[1].result = 1;
                 // Rows 2 to 33 are the data rows. A height of 0 is accepted along with 14.25.
                 for (int i = 2; i <= 33; i++)
                 {
-                    // Each pass assigns the result again, so this value is rewritten on every row
-                    // instead of being combined across rows.
-                    list_Answer[1].result = GetRowHeight(i) == 0 || GetRowHeight(i) == 14.25 ? 1 : 2;
+                    // Any row with another height marks the item wrong and stops the scan.
+                    if (!(GetRowHeight(i) == 0 || GetRowHeight(i) == 14.25))
+                    {
+                        list_Answer[1].result = 2;
+                        break;
+                    }
                 }
 
                 //A列宽度

@@ -93,6 +93,7 @@ namespace SOLSARIA.MyOpenXML
             }
 
             //第二个文件
+            nowTarget = "";
             for (int i = 0; i < l_workbook.Count; i++)
             {
                 if (l_workbook[i].name == "繁体")
@@ -165,11 +166,11 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // After this load, xDoc holds chart5.xml instead of the sheet, for any later
                     // code that reads xDoc without reloading it.
-                    xDoc.Load(Common.xmlBasePath + @"chart5.xml");
+                    xDoc.Load(ExcelBasePath + @"/xl/charts/chart5.xml");
                     // ser[3] is the third series, because XPath counts from 1. A missing node
                     // makes SelectSingleNode return null, InnerText then throws, and the catch
                     // fails the item.
-                    string color = xDoc.SelectSingleNode("/ms:chartSpace/ms:chart/ms:plotArea/ms:barChart/ms:ser[3]/ms:spPr/ms:solidFill/ms:srgbClr", NamespaceManager).InnerText;
+                    string color = xDoc.SelectSingleNode("/c:chartSpace/c:chart/c:plotArea/c:barChart/c:ser[3]/c:spPr/a:solidFill/a:srgbClr/@val", NamespaceManager).InnerText;
 
                     //标签404040
                     list_Answer[40].result = color.IndexOf("404040") >= 0 ? 1 : 2;
@@ -183,6 +184,7 @@ namespace SOLSARIA.MyOpenXML
             }
 
             int sheetIndex = 0;
+            nowTarget = "";
             for (int i = 0; i < l_workbook.Count; i++)
             {
                 // There is no break here, so the last sheet with this name wins, and sheetIndex

@@ -77,7 +77,7 @@ namespace SOLSARIA.MyOpenXML
 									string[] array2 = text.Split(new char[] { '-' });
 									// Only the first piece before the '-' is used for the number
 									// swap. Any further pieces are left untouched.
-									if (array2.Length != 2)
+									if (array2.Length < 2)
 									{
 										text = "";
 									}
@@ -128,7 +128,7 @@ namespace SOLSARIA.MyOpenXML
 						{
 							string value = xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value;
 							string value2 = xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value;
-							if (xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value.Contains(LookupStrings.StringTable.rJoPLonb8A(63200)) && xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value.Contains(siName))
+							if (xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value.Contains(LookupStrings.StringTable.rJoPLonb8A(63200)) && xmlNodeList2[j].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value == siName)
 							{
 								try
 								{
@@ -143,7 +143,7 @@ namespace SOLSARIA.MyOpenXML
 										{
 											string value3 = xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value;
 											string value4 = xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value;
-											if (xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value.Contains(LookupStrings.StringTable.rJoPLonb8A(63200)) && xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value.Contains(siName))
+											if (xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63190), NamespaceManager).Value.Contains(LookupStrings.StringTable.rJoPLonb8A(63200)) && xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63014), NamespaceManager).Value == siName)
 											{
 												array[0] = xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute + LookupStrings.StringTable.rJoPLonb8A(63216), NamespaceManager).Value;
 												array[1] = xmlNodeList2[k].SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(62996) + attribute, NamespaceManager).InnerText;
@@ -267,7 +267,7 @@ namespace SOLSARIA.MyOpenXML
 					}
 					result = true;
 				}
-				if (result)
+				if (!result)
 				{
 					break;
 				}

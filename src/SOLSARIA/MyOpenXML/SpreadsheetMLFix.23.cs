@@ -68,16 +68,17 @@ namespace SOLSARIA.MyOpenXML
 				XmlNodeList xmlNodeList = xDoc.SelectNodes(LookupStrings.StringTable.Get(64938), NamespaceManager);
 				foreach (XmlNode item in xmlNodeList)
 				{
-					// If no ref matches, the last ref read is returned. If there are no nodes, the
-					// result is an empty string. A node without the attribute throws and gives the
-					// fallback.
+					// A ref matches when it is cells or starts with cells and a colon, as "A12:F12"
+					// does for "A12"; the matching ref is returned. If no ref matches, or there are
+					// no nodes, the result is an empty string. A node without the attribute throws
+					// and gives the fallback.
 					text = item.SelectSingleNode(LookupStrings.StringTable.Get(64996), NamespaceManager).Value;
-					if (text == cells)
+					if (text == cells || text.StartsWith(cells + ":"))
 					{
 						break;
 					}
 				}
-				result = text;
+				result = (text == cells || text.StartsWith(cells + ":")) ? text : "";
 				return result;
 			}
 			catch { }
@@ -222,9 +223,11 @@ namespace SOLSARIA.MyOpenXML
 				XmlNodeList xmlNodeList = xDoc.SelectNodes(LookupStrings.StringTable.Get(65812), NamespaceManager);
 				foreach (XmlNode item in xmlNodeList)
 				{
-					// A block matches only if its range text starts with cells. For example, with
-					// cells "A1", a range "A1:B5" matches but "C1 A1" does not.
-					if (item.SelectSingleNode(LookupStrings.StringTable.Get(65908)).Value.IndexOf(cells) != 0)
+					// A block matches only if its range text starts with cells, followed by the end,
+					// a colon or a space. For example, with cells "A1", a range "A1:B5" matches but
+					// "C1 A1" and "A10:B5" do not.
+					string sqref = item.SelectSingleNode(LookupStrings.StringTable.Get(65908)).Value;
+					if (sqref.IndexOf(cells) != 0 || (sqref.Length > cells.Length && sqref[cells.Length] != ':' && sqref[cells.Length] != ' '))
 					{
 						continue;
 					}

@@ -424,7 +424,7 @@ namespace SOLSARIA.MyOpenXML
             xDoc.Load(SOLSARIA.MyOpenXML.Common.xmlBasePath + LookupStrings.StringTable.rJoPLonb8A(41908) + nowTarget);
             try
             {
-                XmlNodeList relationNodes = xDoc.SelectNodes("//extLst/ext/worksheet/sparklineGroups//sparkline", NamespaceManager);
+                XmlNodeList relationNodes = xDoc.SelectNodes("//*[local-name()='extLst']/*[local-name()='ext']/*[local-name()='sparklineGroups']//*[local-name()='sparkline']", NamespaceManager);
 
                 foreach (XmlNode node in relationNodes)
                 {

@@ -32,16 +32,19 @@ namespace SOLSARIA.MyOpenXML
                 // xDocTemp is reused. After this load it holds the rels part, and inside the loop
                 // it is replaced by the worksheet.
                 xDocTemp.Load(ExcelBasePath + @"\" + filePath);
-                XmlNodeList xns = xDocTemp.SelectNodes(@"/default:Relationships/default:Relationship", NamespaceManager);
+                XmlNodeList xns = xDocTemp.SelectNodes(@"/rel:Relationships/rel:Relationship", NamespaceManager);
                 for (int i = 0; i < xns.Count; i++)
                 {
                     if (xns[i].SelectSingleNode(@"@Id").Value == rid)
                     {
                         // Removing "../" turns a target such as "../worksheets/sheet2.xml" into a
-                        // path that is resolved against ExcelBasePath.
-                        string filePath2 = (xns[i].SelectSingleNode(@"@Target").Value).Replace(@"../", "");
+                        // path that is resolved against ExcelBasePath, as an absolute target is; a
+                        // plain relative target such as "worksheets/sheet2.xml" is joined to the
+                        // workbook's folder.
+                        string target = xns[i].SelectSingleNode(@"@Target").Value;
+                        string filePath2 = target.StartsWith(@"../") || target.StartsWith(@"/") ? target.Replace(@"../", "") : nowTarget.Substring(0, nowTarget.LastIndexOf(@"/") + 1) + target;
                         xDocTemp.Load(ExcelBasePath + @"\" + filePath2);
-                        s = s + @"tablename:" + xDocTemp.SelectSingleNode(@"/default:worksheet/@name", NamespaceManager).Value + "\r\n";
+                        s = s + @"tablename:" + xDoc.SelectSingleNode(@"/default:workbook/default:sheets/default:sheet[2]/@name", NamespaceManager).Value + "\r\n";
                         s = s + @"tableref:" + xDocTemp.SelectSingleNode(@"/default:worksheet/default:dimension/@ref", NamespaceManager).Value + "\r\n";
 
                         // xns is reassigned to the worksheet rows. The outer loop would then index

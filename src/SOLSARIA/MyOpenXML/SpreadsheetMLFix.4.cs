@@ -34,7 +34,7 @@ namespace SOLSARIA.MyOpenXML
                 // stripped so the path resolves under Common.xmlBasePath\xl.
                 xDoc.Load(Common.xmlBasePath + @"\xl\" + nowTarget.Replace(@"..\", ""));
                 //J3 = CONCATENATE("流感住院患者年龄中位数为：",TEXT(MEDIAN(D4:D83),"0岁"))
-                list_Answer[0].result = GetCellText("J3") == GetMedian("D4:D83"+"") ? 1 : 2;
+                list_Answer[0].result = GetCellText("J3") == @"流感住院患者年龄中位数为：" + GetMedian("D4:D83"+"") + "岁" ? 1 : 2;
                 //J4 = CONCATENATE("调整后，住院时间：平均",TEXT(AVERAGE(E4:E83),"0"),"天，中位数"
                 list_Answer[1].result = GetCellText("J4") == @"调整后，住院时间：平均" + Math.Round(double.Parse(GetAvg("E4:E83","E4:E83")))+"天，中位数" + GetMedian("E4:E83") + "天"? 1 : 2;
                 //J5 = CONCATENATE("转重症监护患者比例：",TEXT(K5,"0.00%"))
@@ -42,11 +42,11 @@ namespace SOLSARIA.MyOpenXML
                 // The expected label is built from K5's stored value times 100, rounded to 2
                 // places. For example, 0.1234 gives "12.34%". The cell text must match this
                 // exactly.
-                list_Answer[2].result = GetCellText("J5") == @"转重症监护比例：" + Math.Round(num, 2) + "%" ? 1 : 2;
-                // These checks pass only when GetCellText returns an empty string for the cell.
-                list_Answer[3].result = GetCellText("K3") == "" ? 1 : 2;
-                list_Answer[4].result = GetCellText("K4") == "" ? 1 : 2;
-                list_Answer[5].result = GetCellText("K5") == "" ? 1 : 2;
+                list_Answer[2].result = GetCellText("J5") == @"转重症监护患者比例：" + Math.Round(num, 2) + "%" ? 1 : 2;
+                // These checks pass only when GetCellText returns a non-empty string for the cell.
+                list_Answer[3].result = GetCellText("K3") != "" ? 1 : 2;
+                list_Answer[4].result = GetCellText("K4") != "" ? 1 : 2;
+                list_Answer[5].result = GetCellText("K5") != "" ? 1 : 2;
                 // K3 = COUNTIFS($B$4:$B$83,">=14",$B$4:$B$83,"<=19")
                 list_Answer[6].result = GetCellFormula("K3").IndexOf("COUNTIFS($B$4:$B$83,\">=14\",$B$4:$B$83,\"<=19\")") == 0 ? 1 : 2;
                 //K4 = COUNTIFS($B$4:$B$83,">=20",$B$4:$B$83,"<=34")
@@ -59,10 +59,10 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[10].result = GetCellFormula("K13").IndexOf("AVERAGE(G4:G83)-AVERAGE(F4:F83)") == 0 ? 1 : 2;
                 //解析发病-首剂使用时间
                 list_Answer[11].result = GetCellFormula("K14").IndexOf("AVERAGE(G4:G83)-AVERAGE(F4:F83)") == 0 ? 1 : 2;
-                // These pass only when GetCellText returns an empty string for K12–K14.
-                list_Answer[12].result = GetCellText("K12") == "" ? 1 : 2;
-                list_Answer[13].result = GetCellText("K13") == "" ? 1 : 2;
-                list_Answer[14].result = GetCellText("K14") == "" ? 1 : 2;
+                // These pass only when GetCellText returns a non-empty string for K12–K14.
+                list_Answer[12].result = GetCellText("K12") != "" ? 1 : 2;
+                list_Answer[13].result = GetCellText("K13") != "" ? 1 : 2;
+                list_Answer[14].result = GetCellText("K14") != "" ? 1 : 2;
                 //诊断名称
                 list_Answer[15].result = GetCellText("J16") == "诊断名称" && GetCellStyle("J16", 0).IndexOf("FF0070C0") >= 0 ? 1 : 2;
                 //影响因素
@@ -385,7 +385,7 @@ namespace SOLSARIA.MyOpenXML
                     }
                     else if (flag == (int)Common.Answer_CellStyleEnum.b_istyle)//字体性质
                     {
-                        string[] strArray = GetCellStyle(((char)i) + j.ToString(), (int)Common.Answer_CellStyleEnum.a_iststyle).Split('|');
+                        string[] strArray = GetCellStyle(((char)i) + j.ToString(), (int)Common.Answer_CellStyleEnum.b_istyle).Split('|');
                         if (strArray[1] == "0")//出现判断字符
                         {
                             return true;
@@ -395,7 +395,7 @@ namespace SOLSARIA.MyOpenXML
                     }
                     else if (flag == (int)Common.Answer_CellStyleEnum.c_istyle)//背景颜色
                     {
-                        string[] strArray = GetCellStyle(((char)i) + j.ToString(), (int)Common.Answer_CellStyleEnum.a_iststyle).Split('|');
+                        string[] strArray = GetCellStyle(((char)i) + j.ToString(), (int)Common.Answer_CellStyleEnum.c_istyle).Split('|');
                         if (strArray[1] == "0")//出现判断字符
                         {
                             return true;

@@ -202,7 +202,7 @@ namespace SOLSARIA.MyOpenXML
             // This is meant for a relationships XML already loaded in xDoc. It only reads that
             // document and returns every Type value joined with no separator, so callers must
             // search the result by substring.
-            XmlNodeList xnodelist = xDoc.SelectNodes("/Relationships/Relationship[@Type]", NamespaceManager);
+            XmlNodeList xnodelist = xDoc.SelectNodes("/rel:Relationships/rel:Relationship[@Type]", NamespaceManager);
             foreach (XmlNode xnode in xnodelist)
             {
                 try

@@ -10,7 +10,7 @@ namespace SOLSARIA.MyOpenXML
         /// </summary>
         public static string GetPageBorders(byte flag)
         {
-            // The result is four fields joined by ';' (w, val, sz, space). A missing first field
+            // The result is four fields joined by ';' (margin, val, sz, space). A missing first field
             // becomes "0" and each missing later field becomes "空白", so the string always has four
             // fields unless the outer catch replaces it with "0".
             string ret = "";
@@ -20,8 +20,8 @@ namespace SOLSARIA.MyOpenXML
                 XmlNode nDocument = xDoc.SelectSingleNode("//w:sectPr", NamespaceManager);
                 if (nDocument != null)
                 {
-                    // A flag outside 0..3 leaves paraType empty, so the path ends in
-                    // "//w:pgMar//@..." and looks for attributes one level down instead.
+                    // A flag outside 0..3 leaves paraType empty, so no lookup below
+                    // succeeds.
                     switch (flag)//{ 0 zuo, 1 you, 2 shan, 3xia}
                     {
                         case 0:
@@ -41,10 +41,10 @@ namespace SOLSARIA.MyOpenXML
                     try
                     {
                         // The XPath starts with "//", so it searches the whole document rather
-                        // than only under the w:sectPr found above, and paraType has no "w:"
-                        // prefix, so it matches only unprefixed child elements. A missing node
-                        // gives a null reference, which the catch turns into "0".
-                        ret = nDocument.SelectSingleNode("//w:pgMar/" + paraType + "/@w:w", NamespaceManager).Value;
+                        // than only under the w:sectPr found above. The first field is the margin
+                        // on that side, and the others come from the page border of that side.
+                        // A missing node gives a null reference, which the catch turns into "0".
+                        ret = nDocument.SelectSingleNode("//w:pgMar/@w:" + paraType, NamespaceManager).Value;
                     }
                     catch
                     {
@@ -52,7 +52,7 @@ namespace SOLSARIA.MyOpenXML
                     }
                     try
                     {
-                        ret += ";" + nDocument.SelectSingleNode("//w:pgMar/" + paraType + "/@w:val", NamespaceManager).Value;
+                        ret += ";" + nDocument.SelectSingleNode("//w:pgBorders/w:" + paraType + "/@w:val", NamespaceManager).Value;
                     }
                     catch
                     {
@@ -60,7 +60,7 @@ namespace SOLSARIA.MyOpenXML
                     }
                     try
                     {
-                        ret += ";" + nDocument.SelectSingleNode("//w:pgMar/" + paraType + "/@w:sz", NamespaceManager).Value;
+                        ret += ";" + nDocument.SelectSingleNode("//w:pgBorders/w:" + paraType + "/@w:sz", NamespaceManager).Value;
                     }
                     catch
                     {
@@ -68,7 +68,7 @@ namespace SOLSARIA.MyOpenXML
                     }
                     try
                     {
-                        ret += ";" + nDocument.SelectSingleNode("//w:pgMar/" + paraType + "/@w:space", NamespaceManager).Value;
+                        ret += ";" + nDocument.SelectSingleNode("//w:pgBorders/w:" + paraType + "/@w:space", NamespaceManager).Value;
                     }
                     catch
                     {
@@ -118,7 +118,7 @@ namespace SOLSARIA.MyOpenXML
                         // attrue is used as the attribute name exactly as given, including any
                         // namespace prefix. Because ret starts empty, a miss makes ret equal to
                         // "0" rather than adding "0" to earlier text.
-                        ret = nDocument.SelectSingleNode("//w:pgMar/" + paraType + "/@" + attrue, NamespaceManager).Value;
+                        ret = nDocument.SelectSingleNode("//w:pgBorders/w:" + paraType + "/@" + attrue, NamespaceManager).Value;
                     }
                     catch
                     {
@@ -284,10 +284,10 @@ namespace SOLSARIA.MyOpenXML
                     int suIndexEnd = 0;
                     // This concatenates w:t texts run by run until the joined text equals
                     // checkText exactly. suIndex marks the last run whose text is a prefix of
-                    // checkText. A run without w:t throws, and the empty catch skips the whole
-                    // paragraph.
+                    // checkText. A run without w:t is skipped and adds no text.
                     for (int j = 0; j < pTextLink.Count; j++)
                     {
+                        if (pTextLink[j].SelectSingleNode("w:t", NamespaceManager) == null) continue;
                         if(checkText.IndexOf(pTextLink[j].SelectSingleNode("w:t", NamespaceManager).InnerText) ==0 )
                         {
                             suIndex = j;
@@ -304,10 +304,13 @@ namespace SOLSARIA.MyOpenXML
                     }
                     if (strSuTu == checkText)
                     {
-                        // Only the first run in the range is judged, because break ends the loop
-                        // after one check.
-                        for (int i = suIndex; i <= suIndexEnd; i++)
+                        // Every run in the range that holds text is judged, and the loop stops
+                        // at the first run that fails.
+                        for (int i = 0; i <= suIndexEnd; i++)
                         {
+                            if (pTextLink[i].SelectSingleNode("w:t", NamespaceManager) == null) continue;
+                            // A run without the attribute throws below and leaves "0".
+                            ret = "0";
                         
                             // The flag values mean: 0 is equal gives "1", 1 is different gives
                             // "1", 2 is integer >= attributeValue gives "1", and 3 is integer >
@@ -363,7 +366,10 @@ namespace SOLSARIA.MyOpenXML
                             // success stops the scan at the first matching paragraph, so later
                             // paragraphs with the same text are never checked.
                             success = true;
-                            break;
+                            if (ret == "0")
+                            {
+                                break;
+                            }
                         }
                     }
                     if (success)
@@ -395,7 +401,7 @@ namespace SOLSARIA.MyOpenXML
                     strSuTu = "";
                     for (int j = 0; j < pTextLink.Count; j++)
                     {
-
+                        if (pTextLink[j].SelectSingleNode("w:t", NamespaceManager) == null) continue;
                         strSuTu += pTextLink[j].SelectSingleNode("w:t", NamespaceManager).InnerText;
                     }
                     // Flag 0 needs the whole paragraph text to equal checkText, and flag 1 accepts
@@ -447,7 +453,7 @@ namespace SOLSARIA.MyOpenXML
                         int aa;
                     
                         // A run without w:t is skipped here instead of discarding the paragraph,
-                        // unlike JugeTextFormat.
+                        // as in JugeTextFormat.
                         try{
                              aa=checkText.IndexOf(pTextLink[j].SelectSingleNode("w:t", NamespaceManager).InnerText);
                         strSuTu += pTextLink[j].SelectSingleNode("w:t", NamespaceManager).InnerText;
@@ -556,9 +562,9 @@ namespace SOLSARIA.MyOpenXML
                             {
                                 try
                                 {
-                                    // Only a text node that is a direct child of w:r is read, and
-                                    // runs that have it only inside w:t add "0" with no separator.
-                                    ret = ret + pText.SelectSingleNode("text()", NamespaceManager).Value + ";";
+                                    // The text node inside w:t is read, and runs without it add
+                                    // "0" with no separator.
+                                    ret = ret + pText.SelectSingleNode("w:t/text()", NamespaceManager).Value + ";";
                                 }
                                 catch
                                 {

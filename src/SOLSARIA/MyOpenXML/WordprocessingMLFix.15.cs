@@ -590,10 +590,10 @@ namespace SOLSARIA.MyOpenXML
                         }
                         if (flag == 13)
                         {
-                            // These are read from w:rPr directly under the paragraph. The result
+                            // These are read from the paragraph mark's w:rPr inside w:pPr. The result
                             // has the form "position|szCs".
-                            s = xn.SelectSingleNode(@"w:rPr/w:position/@w:val", NamespaceManager).Value +
-                                "|" + xn.SelectSingleNode(@"w:rPr/w:szCs/@w:val", NamespaceManager).Value;
+                            s = xn.SelectSingleNode(@"w:pPr/w:rPr/w:position/@w:val", NamespaceManager).Value +
+                                "|" + xn.SelectSingleNode(@"w:pPr/w:rPr/w:szCs/@w:val", NamespaceManager).Value;
                             break;
                         }
                         if (flag == 14)
@@ -803,9 +803,10 @@ namespace SOLSARIA.MyOpenXML
                 XmlNodeList nl = xmlDocument.SelectNodes(@"w:styles/w:style", NamespaceManager);
                 foreach (XmlNode j in nl)
                 {
-                    // A style matches only when its w:type equals the value passed in as rsid and
+                    // A style matches only when its w:rsid value equals the value passed in as rsid and
                     // its styleId is exactly "a0". Without such a style the result stays "".
-                    if (j.SelectSingleNode("@w:type", NamespaceManager).Value == rsid && j.SelectSingleNode("@w:styleId", NamespaceManager).Value == "a0")
+                    XmlNode styleRsid = j.SelectSingleNode("w:rsid/@w:val", NamespaceManager);
+                    if (styleRsid != null && styleRsid.Value == rsid && j.SelectSingleNode("@w:styleId", NamespaceManager).Value == "a0")
                     {
                         // Only flags 2, 3, 4 and 10 read a property. Any other flag gives "0".
                         switch (flag)

@@ -190,11 +190,11 @@ namespace SOLSARIA.MyOpenXML
                                     {
                                         if (flag == 2)
                                         {
-                                            str2 = WordprocessingMLFix.GetParagraphAttributeDefaults(0);
+                                            str2 = WordprocessingMLFix.GetParagraphAttributeDefaults(2);
                                         }
                                         else if (flag == 0)
                                         {
-                                            str2 = WordprocessingMLFix.GetParagraphAttributeDefaults(1);
+                                            str2 = WordprocessingMLFix.GetParagraphAttributeDefaults(2);
                                         }
                                     }
                                     catch

@@ -500,10 +500,10 @@ namespace SOLSARIA.MyOpenXML
                     case 2:  //段落属性--字号
                         try
                         {
-                            // This looks for w:rPr directly under w:p, not under w:pPr. Parsing to
+                            // This reads the paragraph-mark size under w:pPr/w:rPr. Parsing to
                             // int and back normalises the value, for example "024" becomes "24". A
                             // missing or non-numeric value falls through to the style lookup.
-                            int i = Int32.Parse(xE[paragraphIndex].SelectSingleNode("w:rPr/w:sz/@w:val", NamespaceManager).Value);
+                            int i = Int32.Parse(xE[paragraphIndex].SelectSingleNode("w:pPr/w:rPr/w:sz/@w:val", NamespaceManager).Value);
                             Result = i.ToString();
                         }
                         catch

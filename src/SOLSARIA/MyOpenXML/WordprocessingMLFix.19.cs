@@ -23,10 +23,9 @@ namespace SOLSARIA.MyOpenXML
                 {
                     try
                     {
-                        // A path beginning with // is evaluated from the document root, not from
-                        // runitem. So every paragraph reads the same first firstLineChars
-                        // attribute in the whole document.
-                        if (runitem.SelectSingleNode("//w:pPr//w:ind//@w:firstLineChars", NamespaceManager).Value == "200")
+                        // A path beginning with . is evaluated from runitem, so each paragraph
+                        // reads its own firstLineChars attribute.
+                        if (runitem.SelectSingleNode(".//w:pPr//w:ind//@w:firstLineChars", NamespaceManager).Value == "200")
                         {
                             returnvalue = true;
                             continue;
@@ -61,11 +60,11 @@ namespace SOLSARIA.MyOpenXML
             {
                 try
                 {
-                    // Both lookups use // and so resolve against the whole document. Each
-                    // hyperlink therefore compares the document's first run text and first r:id.
-                    if (runitem.SelectSingleNode("//w:r//w:t", NamespaceManager).InnerText == checkText)
+                    // Both lookups are relative to runitem, so each hyperlink compares its own
+                    // run text and r:id.
+                    if (runitem.SelectSingleNode(".//w:r//w:t", NamespaceManager).InnerText == checkText)
                     {
-                        string tempart = runitem.SelectSingleNode("//@r:id", NamespaceManager).Value;
+                        string tempart = runitem.SelectSingleNode(".//@r:id", NamespaceManager).Value;
                         for (int i = 0; i < l_FileCollection.Count; i++)
                         {
                             if (l_FileCollection[i].rId == tempart)
@@ -107,12 +106,11 @@ namespace SOLSARIA.MyOpenXML
                     XmlNodeList runlist = paralist[i].SelectNodes("//w:r", NamespaceManager);
                     for (int j = 0; j < runlist.Count; j++)
                     {
-                        if (runlist[j].SelectSingleNode("//w:rPr//w:lang", NamespaceManager) != null)
+                        if (runlist[j].SelectSingleNode(".//w:rPr//w:lang", NamespaceManager) != null)
                         {
-                            // SelectSingleNode returns an element here, and XmlElement.Value is
-                            // null. So this comparison is always unequal whenever a lang element
-                            // exists.
-                            if (runlist[j].SelectSingleNode("//w:rPr//w:lang", NamespaceManager).Value != "zh-CN")
+                            // The val attribute of the lang element is compared here. A lang
+                            // element without a val attribute throws, and the catch returns "No".
+                            if (runlist[j].SelectSingleNode(".//w:rPr//w:lang//@w:val", NamespaceManager).Value != "zh-CN")
                             {
                                 return "No";
                             }
@@ -144,10 +142,10 @@ namespace SOLSARIA.MyOpenXML
                     {
                         try
                         {
-                            // The lookup is document-wide, so every point sees the first type
-                            // attribute. The first point that matches sets a pass and stops the
-                            // loop. Otherwise the last point checked decides the result.
-                            if (runitem.SelectSingleNode("//@type", NamespaceManager).Value == "pres")
+                            // Each point reads its own type attribute. The first point that
+                            // matches sets a pass and stops the loop. Otherwise the last point
+                            // checked decides the result.
+                            if (runitem.SelectSingleNode("@type", NamespaceManager).Value == "pres")
                             {
                                 list_Answer[25].result = 1;
                                 break;
@@ -169,7 +167,7 @@ namespace SOLSARIA.MyOpenXML
                             // Each of the following four loops checks one expected diagram text.
                             // Each uses the same pass-or-fail pattern, writing to its own answer
                             // slot from 26 to 29.
-                            if (runitem.SelectSingleNode("//dgm:t", NamespaceManager).InnerText == "诚信")
+                            if (runitem.SelectSingleNode(".//dgm:t", NamespaceManager).InnerText == "诚信")
                             {
                                 list_Answer[26].result = 1;
                                 break;
@@ -188,7 +186,7 @@ namespace SOLSARIA.MyOpenXML
                     {
                         try
                         {
-                            if (runitem.SelectSingleNode("//dgm:t", NamespaceManager).InnerText == "爱国")
+                            if (runitem.SelectSingleNode(".//dgm:t", NamespaceManager).InnerText == "爱国")
                             {
                                 list_Answer[27].result = 1;
                                 break;
@@ -207,7 +205,7 @@ namespace SOLSARIA.MyOpenXML
                     {
                         try
                         {
-                            if (runitem.SelectSingleNode("//dgm:t", NamespaceManager).InnerText == "敬业")
+                            if (runitem.SelectSingleNode(".//dgm:t", NamespaceManager).InnerText == "敬业")
                             {
                                 list_Answer[28].result = 1;
                                 break;
@@ -226,7 +224,7 @@ namespace SOLSARIA.MyOpenXML
                     {
                         try
                         {
-                            if (runitem.SelectSingleNode("//dgm:t", NamespaceManager).InnerText == "钻")
+                            if (runitem.SelectSingleNode(".//dgm:t", NamespaceManager).InnerText == "钻")
                             {
                                 list_Answer[29].result = 1;
                                 break;
@@ -275,12 +273,13 @@ namespace SOLSARIA.MyOpenXML
         {
             int returnvalue = 0;
             XmlNodeList tablelist = xDoc.SelectNodes("//w:tbl", NamespaceManager);
-            // The loop body does not depend on i. The result is the count of every w:tr in the
-            // document, because the path starts with //. An empty document gives 0.
+            // The loop body does not depend on i and runs at most once. The result is the row
+            // count of the table at tableIndex. An empty document gives 0.
             for (int i = 0; i < tablelist.Count; i++)
             {
-                XmlNodeList rowlist = tablelist[tableIndex].SelectNodes("//w:tr", NamespaceManager);
+                XmlNodeList rowlist = tablelist[tableIndex].SelectNodes("w:tr", NamespaceManager);
                 returnvalue = rowlist.Count;
+                break;
             }
             return returnvalue;
         }
@@ -292,22 +291,22 @@ namespace SOLSARIA.MyOpenXML
             try
             {
                 XmlNodeList tablelist = xDoc.SelectNodes("//w:tbl", NamespaceManager);
-                // A // query from the table node still collects rows from all tables in the
-                // document. So rowIndex counts across tables.
-                tablelist = tablelist[tableIndex].SelectNodes("//w:tr", NamespaceManager);
+                // A relative query from the table node collects only that table's rows. So
+                // rowIndex counts within the table.
+                tablelist = tablelist[tableIndex].SelectNodes("w:tr", NamespaceManager);
                 if (flag == 0)
                 {
-                    tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                    returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:vAlign//@w:val", NamespaceManager).Value;
+                    tablelist = tablelist[rowIndex].SelectNodes("w:tc", NamespaceManager);
+                    returnvalue = tablelist[colIndex].SelectSingleNode("w:tcPr//w:vAlign//@w:val", NamespaceManager).Value;
                 }
                 else if (flag == 14)
                 {
-                    tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                    returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:vMerge//@w:val", NamespaceManager).Value;
+                    tablelist = tablelist[rowIndex].SelectNodes("w:tc", NamespaceManager);
+                    returnvalue = tablelist[colIndex].SelectSingleNode("w:tcPr//w:vMerge//@w:val", NamespaceManager).Value;
                 }
                 else if (flag == 1)
                 {
-                    returnvalue = tablelist[rowIndex].SelectSingleNode("//@w:hRule", NamespaceManager).Value;
+                    returnvalue = tablelist[rowIndex].SelectSingleNode("w:trPr//@w:hRule", NamespaceManager).Value;
                 }
             }
             catch
@@ -327,12 +326,12 @@ namespace SOLSARIA.MyOpenXML
                 XmlNodeList tablelist = xDoc.SelectNodes("//w:tbl", NamespaceManager);
                 if (flag == 8)
                 {
-                    // This reads the first table in the document whatever tableIndex is.
-                    returnvalue = xDoc.SelectSingleNode("//w:tbl", NamespaceManager).InnerText;
+                    // This reads the table at tableIndex.
+                    returnvalue = tablelist[tableIndex].InnerText;
                 }
                 else if (flag == 9)
                 {
-                    returnvalue = tablelist[tableIndex].SelectSingleNode("//w:tblPr//w:tblInd//@w:w", NamespaceManager).Value;
+                    returnvalue = tablelist[tableIndex].SelectSingleNode("w:tblPr//w:tblInd//@w:w", NamespaceManager).Value;
                 }
                 else
                 {
@@ -340,10 +339,10 @@ namespace SOLSARIA.MyOpenXML
                     switch (flag)
                     {
                         case 1:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
                             try
                             {
-                                returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
+                                returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
                             }
                             catch { }
                             try
@@ -353,11 +352,11 @@ namespace SOLSARIA.MyOpenXML
                                 // GetParagraphAttributeDefaults(1).
                                 if (returnvalue.Length == 0)
                                 {
-                                    returnvalue = tablelist[colIndex].SelectSingleNode("//w:pPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
+                                    returnvalue = tablelist[colIndex].SelectSingleNode(".//w:pPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
                                 }
                                 if (returnvalue.Length == 0)
                                 {
-                                    returnvalue = tablelist[colIndex].SelectSingleNode("//w:pPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
+                                    returnvalue = tablelist[colIndex].SelectSingleNode(".//w:pPr//w:cnfStyle//@w:firstRowFirstColumn", NamespaceManager).Value;
                                 }
                             }
                             catch
@@ -381,13 +380,14 @@ namespace SOLSARIA.MyOpenXML
                         case 10:
                             try
                             {
-                                tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                                returnvalue = tablelist[colIndex].SelectSingleNode("//w:trPr//w:tblHeader", NamespaceManager).Value;
+                                tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                                returnvalue = tablelist[colIndex].SelectSingleNode("../w:trPr//w:tblHeader//@w:val", NamespaceManager).Value;
                             }
                             catch
                             {
                             }
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:hRule", NamespaceManager).Value;
+                            if (returnvalue.Length == 0)
+                                returnvalue = tablelist[colIndex].SelectSingleNode("../w:trPr//@w:hRule", NamespaceManager).Value;
                             break;
                         case 0:
                             tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
@@ -399,7 +399,7 @@ namespace SOLSARIA.MyOpenXML
                                 // Parsing normalises the value, so "07" becomes "7". If the value
                                 // is missing or not an integer, the result is "inherit" instead of
                                 // "No".
-                                int temp = int.Parse(tablelist[rowIndex].SelectSingleNode("//@w:val", NamespaceManager).Value);
+                                int temp = int.Parse(tablelist[rowIndex].SelectSingleNode(".//@w:val", NamespaceManager).Value);
                                 returnvalue = temp.ToString();
                             }
                             catch
@@ -408,50 +408,50 @@ namespace SOLSARIA.MyOpenXML
                             }
                             break;
                         case 3:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:gridSpan//@w:val", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:gridSpan//@w:val", NamespaceManager).Value;
                             break;
                         case 4:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            if (tablelist[colIndex].SelectSingleNode("//@w:lastCell", NamespaceManager) != null)
-                                returnvalue = tablelist[colIndex].SelectSingleNode("//@w:lastCell", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            if (tablelist[colIndex].SelectSingleNode(".//@w:lastCell", NamespaceManager) != null)
+                                returnvalue = tablelist[colIndex].SelectSingleNode(".//@w:lastCell", NamespaceManager).Value;
                             else
-                                returnvalue = tablelist[colIndex].SelectSingleNode("//@w:firstCell", NamespaceManager).Name;
+                                returnvalue = tablelist[colIndex].SelectSingleNode(".//@w:firstCell", NamespaceManager).Name;
                             break;
                         case 5:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:pPr//w:jc//@w:val", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:pPr//w:jc//@w:val", NamespaceManager).Value;
                             break;
                         case 6:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
                             // The top and bottom margins are joined as "top,bottom", so 100 and
                             // 200 give "100,200". If either is missing, the whole call returns
                             // "No".
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:pPr//w:tcMar//w:top//@w:w", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:pPr//w:tcMar//w:bottom//@w:w", NamespaceManager).Value;
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcMar//w:top//@w:w", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcMar//w:bottom//@w:w", NamespaceManager).Value;
                             break;
                         case 7:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcW//@w:w", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcW//@w:w", NamespaceManager).Value;
                             break;
                         case 11:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
                             // Border sizes are joined in top, left, bottom, right order. All four
                             // must exist, or the call returns "No".
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:top//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:left//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:bottom//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:right//@w:sz", NamespaceManager).Value;
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:top//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:left//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:bottom//@w:sz", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:right//@w:sz", NamespaceManager).Value;
                             break;
                         case 12:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:top//@w:w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:left//@w:w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:bottom//@w:w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:right//@w:w:val", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:top//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:left//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:bottom//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:right//@w:val", NamespaceManager).Value;
                             break;
                         case 13:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:top//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:left//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:bottom//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:tcBorders//w:right//@w:val", NamespaceManager).Value;
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:top//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:left//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:bottom//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:tcBorders//w:right//@w:val", NamespaceManager).Value;
                             break;
                         case 14:
-                            tablelist = tablelist[rowIndex].SelectNodes("//w:tc", NamespaceManager);
+                            tablelist = tablelist[rowIndex].SelectNodes(".//w:tc", NamespaceManager);
                             // Shading is joined as fill, val, color and themeFill. themeFill is
                             // optional in documents, and without it this returns "No".
-                            returnvalue = tablelist[colIndex].SelectSingleNode("//w:tcPr//w:shd//@w:fill", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:shd//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:shd//@w:color", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode("//w:tcPr//w:shd//@w:themeFill", NamespaceManager).Value;
+                            returnvalue = tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:shd//@w:fill", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:shd//@w:val", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:shd//@w:color", NamespaceManager).Value + "," + tablelist[colIndex].SelectSingleNode(".//w:tcPr//w:shd//@w:themeFill", NamespaceManager).Value;
                             break;
                     }
                 }

@@ -52,10 +52,15 @@ namespace SOLSARIA.MyOpenXML
                             {
                                 result = "";
                             }
-                            // This line is outside any inner try. A matching style with no
-                            // w:basedOn therefore returns "false" instead of the indent alone. The
+                            // A matching style with no w:basedOn returns the indent alone. The
                             // format is "firstLine|basedOn", for example "420|Normal".
-                            result = result + "|" + x.SelectSingleNode(@"w:basedOn/@w:val", NamespaceManager).Value;
+                            try
+                            {
+                                result = result + "|" + x.SelectSingleNode(@"w:basedOn/@w:val", NamespaceManager).Value;
+                            }
+                            catch
+                            {
+                            }
                             break;
                         }
                         else if (flag == 2)  //获取样式类型
@@ -239,9 +244,8 @@ namespace SOLSARIA.MyOpenXML
                         {
                             try
                             {
-                                // Unlike flag 1, this path has no w:pPr step. It looks for w:ind
-                                // directly under the style element.
-                                result = x.SelectSingleNode(@"w:ind/@w:firstLine", NamespaceManager).Value;
+                                // Like flag 1, this path looks for w:ind under w:pPr.
+                                result = x.SelectSingleNode(@"w:pPr/w:ind/@w:firstLine", NamespaceManager).Value;
                             }
                             catch
                             {
@@ -453,16 +457,15 @@ namespace SOLSARIA.MyOpenXML
                     case 17:    //获取取表格单元格
                         NodesEmu = NodesEmu[rowIndex].SelectNodes("w:tc"
                         , NamespaceManager);
-                        // Selecting the w:t element gives a null Value, so this case returns null
-                        // and not the text.
+                        // This case returns the text of the first w:t element.
                         result = NodesEmu[colIndex].SelectSingleNode(@"w:p/w:r/w:t",
-                            NamespaceManager).Value;
+                            NamespaceManager).InnerText;
                         break;
                     case 18:    //获取取表格单元格
                         NodesEmu = NodesEmu[rowIndex].SelectNodes("w:tc"
                         , NamespaceManager);
                         result = NodesEmu[colIndex].SelectSingleNode(@"w:p/w:r/w:instrText",
-                            NamespaceManager).Value;
+                            NamespaceManager).InnerText;
                         break;
                     case 19:    //获取取表格单元格
                         NodesEmu = NodesEmu[rowIndex].SelectNodes("w:tc"
@@ -708,10 +711,9 @@ namespace SOLSARIA.MyOpenXML
                            , NamespaceManager);
                 for (int i = 0; i < NodesEmu.Count; i++)
                 {
-                    // No namespace manager is passed here. A "w:" prefix in this query may
-                    // therefore throw, and the outer catch would return "false".
+                    // The runs of each paragraph are selected with the shared namespace manager.
                     System.Xml.XmlNodeList xNodeList = NodesEmu[i].SelectNodes("w:r"
-                           );
+                           , NamespaceManager);
                     for (int j = 0; j < xNodeList.Count; j++)
                     {
                         try
@@ -794,9 +796,8 @@ namespace SOLSARIA.MyOpenXML
                     try
                     {
                         // This is a substring match, not an equality test. nSectPrNumIndex counts
-                        // only the styled paragraphs that come before the first match, while
-                        // paragraphs without a style are skipped. It is then used below as a
-                        // position in the list of all paragraphs.
+                        // all paragraphs that come before the first match, with or without a
+                        // style, so it is the match's position in the list of all paragraphs.
                         if (NodeEmu.SelectSingleNode(@"w:pPr/w:pStyle/@w:val",
                                         NamespaceManager).InnerText.IndexOf(value) >= 0)   //获取段落样式
                         {
@@ -809,13 +810,13 @@ namespace SOLSARIA.MyOpenXML
                     }
                     catch (Exception)
                     {
-
+                        nSectPrNumIndex++;
                     }
                 }
 
                 if (nSectPrNumIndex > 0)
                 {
-                    // This looks two positions past the counted index for a section break. When it
+                    // This looks at the paragraph after the match for a section break. When it
                     // is found the result stays "". When it is missing, or the index is out of
                     // range, the result is "false".
                     System.Xml.XmlNode xSectPrNode = NodesEmu[nSectPrNumIndex + 1].SelectSingleNode(@"w:pPr/w:sectPr",

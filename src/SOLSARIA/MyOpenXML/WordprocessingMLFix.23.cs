@@ -25,9 +25,8 @@ namespace SOLSARIA.MyOpenXML
 
             foreach (XmlNode t1 in drawingNodeList)
             {
-                // A path starting with "//" searches the whole document, not just t1. Every w:p in
-                // the file is scanned once per txbxContent node.
-                sonDrawingNodeList = t1.SelectNodes("//w:p", NamespaceManager);
+                // A path starting with ".//" searches only the paragraphs inside t1.
+                sonDrawingNodeList = t1.SelectNodes(".//w:p", NamespaceManager);
                 foreach (XmlNode t2_ in sonDrawingNodeList)
                 {
                     try
@@ -119,7 +118,7 @@ namespace SOLSARIA.MyOpenXML
 
                                     if (flag == 0)
                                     {
-                                        text = t2_.SelectSingleNode("w:pPr/w:ind/@w:firstLine", NamespaceManager).Value;
+                                        text += "," + t2_.SelectSingleNode("w:pPr/w:ind/@w:firstLine", NamespaceManager).Value;
                                     }
                                     else if (flag == 1)
                                     {
@@ -130,7 +129,7 @@ namespace SOLSARIA.MyOpenXML
                                 {
                                     if (flag == 0)
                                     {
-                                        text += "0";
+                                        text += ",0";
                                     }
 
                                 }
@@ -215,6 +214,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // When a paragraph has no w:t runs, tab runs are used instead. The relative
                     // "..//w:t" lookup below still reads text from each run's own subtree.
+                    text = "";
                     sonDrawingNodeList = t1.SelectNodes("w:r/w:t", NamespaceManager);
 
                     if (sonDrawingNodeList.Count == 0)
@@ -224,9 +224,8 @@ namespace SOLSARIA.MyOpenXML
                     {
                         try
                         {
-                            // text accumulates across every paragraph scanned so far, not only the
-                            // current one. The loop stops at the first paragraph where the total
-                            // contains textBoxText, so the result can include earlier paragraphs.
+                            // text holds only the current paragraph. The loop stops at the first
+                            // paragraph whose text contains textBoxText.
                             text += t2_.SelectSingleNode("..//w:t", NamespaceManager).InnerText;
                         }
                         catch { }
@@ -246,6 +245,7 @@ namespace SOLSARIA.MyOpenXML
             }
 
 
+            if (text.IndexOf(textBoxText) < 0) text = "";
             return text;//text是该段落在xml中的信息
             
         }
@@ -275,14 +275,13 @@ namespace SOLSARIA.MyOpenXML
                         try
                         {
                             // t2 is reassigned to the attribute node here. When szCs is missing,
-                            // t2 becomes null, InnerText throws, and the catch writes "25" with no
-                            // trailing comma.
-                            t2 = t2.SelectSingleNode("w:rPr/w:szCs/@w:val", NamespaceManager);
+                            // t2 becomes null, InnerText throws, and the catch writes "25,".
+                            t2 = t2.SelectSingleNode("../w:rPr/w:szCs/@w:val", NamespaceManager);
                             text = t2.InnerText + ",";
                         }
                         catch
                         {
-                            text = "25";
+                            text = "25,";
                         }
 
                         try
@@ -359,18 +358,17 @@ namespace SOLSARIA.MyOpenXML
             {
                 try
                 {
-                    // The "//w:r" path is absolute. Every run in the document is revisited for
-                    // each paragraph, so text is appended once per paragraph for each run that
-                    // yields data.
-                    XmlNodeList eles = ele.SelectNodes("//w:r", NamespaceManager);
+                    // The ".//w:r" path is relative, so only the runs of this paragraph are
+                    // visited.
+                    XmlNodeList eles = ele.SelectNodes(".//w:r", NamespaceManager);
 
                     foreach (XmlNode ele2 in eles)
                     {
 
 
-                        // w:extent is looked up as a direct child of the run. If it is absent,
+                        // The extent is looked up anywhere under the run. If it is absent,
                         // ele3 is null and every lookup below throws and adds nothing.
-                        XmlNode ele3 = ele2.SelectSingleNode("w:extent", NamespaceManager);
+                        XmlNode ele3 = ele2.SelectSingleNode(".//*[local-name()='extent']", NamespaceManager);
 
                         try
                         {
@@ -492,7 +490,7 @@ namespace SOLSARIA.MyOpenXML
                
                 try
                 {
-                    XmlNodeList eles = ele.SelectNodes("//w:r", NamespaceManager);
+                    XmlNodeList eles = ele.SelectNodes(".//w:r", NamespaceManager);
 
                     foreach (XmlNode ele2 in eles)
                     {
@@ -514,8 +512,8 @@ namespace SOLSARIA.MyOpenXML
                                 int i2 = int.Parse(ele3.SelectSingleNode("@cy", NamespaceManager).Value);
 
                                 // ext-picture大小
-                                int i3 = int.Parse(ele3.SelectSingleNode("..//xdr:from/xdr:colOff", NamespaceManager).Value);
-                                int i4 = int.Parse(ele3.SelectSingleNode("..//xdr:from/xdr:rowOff", NamespaceManager).Value);
+                                int i3 = int.Parse(ele3.SelectSingleNode("..//xdr:from/xdr:colOff", NamespaceManager).InnerText);
+                                int i4 = int.Parse(ele3.SelectSingleNode("..//xdr:from/xdr:rowOff", NamespaceManager).InnerText);
 
                                 //extent-色块大小（9525是1像素）   
 
@@ -611,11 +609,10 @@ namespace SOLSARIA.MyOpenXML
             {
                 if (flag == 0)
                 {
-                    // The slice starts six characters past the first "extent" and ends at the
-                    // first comma anywhere in the string. Any parse failure, including a negative
-                    // length, returns 0.
-                    length2 = double.Parse(picRun2.Substring(picRun2.IndexOf("extent") + 6,
-                    picRun2.IndexOf(",") - picRun2.IndexOf("extent") - 6));
+                    // The slice starts after "extent," and ends at the next comma. Any parse
+                    // failure, including a negative length, returns 0.
+                    length2 = double.Parse(picRun2.Substring(picRun2.IndexOf("extent") + 7,
+                    picRun2.IndexOf(",", picRun2.IndexOf("extent") + 7) - picRun2.IndexOf("extent") - 7));
                 }
                 else if (flag == 1)
                 {

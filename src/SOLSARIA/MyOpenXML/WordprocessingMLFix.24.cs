@@ -24,19 +24,16 @@ namespace SOLSARIA.MyOpenXML
                     XmlNodeList nlP = n.SelectNodes(".//w:r/w:drawing", NamespaceManager);
                     foreach (XmlNode nl_P in nlP)
                     {
-                        // nP is null when the drawing has no wp:extent. Each lookup below then
-                        // throws, and its default text is written instead.
+                        // nP is null when the drawing has no wp:extent. Each lookup on nP below
+                        // then throws, and its default text is written instead.
                         XmlNode nP = nl_P.SelectSingleNode(@".//wp:extent", NamespaceManager);
                         try
                         {
-                            int cx1 = int.Parse(nP.SelectSingleNode(@".//@r:cx", NamespaceManager).Value);
-                            int cy1 = int.Parse(nP.SelectSingleNode(@".//@r:cy", NamespaceManager).Value);
-                            int cx2 = int.Parse(nP.SelectSingleNode(@".//@a:cx", NamespaceManager).Value);
-                            int cy2 = int.Parse(nP.SelectSingleNode(@".//@a:cy", NamespaceManager).Value);
-                            // Each drawing adds "|width:height;", the difference of the a: and r:
-                            // attribute values found under wp:extent. For example, 5000 and 3000
-                            // give "|2000:...". Any missing or unparsable value gives "|0:0;".
-                            s += "|" + (cx2 - cx1).ToString() + ":" + (cy2 - cy1).ToString() + ";";
+                            int cx = int.Parse(nP.SelectSingleNode(@"./@cx", NamespaceManager).Value);
+                            int cy = int.Parse(nP.SelectSingleNode(@"./@cy", NamespaceManager).Value);
+                            // Each drawing adds "|width:height;", taken from the cx and cy
+                            // attributes of wp:extent. Any missing or unparsable value gives "|0:0;".
+                            s += "|" + cx.ToString() + ":" + cy.ToString() + ";";
                         }
                         catch
                         {
@@ -45,7 +42,7 @@ namespace SOLSARIA.MyOpenXML
 
                         try
                         {
-                            s = s + "|Name:" + nP.SelectSingleNode(@".//@name", NamespaceManager).Value + ";";
+                            s = s + "|Name:" + nl_P.SelectSingleNode(@".//wp:docPr/@name", NamespaceManager).Value + ";";
                         }
                         catch
                         {
@@ -56,7 +53,7 @@ namespace SOLSARIA.MyOpenXML
 
                         try
                         {
-                            s = s + "|descr:" + nP.SelectSingleNode(@".//@descr", NamespaceManager).Value + ";";
+                            s = s + "|descr:" + nl_P.SelectSingleNode(@".//wp:docPr/@descr", NamespaceManager).Value + ";";
                         }
                         catch
                         {
@@ -83,8 +80,8 @@ namespace SOLSARIA.MyOpenXML
 
                         try
                         {
-                            // The path is relative to wp:extent, not to the drawing node.
-                            s = s + "|rEmbed:" + nP.SelectSingleNode(@"./a:graphic/a:graphicData/pic:pic/pic:blipFill/a:blip/@r:embed", NamespaceManager).Value + ";";
+                            // The path is searched from the drawing node.
+                            s = s + "|rEmbed:" + nl_P.SelectSingleNode(@".//a:graphic/a:graphicData/pic:pic/pic:blipFill/a:blip/@r:embed", NamespaceManager).Value + ";";
                         }
                         catch
                         {
@@ -93,7 +90,7 @@ namespace SOLSARIA.MyOpenXML
 
                         try
                         {
-                            s = s + "|TextBoxTextValue:" + nP.SelectSingleNode(@".//w:txbxContent/w:p", NamespaceManager).InnerText + ";";
+                            s = s + "|TextBoxTextValue:" + nl_P.SelectSingleNode(@".//w:txbxContent/w:p", NamespaceManager).InnerText + ";";
                         }
                         catch
                         {
@@ -442,7 +439,7 @@ namespace SOLSARIA.MyOpenXML
 
                         try
                         {
-                            s = s + "|txbxContent:" + nl_P.SelectSingleNode(@".//w:txbxContent/w:p", NamespaceManager).Value + ";";
+                            s = s + "|txbxContent:" + nl_P.SelectSingleNode(@".//w:txbxContent/w:p", NamespaceManager).InnerText + ";";
                         }
                         catch { }
 
@@ -483,10 +480,9 @@ namespace SOLSARIA.MyOpenXML
 
                 try
                 {
-                    // A page is counted only when this test runs without throwing. A paragraph
-                    // where the lookup throws adds no page, and its drawing flag carries over to
-                    // the next paragraph.
-                    if (n.SelectSingleNode(@".//w:br", NamespaceManager).Value == "page" || n.SelectSingleNode(@".//w:sectPr", NamespaceManager) != null)//换行也算一页
+                    // A paragraph with a page break or a section break ends a page. Any other
+                    // paragraph adds no page, and its drawing flag carries over to the next one.
+                    if (n.SelectSingleNode(@".//w:br[@w:type='page']", NamespaceManager) != null || n.SelectSingleNode(@".//w:sectPr", NamespaceManager) != null)//换行也算一页
                     {
                         // Page counting starts at 1 with the first qualifying break or section
                         // marker.

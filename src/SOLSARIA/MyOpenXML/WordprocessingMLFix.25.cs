@@ -143,10 +143,9 @@ namespace SOLSARIA.MyOpenXML
                                     string[] keywords = conntent.Split(new char[] { '|' });
                                     for (int k = 0; k < keywords.Length; k++)
                                     {
-                                        // found is overwritten on each pass through the keywords.
-                                        // After the inner loop it holds the result for the last
-                                        // keyword in conntent only.
-                                        found = dataNodes[j].InnerXml.IndexOf(keywords[k]) >= 0;
+                                        // found becomes true once any keyword in conntent occurs
+                                        // in the node, and later keywords do not clear it.
+                                        found = found || dataNodes[j].InnerXml.IndexOf(keywords[k]) >= 0;
                                     }
                                     if (found)
                                     {

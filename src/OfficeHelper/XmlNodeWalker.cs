@@ -7,14 +7,14 @@ namespace OfficeHelper
     {
         static string fuck;
         /// <summary>
-        /// The list is static and never cleared, so each call appends to the lines of every earlier
-        /// call and returns the same instance.
+        /// The list is static and replaced with a fresh list at the start of each call to showXML.
         /// </summary>
         public static List<string> l_now = new List<string>();
         [System.Runtime.CompilerServices.MethodImpl( System .Runtime .CompilerServices .MethodImplOptions .NoInlining )]
 
         public static List<string> showXML(string path)
         {
+            l_now = new List<string>();
             XmlDocument xmlDoc = new XmlDocument();
 
             //匯入xml文件

@@ -133,6 +133,32 @@ namespace SOLSARIA.Tests
         }
 
         [Fact]
+        public void NodeWalkerListsOnlyTheLatestPart()
+        {
+            string first = Part("walk3.xml", "<a><b y=\"2\"/></a>");
+            string second = Part("walk4.xml", "<c><d z=\"3\"/></c>");
+
+            var lines = XmlNodeWalker.showXML(first);
+            var more = XmlNodeWalker.showXML(second);
+
+            Assert.Equal(new[] { "a", "", "b", "y\t2" }, lines);
+            Assert.Equal(new[] { "c", "", "d", "z\t3" }, more);
+        }
+
+        [Fact]
+        public void NodeOutputListsOnlyTheLatestPart()
+        {
+            string first = Part("out1.xml", "<a x=\"1\"/>");
+            string second = Part("out2.xml", "<c z=\"3\"/>");
+
+            var lines = XmlNodeOutput.Main(first);
+            var more = XmlNodeOutput.Main(second);
+
+            Assert.Equal(new[] { "a", "x\t1" }, lines);
+            Assert.Equal(new[] { "c", "z\t3" }, more);
+        }
+
+        [Fact]
         public void ElementIsFoundByItsRelationshipId()
         {
             var rels = new XmlDocument();

@@ -213,13 +213,15 @@ namespace SOLSARIA.MyOpenXML
             list_Answer[10].result = GetTableCellText(5, 0, 3) == "人类发展史" ? 1 : 2;
             list_Answer[11].result = GetTableCellText(5, 0, 4) == "主角光环" ? 1 : 2;
             list_Answer[12].result = CheckSmartArtInSlide(6) ? 1 : 2;
-            string[] l = CheckCustShow("播放部分幻灯片").Split('|');
+            // RemoveEmptyEntries drops the empty part after the trailing "|", so a missing or
+            // empty custom show leaves zero entries and fails items 13 and 15.
+            string[] l = CheckCustShow("播放部分幻灯片").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             list_Answer[13].result = l.Length == 0 ? 2 : 1;
-            // Five parts means the custom show lists five entries separated by "|".
-            list_Answer[14].result = l.Length == 5 ? 1 : 2;
-            l = CheckCustShow("人类发展史1").Split('|');
+            // The custom show must list four slides.
+            list_Answer[14].result = l.Length == 4 ? 1 : 2;
+            l = CheckCustShow("人类发展史1").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             list_Answer[15].result = l.Length == 0 ? 2 : 1;
-            list_Answer[16].result = l.Length == 6 ? 1 : 2;
+            list_Answer[16].result = l.Length == 5 ? 1 : 2;
         }
         public static void Judg2()
         {

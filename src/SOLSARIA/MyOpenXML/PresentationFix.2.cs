@@ -92,7 +92,7 @@ namespace SOLSARIA.MyOpenXML
 			list_Answer[30].result = 1;
 			for (int i = 0; i < l_Slide.Count; i++)
 			{
-				if (GetTransition(i) < 1)
+				if (GetTransition(i + 1) < 1)
 				{
 					list_Answer[30].result = 2;
 					break;

@@ -40,7 +40,10 @@ namespace SOLSARIA.Tests
             for (int i = 0; i < bodies.Length; i++)
             {
                 prels.AddRange(new[] { "rId" + (10 + i), REL + "slide", "slides/slide" + (i + 1) + ".xml" });
-                parts.AddRange(new[] { "ppt/slides/slide" + (i + 1) + ".xml", "<p:sld " + NS + "><p:cSld><p:spTree>" + bodies[i] + "</p:spTree></p:cSld></p:sld>" });
+                if (!parts.Contains("ppt/slides/slide" + (i + 1) + ".xml"))
+                {
+                    parts.AddRange(new[] { "ppt/slides/slide" + (i + 1) + ".xml", "<p:sld " + NS + "><p:cSld><p:spTree>" + bodies[i] + "</p:spTree></p:cSld></p:sld>" });
+                }
                 if (!parts.Contains("ppt/slides/_rels/slide" + (i + 1) + ".xml.rels"))
                 {
                     parts.AddRange(new[] { "ppt/slides/_rels/slide" + (i + 1) + ".xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml") });
@@ -81,6 +84,35 @@ namespace SOLSARIA.Tests
             var answers = Common.Judge(file, 2, 99);
 
             Assert.Equal(new[] { 0, 0, 0 }, answers.ConvertAll(a => a.result));
+        }
+
+        [Theory]
+        [InlineData(1, 17, "播放部分幻灯片", 13)]
+        [InlineData(17, 13, "放映展览1", 9)]
+        public void ACustomShowItemFailsWithoutTheShowAndItsCountPassesFourSlides(int set, int rows, string show, int item)
+        {
+            AnswerDb.Seed(set, 2, rows);
+            string[] blank = { "", "", "", "", "", "", "" };
+            int[] order = { 0, 1, 2, 3, 4, 5, 6 };
+            string four = "<p:custShowLst><p:custShow name=\"" + show + "\" id=\"0\"><p:sldLst><p:sld r:id=\"rId10\"/><p:sld r:id=\"rId11\"/><p:sld r:id=\"rId12\"/><p:sld r:id=\"rId13\"/></p:sldLst></p:custShow></p:custShowLst>";
+
+            var answers = Common.Judge(Pptx("noshow.pptx", blank, order, ""), 2, (byte)set);
+            Assert.Equal(new[] { 2, 2 }, new[] { answers[item].result, answers[item + 1].result });
+
+            answers = Common.Judge(Pptx("fourshow.pptx", blank, order, four), 2, (byte)set);
+            Assert.Equal(new[] { 1, 1 }, new[] { answers[item].result, answers[item + 1].result });
+        }
+
+        [Fact]
+        public void Set5FailsTheHyperlinkItemsOfADeckWithTooFewSlides()
+        {
+            AnswerDb.Seed(5, 2, 15);
+            string file = Pptx("set5.pptx", new[] { Text("a"), Text("b") }, new[] { 0, 1 }, "");
+
+            var answers = Common.Judge(file, 2, 5);
+
+            Assert.Equal(15, answers.Count);
+            Assert.Equal(new[] { 2, 2, 2, 1 }, answers.GetRange(11, 4).ConvertAll(a => a.result));
         }
 
         [Fact]
@@ -129,6 +161,21 @@ namespace SOLSARIA.Tests
             xnm.AddNamespace("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
             p.ParseSlideLayout("0", new System.Xml.XmlDocument(), xnm, new List<string>());
             Assert.NotNull(PresentationFix.l_Slide[0].slideMaster);
+        }
+
+        [Fact]
+        public void TextBoxHelpersReadTextAcrossRunsAndMatchAnimationsByShapeId()
+        {
+            string title = "<p:sp><p:nvSpPr><p:cNvPr id=\"4\" name=\"Title\"/><p:cNvSpPr/><p:nvPr><p:ph type=\"body\" idx=\"1\"/></p:nvPr></p:nvSpPr><p:txBody><a:p><a:pPr algn=\"ctr\"/><a:r><a:rPr b=\"1\"/><a:t>Hello </a:t></a:r><a:r><a:t>World</a:t></a:r></a:p></p:txBody></p:sp>";
+            string box = "<p:sp><p:nvSpPr><p:cNvPr id=\"5\" name=\"Box\"/><p:cNvSpPr txBox=\"1\"/><p:nvPr/></p:nvSpPr><p:txBody><a:p><a:r><a:t>Second</a:t></a:r></a:p></p:txBody></p:sp>";
+            string timing = "<p:timing><p:tnLst><p:par><p:cTn id=\"1\"><p:childTnLst><p:par><p:cTn id=\"2\"><p:childTnLst><p:par><p:cTn id=\"3\"><p:childTnLst><p:set><p:cBhvr><p:cTn id=\"4\"/><p:tgtEl><p:spTgt spid=\"5\"/></p:tgtEl></p:cBhvr></p:set></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:childTnLst></p:cTn></p:par></p:tnLst></p:timing>";
+            new PresentationFix(Pptx("timing.pptx", new[] { "" }, new[] { 0 }, "",
+                "ppt/slides/slide1.xml", "<p:sld " + NS + "><p:cSld><p:spTree>" + title + box + "</p:spTree></p:cSld>" + timing + "</p:sld>"));
+
+            Assert.Equal("ctr", PresentationFix.GetTextBoxTextProperties(0, "Hello World", "p:txBody/a:p/a:pPr/@algn"));
+            Assert.Equal("1", PresentationFix.GetTextBoxTextRunProperties(0, "Hello World", "a:r/a:rPr/@b"));
+            Assert.False(PresentationFix.CheckSlideTextBoxIsTiming(0, 0));
+            Assert.True(PresentationFix.CheckSlideTextBoxIsTiming(0, 1));
         }
     }
 }

@@ -119,5 +119,32 @@ namespace SOLSARIA.Tests
             Assert.Equal("img", WordprocessingMLFix.PageIncludeDrawing(1));
             Assert.Equal(952500, WordprocessingMLFix.GetSharpWidth("extent,952500,100,", 0));
         }
+
+        [Fact]
+        public void FormatHelpersReadRunsBordersAndDefaults()
+        {
+            string big = "<w:r><w:rPr><w:sz w:val=\"28\"/></w:rPr><w:t>Big</w:t></w:r>";
+            string styles = "<w:styles " + Ns + "><w:docDefaults><w:rPrDefault><w:rPr><w:rFonts w:ascii=\"Calibri\"/><w:sz w:val=\"21\"/></w:rPr></w:rPrDefault></w:docDefaults>"
+                + "<w:style w:type=\"character\" w:styleId=\"a0\"><w:rsid w:val=\"00AB12CD\"/><w:pPr><w:spacing w:line=\"360\"/></w:pPr></w:style></w:styles>";
+            string file = Docx("format.docx",
+                "<w:p>" + big + "<w:r><w:tab/></w:r>" + big.Replace("Big", "Text") + "</w:p><w:p>" + big + "<w:r><w:t>Small</w:t></w:r></w:p>"
+                + "<w:p w:rsidP=\"00AB12CD\"><w:pPr><w:rPr><w:position w:val=\"6\"/><w:szCs w:val=\"24\"/></w:rPr></w:pPr><w:r><w:t>Pos</w:t></w:r></w:p>" + P("Sized")
+                + "<w:sectPr><w:pgMar w:top=\"1440\" w:left=\"1700\"/><w:pgBorders><w:left w:val=\"double\" w:sz=\"8\" w:space=\"20\" w:color=\"FF0000\"/></w:pgBorders></w:sectPr>",
+                new[] { "rId1", "styles", "styles.xml" }, "word/styles.xml", styles, "SOLSARIA_WordML.dat", styles);
+            new WordprocessingMLFix(file);
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
+
+            Assert.Equal("1700;double;8;20", WordprocessingMLFix.GetPageBorders(0));
+            Assert.Equal("FF0000", WordprocessingMLFix.GetPageBordersAttrue(0, "w:color"));
+            Assert.Equal("BigText", WordprocessingMLFix.GetRunText("BigText", 0));
+            Assert.Equal("Big;0Text;", WordprocessingMLFix.GetTextParagraphFormat2("BigText", 3));
+            Assert.Equal("1", WordprocessingMLFix.JugeTextFormat("BigText", "w:rPr/w:sz/@w:val", "28", 0));
+            Assert.Equal("0", WordprocessingMLFix.JugeTextFormat("BigSmall", "w:rPr/w:sz/@w:val", "28", 0));
+            Assert.Equal("6|24", WordprocessingMLFix.GetTextParagraphFormat("Pos", 13));
+            Assert.Equal("360", WordprocessingMLFix.GetParagraphAttributeByrsidP("00AB12CD", 10));
+            Assert.Equal("Calibri,21", WordprocessingMLFix.GetTextInParagraphAttribute("Sized", 0));
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/_rels/document.xml.rels");
+            Assert.EndsWith("/styles", WordprocessingMLFix.PageColorBg());
+        }
     }
 }

@@ -64,6 +64,32 @@ namespace SOLSARIA.Tests
         }
 
         [Fact]
+        public void JudgeFailsTheYellowColumnCheckOfSet15WithoutYellow()
+        {
+            // Set 15, item 2: every cell A2 to A20 of "工作表1" must be filled yellow; these have no style.
+            string file = Workbook("set15.xlsx", new[] { "工作表1" }, new[] { "" });
+            AnswerDb.Seed(15, 0, 28);
+
+            var answers = Common.Judge(file, 0, 15);
+
+            Assert.Equal(2, answers[2].result);
+        }
+
+        [Fact]
+        public void JudgeGradesSet21PastAB6StyleWithOneField()
+        {
+            // Set 21, item 18 reads the second '|' field of B6's style on "乗車実績C"; an unstyled B6 has none.
+            string file = Workbook("set21.xlsx", new[] { "乗車実績C" }, new[] { "" });
+            AnswerDb.Seed(21, 0, 77);
+
+            var answers = Common.Judge(file, 0, 21);
+
+            Assert.Equal(77, answers.Count);
+            Assert.Equal(2, answers[18].result);
+            Assert.NotEqual(0, answers[51].result);
+        }
+
+        [Fact]
         public void WorkbookHelpersReadSheetsHeadersAndPivotCaches()
         {
             string file = Workbook("helpers.xlsx", new[] { "数据", "ChartSheet" },

@@ -146,5 +146,58 @@ namespace SOLSARIA.Tests
             WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/_rels/document.xml.rels");
             Assert.EndsWith("/styles", WordprocessingMLFix.PageColorBg());
         }
+
+        private static string Row(string trPr, params string[] cells)
+        {
+            string r = "<w:tr><w:trPr>" + trPr + "</w:trPr>";
+            foreach (string c in cells)
+            {
+                r += "<w:tc><w:tcPr>" + c.Split('|')[1] + "</w:tcPr>" + P(c.Split('|')[0]) + "</w:tc>";
+            }
+            return r + "</w:tr>";
+        }
+
+        [Fact]
+        public void SetsReadTheAskedTableRowAndCell()
+        {
+            string rows = "";
+            for (int i = 0; i < 8; i++)
+            {
+                rows += Row("", "r" + i + "|");
+            }
+            string second = "<w:tbl>" + Row("", "a|") + Row("", "b|") + Row("", "c|") + Row("", "d|") + Row("", "e|") + Row("", "红色加 下划线|") + "</w:tbl>";
+            string file = Docx("word27.docx", "<w:tbl>" + rows + "</w:tbl>" + second, new string[0]);
+            AnswerDb.Seed(27, 1, 44);
+            Assert.Equal(1, Common.Judge(file, 1, 27)[23].result);
+            AnswerDb.Seed(26, 1, 34);
+            Assert.Equal(1, Common.Judge(file, 1, 26)[21].result);
+        }
+
+        [Fact]
+        public void HelpersReadTheAskedTableRowAndCell()
+        {
+            string top = "<w:tcBorders><w:top w:val=\"single\"/><w:left w:val=\"single\"/><w:bottom w:val=\"single\"/><w:right w:val=\"single\"/></w:tcBorders>";
+            string file = Docx("cells.docx",
+                P("x", "<w:rPr><w:sz w:val=\"28\"/></w:rPr>") + "<w:tbl>" + Row("<w:trHeight w:val=\"300\" w:hRule=\"exact\"/>", "a|<w:vAlign w:val=\"top\"/>" + top) + "</w:tbl>"
+                + "<w:tbl>" + Row("<w:tblHeader w:val=\"1\"/>", "c|") + Row("<w:trHeight w:val=\"600\" w:hRule=\"atLeast\"/>", "d|<w:vAlign w:val=\"center\"/><w:tcMar><w:top w:w=\"100\"/><w:bottom w:w=\"200\"/></w:tcMar>" + top.Replace("single", "double"))
+                + "</w:tbl><w:p><w:hyperlink r:id=\"rId1\"><w:r><w:t>a</w:t></w:r></w:hyperlink><w:hyperlink r:id=\"rId2\"><w:r><w:rPr><w:lang w:val=\"zh-CN\"/></w:rPr><w:t>b</w:t></w:r></w:hyperlink></w:p>",
+                new[] { "rId1", "hyperlink", "http://a/", "rId2", "hyperlink", "http://b/" });
+            new WordprocessingMLFix(file);
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
+
+            Assert.Equal("28", WordprocessingMLFix.GetParagraphFormat(0, 2));
+            Assert.Equal(2, WordprocessingMLFix.GetTableCellCount(1));
+            Assert.Equal("center", WordprocessingMLFix.GetTableCellHV(1, 1, 0, 0));
+            Assert.Equal("atLeast", WordprocessingMLFix.GetTableCellHV(1, 1, 0, 1));
+            Assert.Equal("cd", WordprocessingMLFix.GetTableCellText(1, 0, 0, 8));
+            Assert.Equal("1", WordprocessingMLFix.GetTableCellText(1, 0, 0, 10));
+            Assert.Equal("atLeast", WordprocessingMLFix.GetTableCellText(1, 1, 0, 10));
+            Assert.Equal("600", WordprocessingMLFix.GetTableCellText(1, 1, 0, 2));
+            Assert.Equal("100,200", WordprocessingMLFix.GetTableCellText(1, 1, 0, 6));
+            Assert.Equal("double,double,double,double", WordprocessingMLFix.GetTableCellText(1, 1, 0, 12));
+            Assert.Equal("d", WordprocessingMLFix.GetTableCellText2(1, 1, 0, 17));
+            Assert.Equal("http://b/", WordprocessingMLFix.GetRunTextHyperlink("b", "http://b/"));
+            Assert.Equal("", WordprocessingMLFix.GetRunTextLanguages());
+        }
     }
 }

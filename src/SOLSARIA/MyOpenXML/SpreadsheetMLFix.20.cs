@@ -384,9 +384,9 @@ namespace SOLSARIA.MyOpenXML
 
             //样式
             list_Answer[26].result = 2;
-            // The target is not cleared before this search. If the sheet is not found, nowTarget
-            // keeps the value from the earlier search, and the pivot checks below run on that
-            // sheet.
+            // The target is cleared before this search, so the pivot checks below run only when
+            // this sheet is found.
+            nowTarget = "";
             for (int i = 0; i < l_workbook.Count; i++)
             {
                 if (l_workbook[i].name.Equals(LookupStrings.StringTable.rJoPLonb8A(60916)))
@@ -411,8 +411,8 @@ namespace SOLSARIA.MyOpenXML
 
             }
 
-            // Here too no result is recorded for the search, and nowTarget carries over when no
-            // name matches.
+            // Here no result is recorded for the search; the target is cleared first as above.
+            nowTarget = "";
             for (int i = 0; i < l_workbook.Count; i++)
             {
                 if (l_workbook[i].name.Equals(LookupStrings.StringTable.rJoPLonb8A(60992)))

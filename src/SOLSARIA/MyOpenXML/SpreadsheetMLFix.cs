@@ -205,6 +205,7 @@ namespace SOLSARIA.MyOpenXML
             }
             #endregion
             #region "worksheet"
+            nowTarget = "";
             for (int i = 0; i < l_workbook.Count; i++)
             {
                 if (l_workbook[i].name == "worksheet")

@@ -108,5 +108,21 @@ namespace SOLSARIA.Tests
             Assert.False(SpreadsheetMLFix.headerFooter(1, "HeaderText"));
             Assert.Equal("一季度\n二季度\n", SpreadsheetMLFix.GetPivotTableFields(2));
         }
+
+        [Fact]
+        public void MiniChartFormulaIsReadFromTheSheetsX14Sparklines()
+        {
+            string file = Workbook("sparklines.xlsx", new[] { "迷你图" }, new[] {
+                "<extLst><ext uri=\"{05C60535-1F16-4fd2-B633-F4F36F0B64E0}\" xmlns:x14=\"http://schemas.microsoft.com/office/spreadsheetml/2009/9/main\">"
+                + "<x14:sparklineGroups xmlns:xm=\"http://schemas.microsoft.com/office/excel/2006/main\"><x14:sparklineGroup><x14:sparklines>"
+                + "<x14:sparkline><xm:f>迷你图!A2:E2</xm:f><xm:sqref>F2</xm:sqref></x14:sparkline>"
+                + "</x14:sparklines></x14:sparklineGroup></x14:sparklineGroups></ext></extLst>" });
+
+            new SpreadsheetMLFix(file);
+            // The hidden folder prefix is empty here, so the target carries its xl folder itself.
+            SpreadsheetMLFix.nowTarget = "/xl/" + SpreadsheetMLFix.l_workbook[0].Target;
+            Assert.Equal("迷你图!A2:E2", SpreadsheetMLFix.GetMiniChartFormulaText("F2"));
+            Assert.Equal("", SpreadsheetMLFix.GetMiniChartFormulaText("F3"));
+        }
     }
 }

@@ -746,8 +746,8 @@ namespace OfficeHelper
         /// </summary>
         public void GetCellStyles()
         {
-            styleTables.CellStyles = new fuo3tBVNPDMpliRNPy.CellStyleList();
-            dSL2J4EZNeinXEcWCW.CellStyleEntry CellStyle = new dSL2J4EZNeinXEcWCW.CellStyleEntry();
+            styleTables.CellStyles = new CellStyleLists.CellStyleList();
+            CellStyleEntries.CellStyleEntry CellStyle = new CellStyleEntries.CellStyleEntry();
 
             Reader.Read();
             // The reader only advances inside the cellStyle branch, so any other node before the
@@ -756,7 +756,7 @@ namespace OfficeHelper
             {
                 if (Reader.IsStartElement("cellStyle"))
                 {
-                    CellStyle = new dSL2J4EZNeinXEcWCW.CellStyleEntry();
+                    CellStyle = new CellStyleEntries.CellStyleEntry();
                     if (Reader.HasAttributes)
                     {
                         while (Reader.MoveToNextAttribute())
@@ -791,7 +791,7 @@ namespace OfficeHelper
         /// </summary>
         public void GetDxfs()
         {
-            styleTables.Dxfs = new IsksQbntRTlLu7cIXs.DxfList();
+            styleTables.Dxfs = new DxfLists.DxfList();
 
             Documents.Document dxf = new Documents.Document();
             Drawing.StyleBundle font = new Drawing.StyleBundle();
@@ -1088,16 +1088,16 @@ namespace OfficeHelper
         /// </summary>
         public void GettableStyles()
         {
-            styleTables.TableStyles = new I7xBHxFi3KjHI5WxZE.TableStyleList();
+            styleTables.TableStyles = new TableStyleLists.TableStyleList();
 
-            naWwGhiF1eyHMoilHr.TableStyleEntry tableStyle = new naWwGhiF1eyHMoilHr.TableStyleEntry();
+            TableStyleEntries.TableStyleEntry tableStyle = new TableStyleEntries.TableStyleEntry();
 
             Reader.Read();
             while (Reader.Name != "tableStyles")
             {
                 if (Reader.IsStartElement("tableStyle"))
                 {
-                    tableStyle = new naWwGhiF1eyHMoilHr.TableStyleEntry();
+                    tableStyle = new TableStyleEntries.TableStyleEntry();
                     if (Reader.HasAttributes)
                     {
                         while (Reader.MoveToNextAttribute())
@@ -3218,11 +3218,11 @@ namespace OfficeHelper
 
             public Sheets.Sheet2 CellFormats;
 
-            public fuo3tBVNPDMpliRNPy.CellStyleList CellStyles;
+            public CellStyleLists.CellStyleList CellStyles;
 
-            public IsksQbntRTlLu7cIXs.DxfList Dxfs;
+            public DxfLists.DxfList Dxfs;
 
-            public I7xBHxFi3KjHI5WxZE.TableStyleList TableStyles;
+            public TableStyleLists.TableStyleList TableStyles;
         }
 
         /// <summary>

@@ -417,18 +417,18 @@ namespace Configuration
         }
     }
 }
-namespace fuo3tBVNPDMpliRNPy
+namespace CellStyleLists
 {
     class CellStyleList
     {
-        List<dSL2J4EZNeinXEcWCW.CellStyleEntry> items = new List<dSL2J4EZNeinXEcWCW.CellStyleEntry>();
-        public void Add(dSL2J4EZNeinXEcWCW.CellStyleEntry entry)
+        List<CellStyleEntries.CellStyleEntry> items = new List<CellStyleEntries.CellStyleEntry>();
+        public void Add(CellStyleEntries.CellStyleEntry entry)
         {
             items.Add(entry);
         }
     }
 }
-namespace dSL2J4EZNeinXEcWCW
+namespace CellStyleEntries
 {
     class CellStyleEntry
     {
@@ -445,7 +445,7 @@ namespace dSL2J4EZNeinXEcWCW
         }
     }
 }
-namespace IsksQbntRTlLu7cIXs
+namespace DxfLists
 {
     class DxfList
     {
@@ -456,18 +456,18 @@ namespace IsksQbntRTlLu7cIXs
         }
     }
 }
-namespace I7xBHxFi3KjHI5WxZE
+namespace TableStyleLists
 {
     class TableStyleList
     {
-        List<naWwGhiF1eyHMoilHr.TableStyleEntry> items = new List<naWwGhiF1eyHMoilHr.TableStyleEntry>();
-        public void Add(naWwGhiF1eyHMoilHr.TableStyleEntry entry)
+        List<TableStyleEntries.TableStyleEntry> items = new List<TableStyleEntries.TableStyleEntry>();
+        public void Add(TableStyleEntries.TableStyleEntry entry)
         {
             items.Add(entry);
         }
     }
 }
-namespace naWwGhiF1eyHMoilHr
+namespace TableStyleEntries
 {
     class TableStyleEntry
     {

@@ -5,7 +5,7 @@ namespace OfficeHelper
 {
     public class XmlNodeWalker
     {
-        static string fuck;
+        static string rootName;
         /// <summary>
         /// The list is static and replaced with a fresh list at the start of each call to showXML.
         /// </summary>
@@ -22,8 +22,8 @@ namespace OfficeHelper
             XmlNodeList nodeList1 = xmlDoc.DocumentElement.ChildNodes;
             // The root's name: NodeOperate stops its upward climb when it reaches a node with this
             // name.
-            fuck = xmlDoc.DocumentElement.Name;
-            l_now.Add(fuck);
+            rootName = xmlDoc.DocumentElement.Name;
+            l_now.Add(rootName);
             l_now.Add("");
             //遍歷root下面的所有儲存點
             foreach (XmlNode node in nodeList1)
@@ -117,7 +117,7 @@ namespace OfficeHelper
                     {
                         // Stops when the climb reaches a node named like the root; if any earlier
                         // ancestor shares that name, the walk ends early.
-                        if (xn1.Name == fuck)
+                        if (xn1.Name == rootName)
                         {
                             sign = 1;
                             break;

@@ -49,7 +49,7 @@ namespace SOLSARIA.MyOpenXML
         /// <returns></returns>
         public static string CheckCustShow(string custShowName)
         {
-           string sldst = "";
+           string slideIds = "";
 
            xDoc.Load(Common.xmlBasePath + "/ppt/presentation.xml");
            //自定义放映结构
@@ -66,14 +66,14 @@ namespace SOLSARIA.MyOpenXML
                    {
                        // Each relationship id is followed by "|", as the callers split, so the result ends with "|".
                        // It is empty when no show has the given name.
-                       sldst += sldn.SelectSingleNode("@r:id", nsm).Value + '|';
+                       slideIds += sldn.SelectSingleNode("@r:id", nsm).Value + '|';
                    }
                    // Only the first show with a matching name is read.
                    break;
                }
            }
 
-           return sldst;
+           return slideIds;
 		}
         //T为节属性 P为自定义放映
         /// <summary>
@@ -180,7 +180,7 @@ namespace SOLSARIA.MyOpenXML
         /// <returns></returns>
         public static string GetSectionNameAndSlides(int secIndex)
         {
-            string ststr = "";
+            string result = "";
             xDoc.Load(PresentationPath + "/ppt/presentation.xml");
             XmlNodeList xml_sec = xDoc.SelectNodes("//p14:sectionLst/p14:section", nsm);
             try
@@ -188,7 +188,7 @@ namespace SOLSARIA.MyOpenXML
 
                 // An out-of-range secIndex, or a section with no name, lands in the outer catch
                 // and returns "Error".
-                ststr = xml_sec[secIndex].SelectSingleNode("@name", nsm).Value;
+                result = xml_sec[secIndex].SelectSingleNode("@name", nsm).Value;
 
                 // xml_sec is reused here, now holding the slide ids of this section.
                 xml_sec = xml_sec[secIndex].SelectNodes("p14:sldIdLst/p14:sldId", nsm);
@@ -205,7 +205,7 @@ namespace SOLSARIA.MyOpenXML
                             // followed by ",file" for each slide.
                             if (o.slide.Id == _RID)
                             {
-                                ststr = ststr + "," + o.slide.fileName;
+                                result = result + "," + o.slide.fileName;
                                 break;
                             }
                         }
@@ -218,10 +218,10 @@ namespace SOLSARIA.MyOpenXML
             }
             catch
             {
-                ststr = "Error";
+                result = "Error";
             }
 
-            return ststr;
+            return result;
         }
 
         public static bool CheckAudioStatus(int slideID, int flag)

@@ -131,7 +131,7 @@ namespace SOLSARIA.MyOpenXML
         public static string GetTextBoxTextParagraphProperties3(int slideID, string checkText, string attribute,int BodyOrTitle,int flag)
         {
             string properties = "";
-            bool flagss = false;
+            bool found = false;
             xDoc.Load(PresentationFix.PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
@@ -149,7 +149,7 @@ namespace SOLSARIA.MyOpenXML
                                 if (TempNode.InnerText.IndexOf(checkText) >= 0)
                                 {
                                     properties = TempNode.SelectSingleNode(attribute, NamespaceManager).Value;
-                                    flagss = true;
+                                    found = true;
                                     break;
                                 }
                             }
@@ -163,7 +163,7 @@ namespace SOLSARIA.MyOpenXML
                                 continue;
                             }
 
-                            if (flagss == true)
+                            if (found == true)
                             {
                                 break;
                             }
@@ -173,7 +173,7 @@ namespace SOLSARIA.MyOpenXML
                     {
                         continue;
                     }
-                    if (flagss == true)
+                    if (found == true)
                     {
                         break;
                     }

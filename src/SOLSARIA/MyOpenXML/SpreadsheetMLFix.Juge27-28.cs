@@ -258,14 +258,14 @@ namespace SOLSARIA.MyOpenXML
                 list_Answer[3].result = float.Parse(GetColWidth(4)) >= 9 && float.Parse(GetColWidth(4)) <= 14 ? 1 : 2;
 
                 //标题行字体
-                string[] asss = GetCellStyle(LookupStrings.StringTable.rJoPLonb8A(44196), 2).Split(new char[] { '|' });
+                string[] styleParts = GetCellStyle(LookupStrings.StringTable.rJoPLonb8A(44196), 2).Split(new char[] { '|' });
                 // GetCellStyle with mode 2 gives a '|' separated string. Field 0 is compared as
                 // the font and field 1 as the size. The font item is right when the font differs
                 // from the listed string.
-                list_Answer[4].result = (!asss[0].Equals(LookupStrings.StringTable.rJoPLonb8A(19956))) ? 1 : 2;
+                list_Answer[4].result = (!styleParts[0].Equals(LookupStrings.StringTable.rJoPLonb8A(19956))) ? 1 : 2;
 
                 //标题行字号
-                list_Answer[5].result = (asss[1].Equals(LookupStrings.StringTable.rJoPLonb8A(51796))) ? 1 : 2;
+                list_Answer[5].result = (styleParts[1].Equals(LookupStrings.StringTable.rJoPLonb8A(51796))) ? 1 : 2;
 
                 //居中
                 list_Answer[6].result = 1;
@@ -325,14 +325,14 @@ namespace SOLSARIA.MyOpenXML
                 //命名单元格格式
                 list_Answer[14].result = 1;
                 // Rows 3 to 33 of one column are checked with style mode 0, using field 1 of the
-                // split result. A style string with no '|' makes asss[1] throw; the catch treats
+                // split result. A style string with no '|' makes styleParts[1] throw; the catch treats
                 // that as wrong and stops the scan.
                 for (int i = 3; i <= 33; i++)
                 {
                     try
                     {
-                        asss = GetCellStyle(LookupStrings.StringTable.rJoPLonb8A(42734) + i.ToString(), 0).Split(new char[] { '|' });
-                        if (!asss[1].Equals(LookupStrings.StringTable.rJoPLonb8A(60672)))
+                        styleParts = GetCellStyle(LookupStrings.StringTable.rJoPLonb8A(42734) + i.ToString(), 0).Split(new char[] { '|' });
+                        if (!styleParts[1].Equals(LookupStrings.StringTable.rJoPLonb8A(60672)))
                         {
                             list_Answer[14].result = 2; break;
                         }

@@ -145,18 +145,18 @@ namespace SOLSARIA.MyOpenXML
                     }
                 }
                 //设置表头格式为加粗
-                string[] strt = GetCellStyle("A1", (int)Common.Answer_CellStyleEnum.b_istyle).Split('|');
+                string[] styleParts = GetCellStyle("A1", (int)Common.Answer_CellStyleEnum.b_istyle).Split('|');
                 // Index 0 of the '|' separated style string is compared with "1".
-                list_Answer[1].result = strt[0] == "1" ? 1 : 2;
-                strt = GetCellStyle("A1", (int)Common.Answer_CellStyleEnum.c_istyle).Split('|');
+                list_Answer[1].result = styleParts[0] == "1" ? 1 : 2;
+                styleParts = GetCellStyle("A1", (int)Common.Answer_CellStyleEnum.c_istyle).Split('|');
                 // The same split result feeds answers 2–4 below.
-                list_Answer[2].result = strt[0] != "23" ? 1 : 2;
-                list_Answer[3].result = strt[2] != "0000CCFF" ? 1 : 2;
+                list_Answer[2].result = styleParts[0] != "23" ? 1 : 2;
+                list_Answer[3].result = styleParts[2] != "0000CCFF" ? 1 : 2;
                 try
                 {
                     // A missing index or a non-integer value throws, and the catch counts that as
                     // failed.
-                    list_Answer[4].result = int.Parse(strt[1]) > 11 ? 1 : 2;
+                    list_Answer[4].result = int.Parse(styleParts[1]) > 11 ? 1 : 2;
                 }catch
                 {
                     list_Answer[4].result = 2;
@@ -204,8 +204,8 @@ namespace SOLSARIA.MyOpenXML
                 {
                     try
                     {
-                        strt = GetCellStyle("A" + i1, (int)Common.Answer_CellStyleEnum.a_iststyle).Split('|');
-                        if (strt[1] != "微软雅黑")
+                        styleParts = GetCellStyle("A" + i1, (int)Common.Answer_CellStyleEnum.a_iststyle).Split('|');
+                        if (styleParts[1] != "微软雅黑")
                         {
                             list_Answer[7].result = 2;
                             list_Answer[8].result = 2;

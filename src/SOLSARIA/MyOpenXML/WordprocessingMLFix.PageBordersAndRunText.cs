@@ -329,7 +329,6 @@ namespace SOLSARIA.MyOpenXML
                             }
                             else if(flag==1)
                             {
-                                string aaaaa = pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value;
                                 if (pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value == attributeValue)
                                 {
                                     ret = "0";
@@ -341,8 +340,8 @@ namespace SOLSARIA.MyOpenXML
                             }
                             else if (flag == 2)
                             {
-                                int aaaaa = Int32.Parse(pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value);
-                                if (aaaaa < Int32.Parse(attributeValue))
+                                int attributeNumber = Int32.Parse(pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value);
+                                if (attributeNumber < Int32.Parse(attributeValue))
                                 {
                                     ret = "0";
                                 }
@@ -353,8 +352,8 @@ namespace SOLSARIA.MyOpenXML
                             }
                             else if (flag == 3)
                             {
-                                int aaaaa = Int32.Parse(pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value);
-                                if (aaaaa <= Int32.Parse(attributeValue))
+                                int attributeNumber = Int32.Parse(pTextLink[i].SelectSingleNode(attribute, NamespaceManager).Value);
+                                if (attributeNumber <= Int32.Parse(attributeValue))
                                 {
                                     ret = "0";
                                 }
@@ -474,7 +473,6 @@ namespace SOLSARIA.MyOpenXML
                     {
                         if (flag == 0)
                         {
-                            string bbbbb = p.SelectSingleNode(attribute, NamespaceManager).Value;
                             if (p.SelectSingleNode(attribute, NamespaceManager).Value == attributeValue)
                             {
                                 ret = "1";

@@ -3279,8 +3279,7 @@ namespace OfficeHelper
             /// </summary>
             public string GetSheetTarget(string rID)
             {
-                string result = "";
-                return result;
+                return "";
             }
         }
     }

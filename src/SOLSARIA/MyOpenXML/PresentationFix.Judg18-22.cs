@@ -431,7 +431,7 @@ namespace SOLSARIA.MyOpenXML
 
             // Uses the last slide, so this works for any deck size; with an empty deck the index
             // is -1 and the helpers receive an invalid index.
-            if (GetSlideLayoutName((int)l_Slide.Count - 1) == "SlideLayout10-1" && CheckTextInSlide("内容四－文本 –更加枯燥和令人厌倦", (int)l_Slide.Count - 1, 0, 0))
+            if (GetSlideLayoutName(l_Slide.Count - 1) == "SlideLayout10-1" && CheckTextInSlide("内容四－文本 –更加枯燥和令人厌倦", l_Slide.Count - 1, 0, 0))
                 list_Answer[2].result = 1;
             else
                 list_Answer[2].result = 2;

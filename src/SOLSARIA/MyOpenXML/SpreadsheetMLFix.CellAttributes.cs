@@ -573,8 +573,7 @@ namespace SOLSARIA.MyOpenXML
 				{
 					if (int.Parse(item.SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(64764)).Value) <= col && int.Parse(item.SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(64776)).Value) >= col)
 					{
-						string value = (text = item.SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(64788), NamespaceManager).Value);
-						return value;
+						return item.SelectSingleNode(LookupStrings.StringTable.rJoPLonb8A(64788), NamespaceManager).Value;
 					}
 				}
 				try

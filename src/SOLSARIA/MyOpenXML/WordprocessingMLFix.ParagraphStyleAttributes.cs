@@ -411,7 +411,6 @@ namespace SOLSARIA.MyOpenXML
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetParagraphAttributeBypStyle2(string pStyle, string nowAttribute)
         {
-            string inner;
             string str = "";
             try
             {
@@ -431,17 +430,14 @@ namespace SOLSARIA.MyOpenXML
             }
             catch
             {
-                inner = "";
-                return inner;
+                return "";
             }
-            inner = str;
-            return inner;
+            return str;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetParagraphAttributeBypStyle(string pStyle, byte flag)
         {
-            string ae;
             string str = "";
             try
             {
@@ -761,11 +757,9 @@ namespace SOLSARIA.MyOpenXML
             }
             catch
             {
-                ae = "";
-                return ae;
+                return "";
             }
-            ae = str;
-            return ae;
+            return str;
         }
     }
 }

@@ -246,10 +246,8 @@ namespace SOLSARIA.MyOpenXML
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetTableCount()
         {
-            int returnvalue = 0;
             XmlNodeList tablelist = xDoc.SelectNodes("//w:tbl", NamespaceManager);
-            returnvalue = tablelist.Count;
-            return returnvalue;
+            return tablelist.Count;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -590,8 +590,7 @@ namespace SOLSARIA.MyOpenXML
 
                 public static string GetCatalogueCount()
                 {
-                    string count = "";
-                    return count;
+                    return "";
                 }
 
                 public static bool Compare2Pic(string fileName, string fileRid)

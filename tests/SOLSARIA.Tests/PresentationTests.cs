@@ -127,7 +127,7 @@ namespace SOLSARIA.Tests
         }
 
         [Fact]
-        public void MendedHelpersReadTheirParts()
+        public void HelpersReadTheirParts()
         {
             string diagram = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"3\" name=\"D\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><dgm:relIds xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\" r:dm=\"rId2\"/></a:graphicData></a:graphic></p:graphicFrame>";
             string chart = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"4\" name=\"C\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"rId5\"/></a:graphicData></a:graphic></p:graphicFrame>";

@@ -114,7 +114,6 @@ namespace SOLSARIA.Tests
         public void NodeWalkerListsAPartOnce()
         {
             string file = Part("walk.xml", "<?xml version=\"1.0\"?><sst count=\"2\"><si><t>a</t></si><si><t>b</t></si><x k=\"v\"/></sst>");
-            XmlNodeWalker.l_now.Clear();
 
             var lines = XmlNodeWalker.showXML(file);
 
@@ -125,7 +124,6 @@ namespace SOLSARIA.Tests
         public void NodeWalkerTakesPartsWithoutDeclarationOrWithText()
         {
             string file = Part("walk2.xml", "<root>lead<b c=\"2\"><d/></b>tail</root>");
-            XmlNodeWalker.l_now.Clear();
 
             var lines = XmlNodeWalker.showXML(file);
 

@@ -227,21 +227,21 @@ namespace SOLSARIA.MyOpenXML
         {
             int num = 0;
 
-            // The nodes selected are w:r elements, so Name is always "w:r" and the "v:group" test
-            // below never matches. As written, the method returns 0 and pageIndex is not used.
-            XmlNodeList xnodelist = xDoc.SelectNodes("/w:document/w:body/w:p/w:r", NamespaceManager);
+            // Counts the v:shape elements of each v:group nested in a run's top v:group, including
+            // the VML fallback of mc:AlternateContent. pageIndex is not used.
+            XmlNodeList xnodelist = xDoc.SelectNodes("/w:document/w:body/w:p/w:r//w:pict/v:group", NamespaceManager);
             foreach (XmlNode xnode in xnodelist)
             {
                 if (xnode.Name == "v:group")     //第1层次属性结点
                 {
                     try
                     {
-                        XmlNodeList xnodelist1 = xnode.SelectNodes("w:t", NamespaceManager);                 //获取子节点
+                        XmlNodeList xnodelist1 = xnode.SelectNodes("*", NamespaceManager);                 //获取子节点
                         for (int i = 0; i < xnodelist1.Count; i++)                            //匹配第2层次属性结点
                         {
                             if (xnodelist1[i].Name == "v:group")
                             {
-                                XmlNodeList xnodelist2 = xnodelist1[i].SelectNodes("w:t", NamespaceManager);//获取子节点
+                                XmlNodeList xnodelist2 = xnodelist1[i].SelectNodes("*", NamespaceManager);//获取子节点
                                 for (int j = 0; j < xnodelist2.Count; j++)                    //匹配第3层次属性结点
                                 {
                                     if (xnodelist2[j].Name == "v:shape")                      //第3层次的v:shape节点

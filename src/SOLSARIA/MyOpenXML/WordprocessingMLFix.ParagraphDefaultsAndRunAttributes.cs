@@ -9,9 +9,9 @@ namespace SOLSARIA.MyOpenXML
     {
         /// <summary>
         /// Reads the style definitions file again on every call, so changes to that file show up
-        /// without a restart. Only the first paragraph style that has a w:pPr/w:pStyle value is
-        /// examined, and then the loop stops. If no branch matches the flag, every style is skipped
-        /// and "" is returned.
+        /// without a restart. Only the paragraph style whose w:styleId is pStyle is examined, and
+        /// then the loop stops. If no branch matches the flag, every style is skipped and "" is
+        /// returned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string
@@ -30,10 +30,9 @@ namespace SOLSARIA.MyOpenXML
                         string s = x.SelectSingleNode("@w:type", NamespaceManager).Value;
                         if (s != "paragraph")  //检查样式类型
                             continue;
-                        // This value is never used. The lookup only throws when the style has no
-                        // w:pPr/w:pStyle/@w:val, which sends the loop to the next style, so styles
-                        // without that attribute are never considered.
-                        string s1 = x.SelectSingleNode("w:pPr/w:pStyle/@w:val", NamespaceManager).Value;
+                        // Styles with another id, or with none, send the loop to the next style.
+                        if (x.SelectSingleNode("@w:styleId", NamespaceManager).Value != pStyle)
+                            continue;
                     }
                     catch
                     {

@@ -71,7 +71,7 @@ namespace SOLSARIA.MyOpenXML
                                 // "x;null;null;null".
                                 try
                                 {
-                                    res = p.SelectSingleNode("w:headerReference[@w:type=\"default\"]", NamespaceManager).Value;
+                                    res = p.SelectSingleNode("w:headerReference[@w:type=\"default\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -79,7 +79,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"first\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"first\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -87,7 +87,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"odd\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"odd\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -95,7 +95,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"even\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:headerReference[@w:type=\"even\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -106,7 +106,7 @@ namespace SOLSARIA.MyOpenXML
                             case 2://获取页脚连接信息
                                 try
                                 {
-                                    res = p.SelectSingleNode("w:footerReference[@w:type=\"default\"]", NamespaceManager).Value;
+                                    res = p.SelectSingleNode("w:footerReference[@w:type=\"default\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -114,7 +114,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"first\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"first\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -122,7 +122,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"odd\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"odd\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -130,7 +130,7 @@ namespace SOLSARIA.MyOpenXML
                                 }
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"even\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"even\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -140,7 +140,7 @@ namespace SOLSARIA.MyOpenXML
                                 // result into five parts rather than four.
                                 try
                                 {
-                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"evenAndOdd\"]", NamespaceManager).Value;
+                                    res = res + ";" + p.SelectSingleNode("w:footerReference[@w:type=\"evenAndOdd\"]/@r:id", NamespaceManager).Value;
                                 }
                                 catch
                                 {
@@ -631,13 +631,12 @@ namespace SOLSARIA.MyOpenXML
             string res = "";
             try
             {
-                // flag selects which reference string GetPageInfoInSection returns, and the whole
-                // string is compared against each rId. Because of this, only a result that exactly
-                // equals an rId will match.
+                // flag selects which reference string GetPageInfoInSection returns, and its first
+                // ";"-separated part, the default reference, is compared against each rId.
                 string rId = GetPageInfoInSection(sectionIndex, flag);
                 foreach (FileCollection collection in l_FileCollection)
                 {
-                    if (collection.rId == rId)
+                    if (collection.rId == rId.Split(';')[0])
                     {
                         XmlDocument doc = new XmlDocument();
                         // Disabling the resolver stops the part from fetching external entities or
@@ -675,7 +674,7 @@ namespace SOLSARIA.MyOpenXML
                 string rId = GetPageInfoInSection(sectionIndex, flag);
                 foreach (FileCollection collection in l_FileCollection)
                 {
-                    if (collection.rId == rId)
+                    if (collection.rId == rId.Split(';')[0])
                     {
                         XmlDocument doc = new XmlDocument();
                         // Same as the header loader, so external resolution is off.

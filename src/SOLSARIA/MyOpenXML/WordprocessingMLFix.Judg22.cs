@@ -104,7 +104,7 @@ namespace SOLSARIA.MyOpenXML
 			list_Answer[13].result = GetTextParagraphFormat("0论文题名", 8) == "0" ? 1 : 2;
 
 			//设置答题卡分数和完成标志位
-			list_Answer[14].result = GetTextParagraphFormat("0论文题名", 8) == "0" ? 1 : 2;
+			list_Answer[14].result = GetTextParagraphFormat("0论文题名", 9) == "0" ? 1 : 2;
 
 			//设置答题卡分数和完成标志位
 			list_Answer[15].result = GetTextParagraphFormat("0论文题名", 3) == "0pt" ? 1 : 2;

@@ -306,7 +306,7 @@ namespace SOLSARIA.MyOpenXML {
 
 
             //评分点2.28 TOC页脚格式
-            if (JugeTextParagraphFormat("\"I\"-", "页码", "宋体;\"I\"", 0) == "否"|| JugeTextParagraphFormat("\"I\"-", "页码", "宋体;I", 0) == "否")
+            if (JugeTextParagraphFormat("\"I\"-", "页码", "宋体;\"I\"", 0) == "否"&& JugeTextParagraphFormat("\"I\"-", "页码", "宋体;I", 0) == "否")
             {
                 list_Answer[30].result = 2;
             }

@@ -274,14 +274,15 @@ namespace SOLSARIA.MyOpenXML
 
             // 22、插入3张图片 缩放80% 锁定长宽
             string[] picNameArr = GetAllPicName().Split('|');
-            // Each pass of the loop overwrites the result, so only the last name in picNameArr
-            // decides it. An empty GetAllPicName() still splits into one empty element.
+            // The first entry that names the 80% scale passes the item and ends the loop; with none,
+            // it fails. An empty GetAllPicName() still splits into one empty element.
             list_Answer[26].result = 2;
             foreach (string item in picNameArr)
             {
-                if (item.IndexOf("0.8x") < 0)
+                if (item.IndexOf("0.8x") >= 0)
                 {
                     list_Answer[26].result = 1;
+                    break;
                 }
                 else
                 {

@@ -109,7 +109,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // Only charts in inline drawings are matched by this path; paragraphs without
                     // one throw on .Value and are skipped by the catch.
-                    string rId = node.SelectSingleNode(@"w:r/w:drawing/wp:inline/wp:extent/a:graphic/a:graphicData/c:chart/@r:id", NamespaceManager).Value;
+                    string rId = node.SelectSingleNode(@"w:r/w:drawing/wp:inline/a:graphic/a:graphicData/c:chart/@r:id", NamespaceManager).Value;
                     for (int i = 0; i < l_FileCollection.Count; i++)
                     {
                         if (l_FileCollection[i].rId == rId)
@@ -143,7 +143,7 @@ namespace SOLSARIA.MyOpenXML
             {
                 try
                 {
-                    string rId = node.SelectSingleNode(@"w:r/w:drawing/wp:inline/wp:extent/a:graphic/a:graphicData/c:chart/@r:id", NamespaceManager).Value;
+                    string rId = node.SelectSingleNode(@"w:r/w:drawing/wp:inline/a:graphic/a:graphicData/c:chart/@r:id", NamespaceManager).Value;
                     for (int i = 0; i < l_FileCollection.Count; i++)
                     {
                         if (l_FileCollection[i].rId == rId)

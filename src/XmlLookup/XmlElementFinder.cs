@@ -14,9 +14,8 @@ namespace XmlLookup
         public static XmlElement FindElementByAttributeValue(XmlDocument doc, string attrValue)
         {//遍历根接点下面的子节点
             XmlAttribute attr;
-            // Casting each child to XmlElement throws if the root contains comments or text, and
-            // only direct children of the root are searched.
-            foreach (XmlElement element in doc.DocumentElement.ChildNodes)
+            // Only the root's direct child elements are searched; comments and text are passed over.
+            foreach (XmlElement element in doc.DocumentElement.SelectNodes("*"))
             {//根据属性名key在XmlElement中获取相应的属性值
                 attr = element.Attributes["Id"];
                 // The comparison is case-sensitive and ordinal, and the first match wins.

@@ -9,9 +9,9 @@ namespace App.Xml.Lookup
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static XmlElement FindElementByAttribute(XmlDocument document, string attributeValue)
         {
-            // Only direct children of the root are searched, and the first match wins. Each child
-            // must be an element, or the cast in the loop throws.
-            foreach (XmlElement element in document.DocumentElement.ChildNodes)
+            // Only direct child elements of the root are searched, and the first match wins;
+            // comments and text are passed over.
+            foreach (XmlElement element in document.DocumentElement.SelectNodes("*"))
             {
                 XmlAttribute attribute = element.Attributes[WrFGhrHltWaecdLqhFd.nZguZpHS5LrjqhQSJvt.HSSEkT5AKA(62)];
                 if (attribute != null && attribute.Value == attributeValue)

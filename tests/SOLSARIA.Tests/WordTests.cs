@@ -130,7 +130,8 @@ namespace SOLSARIA.Tests
                 "<w:p>" + big + "<w:r><w:tab/></w:r>" + big.Replace("Big", "Text") + "</w:p><w:p>" + big + "<w:r><w:t>Small</w:t></w:r></w:p>"
                 + "<w:p w:rsidP=\"00AB12CD\"><w:pPr><w:rPr><w:position w:val=\"6\"/><w:szCs w:val=\"24\"/></w:rPr></w:pPr><w:r><w:t>Pos</w:t></w:r></w:p>" + P("Sized")
                 + "<w:sectPr><w:pgMar w:top=\"1440\" w:left=\"1700\"/><w:pgBorders><w:left w:val=\"double\" w:sz=\"8\" w:space=\"20\" w:color=\"FF0000\"/></w:pgBorders></w:sectPr>",
-                new[] { "rId1", "styles", "styles.xml" }, "word/styles.xml", styles, "SOLSARIA_WordML.dat", styles);
+                new[] { "rId1", "styles", "styles.xml" }, "word/styles.xml", styles, "SOLSARIA_WordML.dat", styles.Replace("</w:styles>",
+                "<w:style w:type=\"paragraph\" w:styleId=\"Title\"><w:pPr><w:pStyle w:val=\"Normal\"/><w:jc w:val=\"center\"/></w:pPr></w:style><w:style w:type=\"paragraph\" w:styleId=\"Normal\"><w:pPr><w:jc w:val=\"both\"/></w:pPr></w:style></w:styles>"));
             new WordprocessingMLFix(file);
             WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
 
@@ -143,6 +144,7 @@ namespace SOLSARIA.Tests
             Assert.Equal("6|24", WordprocessingMLFix.GetTextParagraphFormat("Pos", 13));
             Assert.Equal("360", WordprocessingMLFix.GetParagraphAttributeByrsidP("00AB12CD", 10));
             Assert.Equal("Calibri,21", WordprocessingMLFix.GetTextInParagraphAttribute("Sized", 0));
+            Assert.Equal("both", WordprocessingMLFix.GetParagraphAttributeBypStyleDefault("Normal", 14));
             WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/_rels/document.xml.rels");
             Assert.EndsWith("/styles", WordprocessingMLFix.PageColorBg());
         }
@@ -171,6 +173,39 @@ namespace SOLSARIA.Tests
             Assert.Equal(1, Common.Judge(file, 1, 27)[23].result);
             AnswerDb.Seed(26, 1, 34);
             Assert.Equal(1, Common.Judge(file, 1, 26)[21].result);
+        }
+
+        [Fact]
+        public void SetsGradeTheSpacingAfterAndThePictureScale()
+        {
+            string file = Docx("word22.docx", P("0论文题名", "<w:spacing w:beforeLines=\"50\" w:afterLines=\"0\"/>"), new string[0]);
+            AnswerDb.Seed(22, 1, 50);
+            Assert.Equal(1, Common.Judge(file, 1, 22)[14].result);
+            string pic = "<w:p><w:r><w:drawing><wp:inline xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\"><wp:docPr id=\"1\" name=\"NAME\"/></wp:inline></w:drawing></w:r></w:p>";
+            AnswerDb.Seed(12, 1, 30);
+            Assert.Equal(2, Common.Judge(Docx("word12.docx", pic.Replace("NAME", "Picture 1"), new string[0]), 1, 12)[26].result);
+            Assert.Equal(1, Common.Judge(Docx("word12.docx", pic.Replace("NAME", "Picture 0.8x") + P("end"), new string[0]), 1, 12)[26].result);
+        }
+
+        [Fact]
+        public void HelpersReadGroupedShapesChartsAndSectionReferences()
+        {
+            string vml = "<w:p><w:r><w:pict xmlns:v=\"urn:schemas-microsoft-com:vml\"><v:group><v:group><v:shape/><v:shape/></v:group><v:shape/></v:group></w:pict></w:r></w:p>";
+            string chart = "<w:p><w:r><w:drawing><wp:inline xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\"><wp:extent cx=\"1\" cy=\"1\"/><a:graphic xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"><a:graphicData>"
+                + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"rId9\"/></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>";
+            string file = Docx("groups.docx", vml + chart + "<w:sectPr><w:headerReference w:type=\"default\" r:id=\"rId3\"/><w:footerReference w:type=\"first\" r:id=\"rId4\"/></w:sectPr>",
+                new[] { "rId3", "header", "header1.xml", "rId4", "footer", "footer1.xml", "rId9", "chart", "charts/chart1.xml" },
+                "word/header1.xml", "<w:hdr " + Ns + ">" + P("head") + "</w:hdr>", "word/footer1.xml", "<w:ftr " + Ns + ">" + P("foot") + "</w:ftr>",
+                "word/charts/chart1.xml", "<c:chartSpace xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\"><c:roundedCorners val=\"0\"/></c:chartSpace>");
+            new WordprocessingMLFix(file);
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
+
+            Assert.Equal(2, WordprocessingMLFix.GetCountShape(0));
+            Assert.Equal("rId3;null;null;null", WordprocessingMLFix.GetPageInfoInSection(1, 1));
+            Assert.Equal(";rId4;null;null;null", WordprocessingMLFix.GetPageInfoInSection(1, 2));
+            Assert.StartsWith("head;", WordprocessingMLFix.GetHeaderConnents(1, 1));
+            Assert.Equal("charts/chart1.xml", WordprocessingMLFix.OpenChartFile());
+            Assert.Equal("0", WordprocessingMLFix.JudgeChartStyle());
         }
 
         [Fact]

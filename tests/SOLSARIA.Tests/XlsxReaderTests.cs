@@ -160,7 +160,7 @@ namespace SOLSARIA.Tests
         public void ElementIsFoundByItsRelationshipId()
         {
             var rels = new XmlDocument();
-            rels.LoadXml("<Relationships xmlns=\"" + P + "\"><Relationship Id=\"rId1\" Target=\"a.xml\"/><Relationship Id=\"rId2\" Target=\"b.xml\"/></Relationships>");
+            rels.LoadXml("<Relationships xmlns=\"" + P + "\"><!-- sheets --><Relationship Id=\"rId1\" Target=\"a.xml\"/><Relationship Id=\"rId2\" Target=\"b.xml\"/></Relationships>");
 
             // The finder is internal to the library: it is called as the library calls it, by name.
             var find = typeof(XlsxFile).Assembly.GetType("XmlLookup.XmlElementFinder").GetMethod("FindElementByAttributeValue");

@@ -197,15 +197,15 @@ namespace SOLSARIA.MyOpenXML
                 {
                     try
                     {
-                        _RID = xmlNode.SelectSingleNode("@r:id", nsm).Value;
+                        _RID = xmlNode.SelectSingleNode("@id", nsm).Value;
                         foreach (Slide o in l_Slide)
                         {
                             // The section id is compared with slide.Id and not RelationshipId. A
                             // slide with no match is left out, and the result is the section name
-                            // followed by ",file" for each slide.
+                            // followed by "|" and the 1-based slide number for each slide.
                             if (o.slide.Id == _RID)
                             {
-                                result = result + "," + o.slide.fileName;
+                                result = result + "|" + (l_Slide.IndexOf(o) + 1);
                                 break;
                             }
                         }

@@ -146,6 +146,7 @@ namespace SOLSARIA.Tests
 
             Assert.Equal("rId11|", PresentationFix.CheckCustShow("S"));
             Assert.Equal(2, PresentationFix.GetSectionCount());
+            Assert.Equal("A|1", PresentationFix.GetSectionNameAndSlides(0));
             Assert.Equal("B", PresentationFix.GetSectionNameAndSlides(1));
             Assert.Equal("|Scheme T|", PresentationFix.GetThemeName(0));
             Assert.Contains("Master text", PresentationFix.GetSlideMaster(1));

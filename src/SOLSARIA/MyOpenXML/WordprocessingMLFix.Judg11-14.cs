@@ -284,10 +284,6 @@ namespace SOLSARIA.MyOpenXML
                     list_Answer[26].result = 1;
                     break;
                 }
-                else
-                {
-                    list_Answer[26].result = 2;
-                }
             }
 
             // 30、插入SmartArt 垂直目标列表 主题样式彩色范围-个性色2/3 修改大小 顺时针向左旋转90度 文字方向调整为竖排

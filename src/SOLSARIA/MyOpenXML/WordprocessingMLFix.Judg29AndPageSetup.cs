@@ -229,7 +229,7 @@ namespace SOLSARIA.MyOpenXML
 
             // Counts the v:shape elements of each v:group nested in a run's top v:group, including
             // the VML fallback of mc:AlternateContent. pageIndex is not used.
-            XmlNodeList xnodelist = xDoc.SelectNodes("/w:document/w:body/w:p/w:r//w:pict/v:group", NamespaceManager);
+            XmlNodeList xnodelist = xDoc.SelectNodes("/w:document/w:body/w:p/w:r//w:pict/*", NamespaceManager);
             foreach (XmlNode xnode in xnodelist)
             {
                 if (xnode.Name == "v:group")     //第1层次属性结点

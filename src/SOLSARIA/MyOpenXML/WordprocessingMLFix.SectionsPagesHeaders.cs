@@ -633,10 +633,10 @@ namespace SOLSARIA.MyOpenXML
             {
                 // flag selects which reference string GetPageInfoInSection returns, and its first
                 // ";"-separated part, the default reference, is compared against each rId.
-                string rId = GetPageInfoInSection(sectionIndex, flag);
+                string rId = GetPageInfoInSection(sectionIndex, flag).Split(';')[0];
                 foreach (FileCollection collection in l_FileCollection)
                 {
-                    if (collection.rId == rId.Split(';')[0])
+                    if (collection.rId == rId)
                     {
                         XmlDocument doc = new XmlDocument();
                         // Disabling the resolver stops the part from fetching external entities or
@@ -671,10 +671,10 @@ namespace SOLSARIA.MyOpenXML
             {
                 // Same lookup as the header variant: the rId comes from the section properties,
                 // then the matching part is loaded from disk.
-                string rId = GetPageInfoInSection(sectionIndex, flag);
+                string rId = GetPageInfoInSection(sectionIndex, flag).Split(';')[0];
                 foreach (FileCollection collection in l_FileCollection)
                 {
-                    if (collection.rId == rId.Split(';')[0])
+                    if (collection.rId == rId)
                     {
                         XmlDocument doc = new XmlDocument();
                         // Same as the header loader, so external resolution is off.

@@ -551,7 +551,7 @@ namespace OfficeHelper
             XmlNodeList xnl = xmlFile.SelectNodes("//w:pict", nsp);
             for (int i = 0; i < xnl.Count; i++)
             {
-                if (xnl[i].Name == "w:background")
+                if (xnl[i].Name == "w:pict")
                 {
                     XmlNodeList xnl1 = xnl[i].SelectNodes("./o:OLEObject/@*", nsp);
                     for (int j = 0; j < xnl1.Count; j++)
@@ -831,6 +831,7 @@ namespace OfficeHelper
             nsp.AddNamespace("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
             nsp.AddNamespace("w10", "urn:schemas-microsoft-com:office:word");
             nsp.AddNamespace("w14", "http://schemas.microsoft.com/office/word/2010/wordml");//自定义
+            nsp.AddNamespace("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
             nsp.AddNamespace(StringTable.Strings.rJoPLonb8A(128964), StringTable.Strings.rJoPLonb8A(128972));
 
 

@@ -37,6 +37,10 @@ namespace SOLSARIA.Tests
             Assert.StartsWith("右:3.17cm; 左:3.17cm; 上:2.54cm; 下:2.54cm; 装订线:0cm; 页眉:1.5cm; 页脚:1.75cm; ", WordprocessingML.l_Result[9]);
             Assert.Equal(new[] { "rId1", "rId2" }, word.l_FileCollection.ConvertAll(f => f.rId).ToArray());
             Assert.Equal("heading 1", WordProcessingStyle.styles1.l_Style[1].styleName1.Val);
+            string pict = Path.Combine(Application.StartupPath, "pict.xml");
+            File.WriteAllText(pict, "<w:hdr " + W + " xmlns:v=\"urn:schemas-microsoft-com:vml\"><w:p><w:r><w:pict><v:shape id=\"s1\"/></w:pict></w:r></w:p></w:hdr>");
+            word.GetDrawingData(pict);
+            Assert.Equal(new[] { "背景图形", "id = s1; " }, WordprocessingML.l_Result.GetRange(WordprocessingML.l_Result.Count - 4, 2).ToArray());
         }
 
         [Fact]

@@ -74,15 +74,19 @@ namespace SOLSARIA.Tests
             Assert.Equal(2, answers[5].result);
             Assert.Equal(1, answers[13].result);
             Assert.Equal(1, answers[14].result);
+            // Without w:pgSz the first lookup throws: the block's items fail rather than stay 0.
+            file = Docx("word1b.docx", field, new[] { "rId3", "header", "header1.xml" }, "word/header1.xml", "<w:hdr " + Ns + ">" + P("head") + "</w:hdr>");
+            Assert.All(Common.Judge(file, 1, 1).GetRange(0, 16), a => Assert.Equal(2, a.result));
         }
 
         [Fact]
         public void HelpersReadPagesTablesAndParts()
         {
-            string cell = "<w:tc>" + P("a") + "</w:tc><w:tc>" + P("b") + "</w:tc>";
+            string cell = "<w:tc>" + P("a") + "</w:tc><w:tc>" + P("b") + "</w:tc>", ins = "<w:ins><w:r><w:t>B</w:t></w:r></w:ins>";
+            string field = "<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText> PAGE </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"separate\"/></w:r><w:r><w:t>3</w:t></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r><w:r><w:t>tail</w:t></w:r>";
             string file = Docx("helpers.docx",
-                P("one", "<w:sectPr/>") + "<w:tbl><w:tr>" + cell + "</w:tr><w:tr><w:tc>" + P("c") + "</w:tc><w:tc>" + P("d") + "</w:tc></w:tr></w:tbl>"
-                + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/><w:pgMar w:top=\"1440\" w:left=\"1800\" w:bottom=\"1440\" w:right=\"1800\" w:gutter=\"0\"/></w:sectPr>",
+                "<w:p>" + ins.Replace("B", "A") + "</w:p><w:p><w:pPr><w:sectPr/></w:pPr>" + ins + "</w:p><w:tbl><w:tr>" + cell + "</w:tr><w:tr><w:tc>" + P("c") + "</w:tc><w:tc>" + P("d") + "</w:tc></w:tr></w:tbl>"
+                + "<w:p>" + field + ins.Replace("B", "C") + "</w:p><w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/><w:pgMar w:top=\"1440\" w:left=\"1800\" w:bottom=\"1440\" w:right=\"1800\" w:gutter=\"0\"/></w:sectPr>",
                 new[] { "rId5", "theme", "theme/theme1.xml" },
                 "word/theme/theme1.xml", "<a:theme xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" name=\"Office\"/>",
                 "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"><Pages>3</Pages></Properties>");
@@ -96,6 +100,10 @@ namespace SOLSARIA.Tests
             Assert.Equal(2, WordprocessingMLFix.GetDocPages());
             Assert.Equal("d", WordprocessingMLFix.GetTableCellText(0, 1, 1, 0));
             Assert.Equal("Office", WordprocessingMLFix.GetTheme());
+            WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
+            Assert.Equal("A", WordprocessingMLFix.FindTextInPages(0));
+            Assert.Equal("BC", WordprocessingMLFix.FindTextInPages(1));
+            Assert.Equal(", PAGE 3;", WordprocessingMLFix.GetParagraphFieldCodes());
         }
 
         [Fact]

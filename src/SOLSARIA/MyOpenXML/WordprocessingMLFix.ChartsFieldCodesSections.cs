@@ -328,6 +328,8 @@ namespace SOLSARIA.MyOpenXML
                             if (run.SelectSingleNode(@"w:fldChar/@w:fldCharType", NamespaceManager).Value == "end")
                             {
                                 result = result + ";";
+                                // Runs after the field end are plain text, not field result.
+                                flag = false;
                                 continue;
                             }
                         }

@@ -26,8 +26,8 @@ namespace SOLSARIA.MyOpenXML
                 str = GetPageSizeOrOrient(0);
                 string[] stResult = str.Split('|');
                 // Split expects the two '|' parts "width|height". A page without w:pgSz gives
-                // "", which throws here, and the empty catch leaves every later item in this
-                // block unset.
+                // "", which throws here, and the catch below fails every later item in this
+                // block.
                 list_Answer[0].result = stResult[1] == "L" ? 1 : 2;
                 list_Answer[1].result = stResult[0] == "22" ? 1 : 2;
 
@@ -67,8 +67,8 @@ namespace SOLSARIA.MyOpenXML
                     if (l_FileCollection[i].fileType == "header")
                     {
                         xDoc.Load(WordBasePath + "word/" + l_FileCollection[i].Target);
-                        // A header without w:instrText throws here. The outer empty catch then
-                        // skips item 14, and the loop never clears str.
+                        // A header without w:instrText throws here, and the outer catch then
+                        // fails item 14.
                         str = xDoc.SelectSingleNode("//w:instrText", NamespaceManager).InnerText;
 
                         if (str.IndexOf("PAGE \\* MERGEFORMAT") >= 0)
@@ -84,7 +84,12 @@ namespace SOLSARIA.MyOpenXML
                 }
                 list_Answer[14].result = str == "" ? 2 : 1;
             }
-            catch { }
+            catch
+            {
+                // A lookup that threw fails the items of this block that it left unset.
+                for (int i = 0; i <= 15 && i < list_Answer.Count; i++)
+                    if (list_Answer[i].result == 0) list_Answer[i].result = 2;
+            }
 
             // The collection is cleared before the relationships of the second document are
             // loaded. Without this, header targets from the submitted file would stay mixed in.

@@ -479,13 +479,14 @@ namespace SOLSARIA.MyOpenXML
                                 }
                             }
                             // Text gathered so far is dropped each time a boundary is passed
-                            // before the requested page. So pageIndex is 0-based, and the result
-                            // holds only the text after the last skipped boundary.
-                            if (l[i].SelectSingleNode("w:pPr/w:sectPr", NamespaceManager) != null)
+                            // before the requested page, and returned at that page's own
+                            // boundary. So pageIndex is 0-based, and the result holds only the
+                            // text after the last skipped boundary.
+                            if (l[i].SelectSingleNode("w:sectPr", NamespaceManager) != null)
                             {
                                 if (pageCount == pageIndex)
                                 {
-                                    break;
+                                    return res;
                                 }
                                 else
                                 {

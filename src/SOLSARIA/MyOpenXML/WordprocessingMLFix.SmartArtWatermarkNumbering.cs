@@ -522,10 +522,9 @@ namespace SOLSARIA.MyOpenXML
                         }
                         catch (Exception)
                         {
-                            // A definition without the value throws here and clears everything
-                            // gathered so far. Only the values after the last missing one are
-                            // returned.
-                            result = "";
+                            // A definition without the value throws here and adds nothing, so the
+                            // values gathered so far are kept.
+                            continue;
                         }
                     }
                     return result;

@@ -52,7 +52,7 @@ namespace SOLSARIA.Tests
             parts.AddRange(new[] {
                 "ppt/presentation.xml", "<p:presentation " + NS + "><p:sldIdLst>" + ids + "</p:sldIdLst>" + presentationExtra + "</p:presentation>",
                 "ppt/_rels/presentation.xml.rels", Rels(prels.ToArray()),
-                "ppt/slideLayouts/slideLayout1.xml", "<p:sldLayout " + NS + "><p:cSld name=\"L\"/></p:sldLayout>",
+                "ppt/slideLayouts/slideLayout1.xml", "<p:sldLayout " + NS + "><p:cSld name=\"L\"><p:spTree>" + Text("Layout").Replace("<p:nvPr/>", "<p:nvPr><p:ph type=\"body\"/></p:nvPr>") + "</p:spTree></p:cSld></p:sldLayout>",
                 "ppt/slideLayouts/_rels/slideLayout1.xml.rels", Rels("rId1", REL + "slideMaster", "../slideMasters/slideMaster1.xml"),
                 "ppt/slideMasters/slideMaster1.xml", "<p:sldMaster " + NS + "><p:cSld><p:spTree>" + Text("Master text") + "</p:spTree></p:cSld></p:sldMaster>",
                 "ppt/slideMasters/_rels/slideMaster1.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "theme", "../theme/theme1.xml"),
@@ -155,6 +155,9 @@ namespace SOLSARIA.Tests
             Assert.Equal("note\r\n", PresentationFix.CheckNoteTextInSlide(0));
             Assert.Equal("Cycle", PresentationFix.GetSmartArtName(1));
             Assert.Equal("one\r\ntwo\r\n", PresentationFix.GetSmartArtInSlide(1, 0, 2));
+            Assert.Equal("onetwo", PresentationFix.GetSmartArtName2(1, 1));
+            Assert.Equal("../charts/chart1.xml;", PresentationFix.GetTuXing(0, 2, "chart"));
+            Assert.Equal("Link[rId5;], Target[../charts/chart1.xml;], TargetMode[;], Type[" + REL + "chart;], ", PresentationFix.GetTuXing(2, 3, "chart"));
             Assert.Contains(REL + "slide:../slides/slide1.xml", PresentationFix.GetSmartArtHlinkClick(1));
             Assert.Equal("cust", PresentationFix.GetChartFilePro(1, 0));
             Assert.Equal("Box x", PresentationFix.GetTextBoxTextParagraphProperties2(0, "x", "../p:nvSpPr/p:cNvPr/@name"));
@@ -177,6 +180,7 @@ namespace SOLSARIA.Tests
             Assert.Equal("1", PresentationFix.GetTextBoxTextRunProperties(0, "Hello World", "a:r/a:rPr/@b"));
             Assert.False(PresentationFix.CheckSlideTextBoxIsTiming(0, 0));
             Assert.True(PresentationFix.CheckSlideTextBoxIsTiming(0, 1));
+            Assert.Equal("Layout", PresentationFix.CheckTextHasItemChar(0, "Hello"));
         }
     }
 }

@@ -27,36 +27,34 @@ namespace SOLSARIA.MyOpenXML
                 //枚举各页
                 try
                 {
-                    // Relationship nodes are queried from the slide file itself, so matches appear
-                    // only when the loaded document has a /Relationships root.
-                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName);
+                    // Relationship nodes are queried from the slide's relationships part, e.g.
+                    // "slides/_rels/slide2.xml.rels" for "slides/slide2.xml".
+                    xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[i].slide.fileName.Insert(l_Slide[i].slide.fileName.LastIndexOf("/") + 1, "_rels/") + ".rels");
                     XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
                     for (int j = 0; j < xnl.Count; j++)
                     {
                         if (flag == 0)
                         {
-                            string _r_Type = xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).Value;
+                            string _r_Type = xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).Value;
                             if (_r_Type.Contains(Attr))
-                            _str = _str + xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).Value+";";
+                            _str = _str + xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).Value+";";
                         }
                         else if (flag == 1)
                         {
-                            string _r_Type = xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).Value;
+                            string _r_Type = xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).Value;
                             if (_r_Type.Contains(Attr))
-                                _str = _str + xnl[j].SelectSingleNode("Attribute::Target", NamespaceManager).InnerText + ";";
+                                _str = _str + xnl[j].SelectSingleNode("attribute::Target", NamespaceManager).InnerText + ";";
                         }
                         else if (flag == 2)
                         {
-                            string _r_Type = xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).Value;
+                            string _r_Type = xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).Value;
                             if (_r_Type.Contains(Attr))
                             {
-                                // This branch indexes l_Slide with Id-1, so it needs Id > 0. With
-                                // Id <= 0, _last is -1 or less and the inner catch drops every
-                                // match silently.
-                                int _last = Id-1;
+                                // The slide being read, also when Id <= 0 reads every slide.
+                                int _last = i;
                                 try
                                 {
-                                    string _p_ID = xnl[j].SelectSingleNode("Attribute::Id", NamespaceManager).Value;
+                                    string _p_ID = xnl[j].SelectSingleNode("attribute::Id", NamespaceManager).Value;
                                     // Builds the relationships part path from the slide name. For
                                     // "slides/slide2.xml" the folder is "slides/", the name part
                                     // is "/slide2.xml", and the result is
@@ -73,7 +71,7 @@ namespace SOLSARIA.MyOpenXML
                                         // This lookup and the @Target one below pass no namespace
                                         // manager. That works only while these attributes stay
                                         // unprefixed.
-                                        if (_xnl[_i].SelectSingleNode("Attribute::Id").Value == _p_ID)
+                                        if (_xnl[_i].SelectSingleNode("attribute::Id").Value == _p_ID)
                                         {
                                             _str = _str + _xnl[_i].SelectSingleNode("@Target").Value + ";";
                                         }
@@ -85,17 +83,16 @@ namespace SOLSARIA.MyOpenXML
                         }
                         else if (flag == 3)
                         {
-                            string _r_Type = xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).Value;
+                            string _r_Type = xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).Value;
                             if (_r_Type.Contains(Attr))
                             {
                                 // Each match gives "Link[id;], Target[t;], TargetMode[m;],
-                                // Type[type". No closing bracket or separator follows the type, so
-                                // two matches run together. A relationship without TargetMode
-                                // throws, and the catch discards the rest of that slide.
-                                _str = _str + "Link[" + xnl[j].SelectSingleNode("Attribute::Id", NamespaceManager).InnerText + ";";
-                                _str = _str + "], Target[" + xnl[j].SelectSingleNode("Attribute::Target", NamespaceManager).InnerText + ";";
-                                _str = _str + "], TargetMode[" + xnl[j].SelectSingleNode("Attribute::TargetMode", NamespaceManager).InnerText + ";";
-                                _str = _str + "], Type[" + xnl[j].SelectSingleNode("Attribute::Type", NamespaceManager).InnerText;
+                                // Type[type;], ". A relationship without TargetMode, as internal
+                                // ones are, gives "TargetMode[;]".
+                                _str = _str + "Link[" + xnl[j].SelectSingleNode("attribute::Id", NamespaceManager).InnerText + ";";
+                                _str = _str + "], Target[" + xnl[j].SelectSingleNode("attribute::Target", NamespaceManager).InnerText + ";";
+                                _str = _str + "], TargetMode[" + xnl[j].SelectSingleNode("attribute::TargetMode", NamespaceManager)?.InnerText + ";";
+                                _str = _str + "], Type[" + xnl[j].SelectSingleNode("attribute::Type", NamespaceManager).InnerText + ";], ";
                             }
                         }
                     }
@@ -115,11 +112,11 @@ namespace SOLSARIA.MyOpenXML
                 XmlNodeList xnl = xDoc.SelectNodes("/rel:Relationships/rel:Relationship", NamespaceManager);
                 if (flag == 0)
                 {
-                    _str = xnl[idx].SelectSingleNode("Attribute::Id", NamespaceManager).Value;
+                    _str = xnl[idx].SelectSingleNode("attribute::Id", NamespaceManager).Value;
                 }
                 else
                 {
-                    _str = xnl[idx].SelectSingleNode("Attribute::Target", NamespaceManager).Value;
+                    _str = xnl[idx].SelectSingleNode("attribute::Target", NamespaceManager).Value;
 
                 }
             }

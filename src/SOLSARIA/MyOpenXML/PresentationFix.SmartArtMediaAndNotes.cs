@@ -32,7 +32,7 @@ namespace SOLSARIA.MyOpenXML
                     if (url.Contains(n + ""))
                     {
                         xDoc.Load(PresentationPath + "/ppt/" + url);
-                        outText = xDoc.SelectSingleNode("/dgm:dataModel", NamespaceManager).Value;
+                        outText = xDoc.SelectSingleNode("/dgm:dataModel", NamespaceManager).InnerText;
                         break;
                     }
                 }

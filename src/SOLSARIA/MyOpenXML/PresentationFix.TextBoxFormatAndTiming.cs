@@ -661,9 +661,9 @@ namespace SOLSARIA.MyOpenXML
         }
 
         /// <summary>
-        /// Returns the text of the layout shape whose ph attribute matches that of the first slide
-        /// shape containing checkText. Returns "" when no shape matches, when the ph attribute is
-        /// missing (which throws), or on any other failure.
+        /// Returns the text of the layout shape whose placeholder type (p:ph/@type) matches that of
+        /// the first slide shape containing checkText. Returns "" when no shape matches, when the
+        /// type is missing (which throws), or on any other failure.
         /// </summary>
         public static string CheckTextHasItemChar(int slideID, string checkText)
         {
@@ -677,7 +677,7 @@ namespace SOLSARIA.MyOpenXML
                 {
                     if (theNode.InnerText.Contains(checkText))
                     {
-                        sldNvSpPr = theNode.SelectSingleNode("p:nvSpPr/p:nvPr/@ph", NamespaceManager).Value;
+                        sldNvSpPr = theNode.SelectSingleNode("p:nvSpPr/p:nvPr/p:ph/@type", NamespaceManager).Value;
                         break;
                     }
 
@@ -688,10 +688,10 @@ namespace SOLSARIA.MyOpenXML
                 }
 
                 string slideLayout = "";
-                // If several relationships are of type slideLayouts, the last one wins.
+                // If several relationships are of type slideLayout, the last one wins.
                 foreach (SlideStruct RelationShip in l_Slide[slideID].l_Relationships)
                 {
-                    if (RelationShip.Type == "slideLayouts")
+                    if (RelationShip.Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout")
                     {
                         slideLayout = RelationShip.fileName;
                     }
@@ -702,7 +702,7 @@ namespace SOLSARIA.MyOpenXML
                 theNodeList = xDoc.SelectNodes("/p:sldLayout/p:cSld/p:spTree/p:sp", NamespaceManager);
                 foreach (XmlNode theNode in theNodeList)
                 {
-                    if (theNode.SelectSingleNode("p:nvSpPr/p:nvPr/@ph", NamespaceManager).Value == sldNvSpPr)
+                    if (theNode.SelectSingleNode("p:nvSpPr/p:nvPr/p:ph/@type", NamespaceManager).Value == sldNvSpPr)
                     {
                         layoutText = theNode.InnerText;
                         break;

@@ -94,7 +94,10 @@ namespace SOLSARIA.Tests
         {
             string file = Workbook("helpers.xlsx", new[] { "数据", "ChartSheet" },
                 new[] { "<headerFooter><oddHeader>&amp;CHeaderText</oddHeader></headerFooter>", "" },
-                "xl/worksheets/_rels/sheet1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"" + Rel + "/pivotCacheDefinition\" Target=\"/xl/pivotCache/pivotCacheDefinition1.xml\"/></Relationships>",
+                "xl/worksheets/_rels/sheet1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"" + Rel + "/pivotCacheDefinition\" Target=\"/xl/pivotCache/pivotCacheDefinition1.xml\"/>"
+                    + "<Relationship Id=\"rId2\" Type=\"" + Rel + "/chart\" Target=\"../charts/chart1.xml\"/></Relationships>",
+                "xl/charts/_rels/chart1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"http://schemas.microsoft.com/office/2011/relationships/chartStyle\" Target=\"../charts/style1.xml\"/></Relationships>",
+                "xl/charts/style1.xml", "<c14:style xmlns:c14=\"http://schemas.microsoft.com/office/drawing/2007/8/2/chart\" xmlns:a=\"urn:a\"><c14:axisTitleStyles><c14:title val=\"Y\"><a:p><a:t>Axis Title</a:t></a:p></c14:title></c14:axisTitleStyles></c14:style>",
                 "xl/pivotCache/pivotCacheDefinition1.xml", "<pivotCacheDefinition xmlns=\"" + Main + "\"><cacheFields><cacheField name=\"季度\"><sharedItems><s v=\"一季度\"/><s v=\"二季度\"/></sharedItems></cacheField></cacheFields></pivotCacheDefinition>");
 
             new SpreadsheetMLFix(file);
@@ -107,6 +110,7 @@ namespace SOLSARIA.Tests
             Assert.True(SpreadsheetMLFix.headerFooter(0, "HeaderText"));
             Assert.False(SpreadsheetMLFix.headerFooter(1, "HeaderText"));
             Assert.Equal("一季度\n二季度\n", SpreadsheetMLFix.GetPivotTableFields(2));
+            Assert.Equal("Y1軸:Y,Xaxis:<a:p xmlns:a=\"urn:a\"><a:t>Axis Title</a:t></a:p>", SpreadsheetMLFix.GetChartColAxisNames());
         }
 
         [Fact]

@@ -336,7 +336,7 @@ namespace SOLSARIA.MyOpenXML
                                         }
                                         try
                                         {
-                                            returnString = returnString + "Xaxis:"+xn.SelectSingleNode("c14:title", NamespaceManager).Value;
+                                            returnString = returnString + "Xaxis:"+xn.SelectSingleNode("c14:title", NamespaceManager).InnerXml;
                                         }
                                         catch
                                         {

@@ -65,6 +65,8 @@ namespace SOLSARIA.Tests
             string field = "<w:p><w:r><w:instrText>PAGE \\* MERGEFORMAT</w:instrText></w:r></w:p>";
             string file = Docx("word1.docx", field + "<w:sectPr><w:pgSz w:w=\"22\" w:h=\"L\"/><w:pgMar w:top=\"4.5\" w:left=\"2\" w:bottom=\"4.5\" w:right=\"1.5\" w:gutter=\"0\"/></w:sectPr>",
                 new[] { "rId3", "header", "header1.xml" }, "word/header1.xml", "<w:hdr " + Ns + ">" + field + "</w:hdr>");
+            // The second document, beside the first, keeps its header part under Word's usual name.
+            Docx("word-abc123.docx", "<w:sectPr/>", new[] { "rId7", "header", "header1.xml" }, "word/header1.xml", "<w:hdr " + Ns + ">" + P("安全措施") + "</w:hdr>");
 
             var answers = Common.Judge(file, 1, 1);
 
@@ -74,6 +76,7 @@ namespace SOLSARIA.Tests
             Assert.Equal(2, answers[5].result);
             Assert.Equal(1, answers[13].result);
             Assert.Equal(1, answers[14].result);
+            Assert.Equal(1, answers[16].result);
             // Without w:pgSz the first lookup throws: the block's items fail rather than stay 0.
             file = Docx("word1b.docx", field, new[] { "rId3", "header", "header1.xml" }, "word/header1.xml", "<w:hdr " + Ns + ">" + P("head") + "</w:hdr>");
             Assert.All(Common.Judge(file, 1, 1).GetRange(0, 16), a => Assert.Equal(2, a.result));
@@ -85,10 +88,11 @@ namespace SOLSARIA.Tests
             string cell = "<w:tc>" + P("a") + "</w:tc><w:tc>" + P("b") + "</w:tc>", ins = "<w:ins><w:r><w:t>B</w:t></w:r></w:ins>";
             string field = "<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText> PAGE </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"separate\"/></w:r><w:r><w:t>3</w:t></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r><w:r><w:t>tail</w:t></w:r>";
             string file = Docx("helpers.docx",
-                "<w:p>" + ins.Replace("B", "A") + "</w:p><w:p><w:pPr><w:sectPr/></w:pPr>" + ins + "</w:p><w:tbl><w:tr>" + cell + "</w:tr><w:tr><w:tc>" + P("c") + "</w:tc><w:tc>" + P("d") + "</w:tc></w:tr></w:tbl>"
+                "<w:p>" + ins.Replace("B", "A") + "</w:p><w:p><w:pPr><w:pStyle w:val=\"S1\"/><w:spacing w:after=\"120\"/><w:ind w:hanging=\"420\"/><w:sectPr/></w:pPr>" + ins + "</w:p><w:tbl><w:tr>" + cell + "</w:tr><w:tr><w:tc>" + P("c") + "</w:tc><w:tc>" + P("d") + "</w:tc></w:tr></w:tbl>"
                 + "<w:p>" + field + ins.Replace("B", "C") + "</w:p><w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/><w:pgMar w:top=\"1440\" w:left=\"1800\" w:bottom=\"1440\" w:right=\"1800\" w:gutter=\"0\"/></w:sectPr>",
                 new[] { "rId5", "theme", "theme/theme1.xml" },
                 "word/theme/theme1.xml", "<a:theme xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" name=\"Office\"/>",
+                "word/styles.xml", "<w:styles " + Ns + "><w:style w:styleId=\"S1\"><w:pPr><w:spacing w:before=\"240\"/></w:pPr></w:style></w:styles>",
                 "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"><Pages>3</Pages></Properties>");
             new WordprocessingMLFix(file);
 
@@ -102,7 +106,15 @@ namespace SOLSARIA.Tests
             Assert.Equal("Office", WordprocessingMLFix.GetTheme());
             WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
             Assert.Equal("A", WordprocessingMLFix.FindTextInPages(0));
-            Assert.Equal("BC", WordprocessingMLFix.FindTextInPages(1));
+            Assert.Equal("B3tailC", WordprocessingMLFix.FindTextInPages(1));
+            // The break inside a paragraph and the body's sectPr make two sections, not three.
+            Assert.Equal(2, WordprocessingMLFix.GetTotalSections());
+            Assert.Equal("3tail", WordprocessingMLFix.FindTextInSection(1));
+            WordprocessingMLFix.ReadSections();
+            Assert.Equal(2, WordprocessingMLFix.l_sections.Count);
+            Assert.Equal("120", WordprocessingMLFix.GetPageInfoInSection(1, 3));
+            Assert.Equal("420", WordprocessingMLFix.GetPageInfoInSection(1, 4));
+            Assert.Equal("240", WordprocessingMLFix.GetParagraphSpace(1, "w:before"));
             Assert.Equal(", PAGE 3;", WordprocessingMLFix.GetParagraphFieldCodes());
         }
 

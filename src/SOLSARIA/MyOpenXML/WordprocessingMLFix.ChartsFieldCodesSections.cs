@@ -404,7 +404,8 @@ namespace SOLSARIA.MyOpenXML
             l_sections.Clear();
             string text = "";
             // The union returns body paragraphs and every w:sectPr in document order. A w:sectPr
-            // inside a paragraph's w:pPr is also matched and comes right after its paragraph.
+            // inside a paragraph's w:pPr is also matched and comes right after its paragraph, so
+            // only the body-level one closes a section on its own.
             XmlNodeList nodes = xDoc.SelectNodes(@"//w:sectPr|//w:body/w:p", NamespaceManager);
             for (int i = 0; i < nodes.Count; i++)
             {
@@ -421,7 +422,7 @@ namespace SOLSARIA.MyOpenXML
                         text = "";
                     }
                 }
-                else if (nodes[i].Name == "w:sectPr")
+                else if (nodes[i].Name == "w:sectPr" && nodes[i].ParentNode.Name == "w:body")
                 {
                     // A standalone w:sectPr closes the current section with whatever positions
                     // have accumulated since the last entry, which may be none.
@@ -437,8 +438,8 @@ namespace SOLSARIA.MyOpenXML
         public static int GetTotalSections()
         {
             int sections = 0;
-            // Like ReadSections, this counts a section end both for a paragraph carrying
-            // w:pPr/w:sectPr and for each w:sectPr node in the list.
+            // Like ReadSections, this counts a section end for a paragraph carrying
+            // w:pPr/w:sectPr and for the body-level w:sectPr.
             XmlNodeList nodes = xDoc.SelectNodes(@"//w:sectPr|//w:body/w:p", NamespaceManager);
             foreach (XmlNode node in nodes)
             {
@@ -449,7 +450,7 @@ namespace SOLSARIA.MyOpenXML
                         sections += 1;
                     }
                 }
-                else if (node.Name == "w:sectPr")
+                else if (node.Name == "w:sectPr" && node.ParentNode.Name == "w:body")
                 {
                     sections += 1;
                 }
@@ -517,7 +518,7 @@ namespace SOLSARIA.MyOpenXML
                         }
                     }
                 }
-                else if (node.Name == "w:sectPr" && index == sectionIndex)
+                else if (node.Name == "w:sectPr" && node.ParentNode.Name == "w:body" && index == sectionIndex)
                 {
                     break;
                 }

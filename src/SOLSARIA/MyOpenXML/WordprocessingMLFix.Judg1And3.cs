@@ -110,9 +110,9 @@ namespace SOLSARIA.MyOpenXML
 
             try
             {
-                // The backslash path is joined straight onto WordBasePath. Any load or lookup
-                // failure is scored as a fail for item 16.
-                xDoc.Load(WordBasePath + "\\word\\header.xml");
+                // The header part is the first header relationship of the second document. Any
+                // load or lookup failure is scored as a fail for item 16.
+                xDoc.Load(WordBasePath + "word/" + l_FileCollection.Find(f => f.fileType == "header").Target);
                 str = xDoc.SelectSingleNode("//w:p", NamespaceManager).InnerText;
                 if (str != "安全措施")
                     str = "";

@@ -194,10 +194,9 @@ namespace SOLSARIA.MyOpenXML
                 {
                     // If the paragraph has no pStyle either, the null reference goes to the outer
                     // catch and the result is "0". When the attribute is missing, this path
-                    // returns the style's value from GetParagraphAttributeBypStyle(…, 2), whatever
-                    // the attribute name was.
+                    // returns the same spacing attribute of the paragraph's style.
                     ret = nBody[index].SelectSingleNode("w:pPr/w:pStyle/@w:val", NamespaceManager).Value;
-                    ret = GetParagraphAttributeBypStyle(ret, 2);
+                    ret = GetParagraphAttributeBypStyle2(ret, "w:pPr/w:spacing/@" + attribute);
                 }
             }
             catch 

@@ -154,9 +154,9 @@ namespace SOLSARIA.MyOpenXML
                                     XmlNodeList l = p.SelectNodes("w:spacing", NamespaceManager);
                                     foreach (XmlNode n in l)
                                     {
-                                        if (n.SelectSingleNode("@w:after", NamespaceManager).Value == "after")
+                                        if (n.SelectSingleNode("@w:after", NamespaceManager) != null)
                                         {
-                                            res = n.SelectSingleNode("@w:value", NamespaceManager).Value;
+                                            res = n.SelectSingleNode("@w:after", NamespaceManager).Value;
                                             mustBreak = true;
                                             break;
                                         }
@@ -170,7 +170,7 @@ namespace SOLSARIA.MyOpenXML
                             case 4://段落折行方式
                                 try
                                 {
-                                    if (p.SelectSingleNode("w:ind/@w:hangingChars", NamespaceManager).Value == "firstLineChars")
+                                    if (p.SelectSingleNode("w:ind/@w:hanging", NamespaceManager) != null)
                                     {
                                         res = p.SelectSingleNode("w:ind/@w:hanging", NamespaceManager).Value;
                                         mustBreak = true;
@@ -451,7 +451,7 @@ namespace SOLSARIA.MyOpenXML
                         XmlNodeList l = node.SelectNodes("./*", NamespaceManager);
                         for (int i = 0; i < l.Count; i++)
                         {
-                            if (l[i].Name == "w:pPr")
+                            if (l[i].Name == "w:r")
                             {
                                 try
                                 {
@@ -468,9 +468,9 @@ namespace SOLSARIA.MyOpenXML
                                 {
                                     try
                                     {
-                                        // Only runs inside w:ins contribute text here. A run
-                                        // without w:t raises an exception that is swallowed, and
-                                        // that run is skipped.
+                                        // Runs inside w:ins contribute text as the paragraph's
+                                        // own runs do. A run without w:t raises an exception that
+                                        // is swallowed, and that run is skipped.
                                         res += n.SelectSingleNode("w:t", NamespaceManager).InnerText;//添加的文本
                                     }
                                     catch

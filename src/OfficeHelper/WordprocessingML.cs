@@ -632,9 +632,9 @@ namespace OfficeHelper
         public void GetPageSize(XmlNode xn, XmlNamespaceManager nsp, List<string> l_Result)
         {
             string tmp = "";
-            // A path that starts with "//" searches from the document root, not from xn. xnl[0] is
-            // therefore the first pgSz in the whole document.
-            XmlNodeList xnl = xn.SelectNodes("//w:pgSz/@w:w", nsp);
+            // The paths start at xn, so each section reports its own page size, margins and
+            // header references.
+            XmlNodeList xnl = xn.SelectNodes("./w:pgSz/@w:w", nsp);
             if (xnl.Count > 0)
             {
                 // Page sizes are stored in twentieths of a point, about 567 per centimetre (1440
@@ -642,7 +642,7 @@ namespace OfficeHelper
                 // float.Parse follows the current culture.
                 tmp = "纸宽:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgSz/@w:h", nsp);//纸高
+            xnl = xn.SelectNodes("./w:pgSz/@w:h", nsp);//纸高
             if (xnl.Count > 0)
             {
                 tmp += "; 纸高:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
@@ -658,7 +658,7 @@ namespace OfficeHelper
             // When there is no orient attribute, portrait is reported, so this entry is always
             // written.
             tmp = "竖版";
-            xnl = xn.SelectNodes("//w:pgSz/@w:orient", nsp);//方向
+            xnl = xn.SelectNodes("./w:pgSz/@w:orient", nsp);//方向
             if (xnl.Count > 0)
             {
                 tmp = xnl[0].Value == "landscape" ? "横版" : "竖版";
@@ -672,7 +672,7 @@ namespace OfficeHelper
             }
             //页边距
             tmp = "";
-            xnl = xn.SelectNodes("//w:pgMar/@w:right", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:right", nsp);
             if (xnl.Count > 0)
             {
                 // Margins use the same twentieths-of-a-point to centimetre conversion as the page
@@ -680,32 +680,32 @@ namespace OfficeHelper
                 // gutter, header, footer.
                 tmp += "右:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:left", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:left", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 左:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:top", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:top", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 上:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:bottom", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:bottom", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 下:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:gutter", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:gutter", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 装订线:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:header", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:header", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 页眉:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
             }
-            xnl = xn.SelectNodes("//w:pgMar/@w:footer", nsp);
+            xnl = xn.SelectNodes("./w:pgMar/@w:footer", nsp);
             if (xnl.Count > 0)
             {
                 tmp += "; 页脚:" + Math.Round(float.Parse(xnl[0].Value) / 567, 2, MidpointRounding.AwayFromZero).ToString() + "cm";
@@ -724,7 +724,7 @@ namespace OfficeHelper
             }
             tmp = "";
 
-            xnl = xn.SelectNodes("//w:headerReference", nsp);
+            xnl = xn.SelectNodes("./w:headerReference", nsp);
             string rId;
             for (int i = 0; i < xnl.Count; i++)
             {

@@ -60,85 +60,89 @@ namespace OfficeHelper
         {
             int i;
             XmlNode xn2;
-            //如果這個結點有字節點
-            if (xn1.HasChildNodes)
+            while (xn1 != null)
             {
-                if (xn1.Attributes != null)
+                //如果這個結點有字節點
+                if (xn1.HasChildNodes)
                 {
-                    //遍歷xn1中所有的屬性並將其添加入list 結合 
-                    for (i = 0; i < xn1.Attributes.Count; i++)
+                    if (xn1.Attributes != null)
                     {
-                        l_now.Add(xn1.Name);
-                        l_now.Add(xn1.Attributes[i].Name + "\t" + xn1.Attributes[i].Value);
-                    }
-                }
-                else
-                {
-                    // Nodes without attributes, such as text nodes, are written as a tab plus the
-                    // node name, then an empty line.
-                    l_now.Add("\t" + xn1.Name);
-                    l_now.Add("");
-
-                }
-                xn2 = xn1.FirstChild;
-                // Recursion depth grows with every node visited, not just tree depth, so a large
-                // file can overflow the stack.
-                NodeOperate(xn2);
-            }
-
-            else
-            {//元素沒有子結點
-                if (xn1.Attributes != null)
-                {
-                    for (i = 0; i < xn1.Attributes.Count; i++)
-                    {
-                        l_now.Add(xn1.Name);
-                        l_now.Add(xn1.Attributes[i].Name + "\t" + xn1.Attributes[i].Value);
-                    }
-                }
-                else
-                {
-                    l_now.Add("\t" + xn1.Name);
-                    l_now.Add("");
-
-                }
-
-                //如果xn1存在兄弟結點
-                if (xn1.NextSibling != null)
-                {
-                    NodeOperate(xn1.NextSibling);
-                }
-                else
-                {
-                    int sign = 0;
-                    //中間結點，xn1沒有子結點也沒有兄弟結點，向上找
-                    //當xn1為根節點跳出方法
-                    do
-                    {
-                        // Stops when the climb reaches a node named like the root; if any earlier
-                        // ancestor shares that name, the walk ends early.
-                        if (xn1.Name == rootName)
+                        //遍歷xn1中所有的屬性並將其添加入list 結合 
+                        for (i = 0; i < xn1.Attributes.Count; i++)
                         {
-                            sign = 1;
+                            l_now.Add(xn1.Name);
+                            l_now.Add(xn1.Attributes[i].Name + "\t" + xn1.Attributes[i].Value);
+                        }
+                    }
+                    else
+                    {
+                        // Nodes without attributes, such as text nodes, are written as a tab plus the
+                        // node name, then an empty line.
+                        l_now.Add("\t" + xn1.Name);
+                        l_now.Add("");
+
+                    }
+                    xn2 = xn1.FirstChild;
+                    // The walk goes on from the next node in this loop rather than by a call, so
+                    // the stack does not grow with the number of nodes visited.
+                    xn1 = xn2;
+                }
+
+                else
+                {//元素沒有子結點
+                    if (xn1.Attributes != null)
+                    {
+                        for (i = 0; i < xn1.Attributes.Count; i++)
+                        {
+                            l_now.Add(xn1.Name);
+                            l_now.Add(xn1.Attributes[i].Name + "\t" + xn1.Attributes[i].Value);
+                        }
+                    }
+                    else
+                    {
+                        l_now.Add("\t" + xn1.Name);
+                        l_now.Add("");
+
+                    }
+
+                    //如果xn1存在兄弟結點
+                    if (xn1.NextSibling != null)
+                    {
+                        xn1 = xn1.NextSibling;
+                    }
+                    else
+                    {
+                        int sign = 0;
+                        //中間結點，xn1沒有子結點也沒有兄弟結點，向上找
+                        //當xn1為根節點跳出方法
+                        do
+                        {
+                            // Stops when the climb reaches a node named like the root; if any earlier
+                            // ancestor shares that name, the walk ends early.
+                            if (xn1.Name == rootName)
+                            {
+                                sign = 1;
+                                break;
+                            }
+                            // If no node with the root's name is met, this climbs to the document,
+                            // whose ParentNode is null, and the next check throws.
+                            xn1 = xn1.ParentNode;
+                        } while (xn1.NextSibling == null);
+
+                        if (sign == 0)
+                        {
+                            xn1 = xn1.NextSibling;
+                        }
+                        else if (sign == 1)
+                        {
+                            Console.Write("該xml文件結點遍歷結束");
                             break;
                         }
-                        // If no node with the root's name is met, this climbs to the document,
-                        // whose ParentNode is null, and the next check throws.
-                        xn1 = xn1.ParentNode;
-                    } while (xn1.NextSibling == null);
-
-                    if (sign == 0)
-                    {
-                        NodeOperate(xn1.NextSibling);
-                    }
-                    else if (sign == 1)
-                    {
-                        Console.Write("該xml文件結點遍歷結束");
                     }
                 }
-            }
 
         
+            }
         }
 
     }

@@ -37,6 +37,17 @@ namespace SOLSARIA.Tests
             Assert.StartsWith("右:3.17cm; 左:3.17cm; 上:2.54cm; 下:2.54cm; 装订线:0cm; 页眉:1.5cm; 页脚:1.75cm; ", WordprocessingML.l_Result[9]);
             Assert.Equal(new[] { "rId1", "rId2" }, word.l_FileCollection.ConvertAll(f => f.rId).ToArray());
             Assert.Equal("heading 1", WordProcessingStyle.styles1.l_Style[1].styleName1.Val);
+            // Each section reports its own page size and orientation.
+            var two = new System.Xml.XmlDocument();
+            two.LoadXml("<w:document " + W + "><w:body><w:p><w:pPr><w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/></w:sectPr></w:pPr></w:p><w:sectPr><w:pgSz w:w=\"16838\" w:h=\"11906\" w:orient=\"landscape\"/></w:sectPr></w:body></w:document>");
+            var nsp = new System.Xml.XmlNamespaceManager(two.NameTable);
+            nsp.AddNamespace("w", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            var first = new System.Collections.Generic.List<string>();
+            var second = new System.Collections.Generic.List<string>();
+            word.GetPageSize(two.SelectSingleNode("//w:pPr/w:sectPr", nsp), nsp, first);
+            word.GetPageSize(two.SelectSingleNode("//w:body/w:sectPr", nsp), nsp, second);
+            Assert.Equal(new[] { "纸宽:21cm; 纸高:29.7cm", "竖版" }, new[] { first[1], first[5] });
+            Assert.Equal(new[] { "纸宽:29.7cm; 纸高:21cm", "横版" }, new[] { second[1], second[5] });
             string pict = Path.Combine(Application.StartupPath, "pict.xml");
             File.WriteAllText(pict, "<w:hdr " + W + " xmlns:v=\"urn:schemas-microsoft-com:vml\"><w:p><w:r><w:pict><v:shape id=\"s1\"/></w:pict></w:r></w:p></w:hdr>");
             word.GetDrawingData(pict);

@@ -118,6 +118,9 @@ namespace SOLSARIA.Tests
             var lines = XmlNodeWalker.showXML(file);
 
             Assert.Equal(new[] { "sst", "", "\t#text", "", "\t#text", "", "x", "k\tv" }, lines);
+            // A sheet of 20000 cells is walked without a call per node, so the stack holds.
+            file = Part("walk5.xml", "<sheetData>" + string.Concat(System.Linq.Enumerable.Repeat("<c r=\"A1\"><v>1</v></c>", 20000)) + "</sheetData>");
+            Assert.Equal(80002, XmlNodeWalker.showXML(file).Count);
         }
 
         [Fact]

@@ -132,7 +132,8 @@ namespace SOLSARIA.Tests
             string diagram = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"3\" name=\"D\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><dgm:relIds xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\" r:dm=\"rId2\"/></a:graphicData></a:graphic></p:graphicFrame>";
             string chart = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"4\" name=\"C\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"rId5\"/></a:graphicData></a:graphic></p:graphicFrame>";
             string sections = "<p:extLst><p:ext><p14:sectionLst xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\"><p14:section name=\"A\"><p14:sldIdLst><p14:sldId id=\"256\"/></p14:sldIdLst></p14:section><p14:section name=\"B\"/></p14:sectionLst></p:ext></p:extLst>";
-            string file = Pptx("helpers.pptx", new[] { Text("x"), diagram + chart }, new[] { 0, 1 }, "<p:custShowLst><p:custShow name=\"S\"><p:sldLst><p:sld r:id=\"rId11\"/></p:sldLst></p:custShow></p:custShowLst>" + sections,
+            string table = "<p:graphicFrame><a:graphic><a:graphicData><a:tbl><a:tr><a:tc><a:txBody><a:p><a:r><a:t>t</a:t></a:r></a:p></a:txBody></a:tc></a:tr></a:tbl></a:graphicData></a:graphic></p:graphicFrame>";
+            string file = Pptx("helpers.pptx", new[] { Text("x"), diagram + chart + table }, new[] { 0, 1 }, "<p:custShowLst><p:custShow name=\"S\"><p:sldLst><p:sld r:id=\"rId11\"/></p:sldLst></p:custShow></p:custShowLst>" + sections,
                 "ppt/slides/_rels/slide1.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "notesSlide", "../notesSlides/notesSlide1.xml"),
                 "ppt/notesSlides/notesSlide1.xml", "<p:notes " + NS + "><p:cSld><p:spTree>" + Text("note") + "</p:spTree></p:cSld></p:notes>",
                 "ppt/slides/_rels/slide2.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "diagramData", "../diagrams/data1.xml",
@@ -141,7 +142,8 @@ namespace SOLSARIA.Tests
                 "ppt/diagrams/_rels/data1.xml.rels", Rels("rId1", REL + "slide", "../slides/slide1.xml"),
                 "ppt/diagrams/drawing1.xml", "<dsp:drawing xmlns:dsp=\"http://schemas.microsoft.com/office/drawing/2008/diagram\"><dsp:spTree name=\"Cycle\"/></dsp:drawing>",
                 "ppt/charts/chart1.xml", "<c:chartSpace xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\"><c:chart><c:plotArea><c:layout layoutMethod=\"cust\"/></c:plotArea></c:chart></c:chartSpace>",
-                "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\"/>");
+                "docProps/app.xml", "<Properties xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/extended-properties\" xmlns:vt=\"http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes\"><Application>Microsoft PowerPoint</Application>"
+                    + "<HeadingPairs><vt:vector><vt:variant><vt:lpstr>幻灯片标题</vt:lpstr></vt:variant><vt:variant><vt:i4>2</vt:i4></vt:variant></vt:vector></HeadingPairs><TitlesOfParts><vt:vector><vt:variant><vt:lpstr>x</vt:lpstr></vt:variant></vt:vector></TitlesOfParts></Properties>");
             var p = new PresentationFix(file);
 
             Assert.Equal("rId11|", PresentationFix.CheckCustShow("S"));
@@ -150,7 +152,8 @@ namespace SOLSARIA.Tests
             Assert.Equal("B", PresentationFix.GetSectionNameAndSlides(1));
             Assert.Equal("|Scheme T|", PresentationFix.GetThemeName(0));
             Assert.Contains("Master text", PresentationFix.GetSlideMaster(1));
-            Assert.NotEqual("Error", PresentationFix.CheckShowProperties(3));
+            Assert.Equal(new[] { "", "T1", "幻灯片标题,2", "S3" }, new[] { PresentationFix.CheckShowProperties(0), PresentationFix.CheckShowProperties(1), PresentationFix.CheckShowProperties(2), PresentationFix.CheckShowProperties(3) });
+            Assert.Equal(1, PresentationFix.GetTableCount(0));
             Assert.True(PresentationFix.CheckNoteInSlide(0));
             Assert.Equal("note\r\n", PresentationFix.CheckNoteTextInSlide(0));
             Assert.Equal("Cycle", PresentationFix.GetSmartArtName(1));

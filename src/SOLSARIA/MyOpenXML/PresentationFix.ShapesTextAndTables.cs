@@ -517,15 +517,15 @@ namespace SOLSARIA.MyOpenXML
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int GetTableCount(int flag)
         {
-            // When flag is 0, _max is Count-1, so the last slide is left out of the total. When
-            // flag > 0, it is the single slide flag-1. The returned value is a row count, not a
+            // When flag is 0, every slide is counted. When flag > 0, it is the single slide
+            // flag-1. The returned value is a row count, not a
             // table count, and rows from every table on the slide add up.
             int _ret = 0;
             int _start, _max;
             if (flag == 0)
             {
                 _start = 0;
-                _max = l_Slide.Count-1;
+                _max = l_Slide.Count;
             }
             else
             {

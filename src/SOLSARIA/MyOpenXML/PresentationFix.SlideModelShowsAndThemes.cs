@@ -91,17 +91,17 @@ namespace SOLSARIA.MyOpenXML
                 switch (flag)
                 {
                     case 0:
-                        // The selected node is an element, and the Value of an element is null, so
-                        // these comparisons are false as written. Any exception from a missing
-                        // node is caught below and gives "Error".
-                        if (d.SelectSingleNode("//Application", nsm).Value == "WPS 演示")
+                        // app.xml's elements are in the extended-properties namespace (ep), and
+                        // an element's text is its InnerText. Any exception from a missing node is
+                        // caught below and gives "Error".
+                        if (d.SelectSingleNode("//ep:Application", nsm).InnerText == "WPS 演示")
                         {
                             secStr = "T0";
                         }
                         break;
                     //0 表示WPP
                     case 1:
-                        if (d.SelectSingleNode("//Application", nsm).Value == "Microsoft PowerPoint")
+                        if (d.SelectSingleNode("//ep:Application", nsm).InnerText == "Microsoft PowerPoint")
                         {
                             secStr = "T1";
                         }
@@ -109,19 +109,19 @@ namespace SOLSARIA.MyOpenXML
                     //1表示PPT
                     case 2:
                         //返回自定义放映名
-                        if (d.SelectSingleNode("//TitlesOfParts/vt:vector/vt:lpstr", nsm) != null)
+                        if (d.SelectSingleNode("//ep:TitlesOfParts/vt:vector/vt:lpstr", nsm) != null)
                         {
                             secStr = "P2";
                             break;
                         }
                         else
                         {
-                            if (d.SelectSingleNode("//TitlesOfParts/vt:vector/vt:variant/vt:lpstr", nsm) != null)
+                            if (d.SelectSingleNode("//ep:TitlesOfParts/vt:vector/vt:variant/vt:lpstr", nsm) != null)
                             {
                                 // The first heading label and its first count are joined with a
                                 // comma. This branch applies only when the titles are variant
                                 // strings and not plain lpstr entries.
-                                secStr = d.SelectSingleNode("//HeadingPairs/vt:vector/vt:variant/vt:lpstr", nsm).Value + ',' + d.SelectSingleNode("//HeadingPairs/vt:vector/vt:variant/vt:i4", nsm).Value;
+                                secStr = d.SelectSingleNode("//ep:HeadingPairs/vt:vector/vt:variant/vt:lpstr", nsm).InnerText + ',' + d.SelectSingleNode("//ep:HeadingPairs/vt:vector/vt:variant/vt:i4", nsm).InnerText;
                                 break;
                             }
                         }
@@ -130,9 +130,9 @@ namespace SOLSARIA.MyOpenXML
                     case 3:
                         // The nested vector form ("S4") is checked before the flat variant form
                         // ("S3"). The first form that matches decides the result.
-                        if (d.SelectSingleNode("//TitlesOfParts/vt:vector/vt:variant/vt:vector/vt:lpstr", nsm) != null)
+                        if (d.SelectSingleNode("//ep:TitlesOfParts/vt:vector/vt:variant/vt:vector/vt:lpstr", nsm) != null)
                             secStr = "S4";
-                        else if (d.SelectSingleNode("//TitlesOfParts/vt:vector/vt:variant/vt:lpstr", nsm) != null)
+                        else if (d.SelectSingleNode("//ep:TitlesOfParts/vt:vector/vt:variant/vt:lpstr", nsm) != null)
                             secStr = "S3";
                         break;
 

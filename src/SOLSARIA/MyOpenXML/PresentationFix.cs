@@ -44,6 +44,7 @@ namespace SOLSARIA.MyOpenXML
             NamespaceManager.AddNamespace("dgm", "http://schemas.openxmlformats.org/drawingml/2006/diagram");
             NamespaceManager.AddNamespace("c", "http://schemas.openxmlformats.org/drawingml/2006/chart");
             NamespaceManager.AddNamespace("rel", "http://schemas.openxmlformats.org/package/2006/relationships");
+            NamespaceManager.AddNamespace("ep", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
             GetFileCollection(Common.xmlBasePath + "\\ppt\\_rels\\presentation.xml.rels");
             GetSlides();
 

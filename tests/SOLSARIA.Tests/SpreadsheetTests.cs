@@ -45,6 +45,16 @@ namespace SOLSARIA.Tests
             Assert.Equal(1, answers[10].result);
             Assert.Equal(1, answers[14].result);
             Assert.Equal(2, answers[15].result);
+
+            // Without "统计数据" the protection check reads no sheet left loaded before, and a pivot
+            // whose headers differ fails item 16.
+            file = Workbook("set2b.xlsx", new[] { "统计", "sheet2" }, new[] { "<sheetProtection sheet=\"1\"/>", "" }, "xl/pivotTables/pivotTable1.xml",
+                "<pivotTableDefinition xmlns=\"" + Main + "\"><pivotFields><pivotField dataField=\"1\"><items><item x=\"0\"/></items></pivotField></pivotFields></pivotTableDefinition>");
+            answers = Common.Judge(file, 0, 2);
+            Assert.Equal(2, answers[16].result);
+            SpreadsheetMLFix.xDoc.LoadXml("<worksheet xmlns=\"" + Main + "\"><sheetProtection sheet=\"1\"/></worksheet>");
+            SpreadsheetMLFix.Juge2();
+            Assert.Equal(2, answers[14].result);
         }
 
         [Fact]

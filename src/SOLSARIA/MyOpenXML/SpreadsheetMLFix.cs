@@ -319,6 +319,9 @@ namespace SOLSARIA.MyOpenXML
             {
                 ntarget = "noExistFile";
                 list_Answer[10].result = 2;
+                // The lock and protection checks below then find nothing in place of reading
+                // the sheet loaded before.
+                xDoc.RemoveAll();
             }
             else
             {
@@ -430,15 +433,13 @@ namespace SOLSARIA.MyOpenXML
                     {
                         // A missing item is skipped, so the text is shorter and the comparison
                         // below fails.
-                        headdata += myNodes[i].SelectSingleNode("s:items/s:item", NamespaceManager).InnerText + "|";
+                        headdata += myNodes[i].SelectSingleNode("s:items/s:item", NamespaceManager).InnerText;
                     }
                     catch { }
                 }
                 if (headdata != strcolheader)
                 {
                     ntarget = "noExistFile";
-                    // Returning here leaves Answer[16] without a new result.
-                    return;
                 }
                 myNodes = xDoc.SelectNodes("/s:pivotTableDefinition/s:dataFields/s:dataField", NamespaceManager);
                 int index = 0;

@@ -403,10 +403,9 @@ namespace SOLSARIA.MyOpenXML
         {
             l_sections.Clear();
             string text = "";
-            // The union returns body paragraphs and every w:sectPr in document order. A w:sectPr
-            // inside a paragraph's w:pPr is also matched and comes right after its paragraph, so
-            // only the body-level one closes a section on its own.
-            XmlNodeList nodes = xDoc.SelectNodes(@"//w:sectPr|//w:body/w:p", NamespaceManager);
+            // The union returns body paragraphs and the body-level w:sectPr in document order. A
+            // w:sectPr inside a paragraph's w:pPr is found through its paragraph.
+            XmlNodeList nodes = xDoc.SelectNodes(@"//w:body/w:sectPr|//w:body/w:p", NamespaceManager);
             for (int i = 0; i < nodes.Count; i++)
             {
                 // i is the position in this combined list, not a paragraph count, so the stored
@@ -422,7 +421,7 @@ namespace SOLSARIA.MyOpenXML
                         text = "";
                     }
                 }
-                else if (nodes[i].Name == "w:sectPr" && nodes[i].ParentNode.Name == "w:body")
+                else if (nodes[i].Name == "w:sectPr")
                 {
                     // A standalone w:sectPr closes the current section with whatever positions
                     // have accumulated since the last entry, which may be none.
@@ -440,7 +439,7 @@ namespace SOLSARIA.MyOpenXML
             int sections = 0;
             // Like ReadSections, this counts a section end for a paragraph carrying
             // w:pPr/w:sectPr and for the body-level w:sectPr.
-            XmlNodeList nodes = xDoc.SelectNodes(@"//w:sectPr|//w:body/w:p", NamespaceManager);
+            XmlNodeList nodes = xDoc.SelectNodes(@"//w:body/w:sectPr|//w:body/w:p", NamespaceManager);
             foreach (XmlNode node in nodes)
             {
                 if (node.Name == "w:p")
@@ -450,7 +449,7 @@ namespace SOLSARIA.MyOpenXML
                         sections += 1;
                     }
                 }
-                else if (node.Name == "w:sectPr" && node.ParentNode.Name == "w:body")
+                else if (node.Name == "w:sectPr")
                 {
                     sections += 1;
                 }
@@ -468,7 +467,7 @@ namespace SOLSARIA.MyOpenXML
             int index = 0;
             // index counts section breaks seen so far. Text is gathered per paragraph and cleared
             // at each break before the wanted one.
-            XmlNodeList nodes = xDoc.SelectNodes(@"//w:sectPr|//w:body/w:p", NamespaceManager);
+            XmlNodeList nodes = xDoc.SelectNodes(@"//w:body/w:sectPr|//w:body/w:p", NamespaceManager);
             foreach (XmlNode node in nodes)
             {
                 if (node.Name == "w:p")
@@ -518,7 +517,7 @@ namespace SOLSARIA.MyOpenXML
                         }
                     }
                 }
-                else if (node.Name == "w:sectPr" && node.ParentNode.Name == "w:body" && index == sectionIndex)
+                else if (node.Name == "w:sectPr" && index == sectionIndex)
                 {
                     break;
                 }

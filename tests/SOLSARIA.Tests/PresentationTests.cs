@@ -132,8 +132,9 @@ namespace SOLSARIA.Tests
             string diagram = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"3\" name=\"D\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><dgm:relIds xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\" r:dm=\"rId2\"/></a:graphicData></a:graphic></p:graphicFrame>";
             string chart = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"4\" name=\"C\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"rId5\"/></a:graphicData></a:graphic></p:graphicFrame>";
             string sections = "<p:extLst><p:ext><p14:sectionLst xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\"><p14:section name=\"A\"><p14:sldIdLst><p14:sldId id=\"256\"/></p14:sldIdLst></p14:section><p14:section name=\"B\"/></p14:sectionLst></p:ext></p:extLst>";
-            string table = "<p:graphicFrame><a:graphic><a:graphicData><a:tbl><a:tr><a:tc><a:txBody><a:p><a:r><a:t>t</a:t></a:r></a:p></a:txBody></a:tc></a:tr></a:tbl></a:graphicData></a:graphic></p:graphicFrame>";
-            string file = Pptx("helpers.pptx", new[] { Text("x"), diagram + chart + table }, new[] { 0, 1 }, "<p:custShowLst><p:custShow name=\"S\"><p:sldLst><p:sld r:id=\"rId11\"/></p:sldLst></p:custShow></p:custShowLst>" + sections,
+            string table = "<p:graphicFrame><p:nvGraphicFramePr><p:cNvPr id=\"7\" name=\"T\"/></p:nvGraphicFramePr><a:graphic><a:graphicData><a:tbl><a:tr><a:tc><a:txBody><a:p/></a:txBody></a:tc><a:tc><a:txBody><a:p><a:pPr algn=\"ctr\"/><a:r><a:t>t</a:t></a:r><a:r><a:t>2</a:t></a:r></a:p></a:txBody></a:tc></a:tr></a:tbl></a:graphicData></a:graphic></p:graphicFrame>";
+            string audio = "<p:pic><p:nvPicPr><p:cNvPr id=\"6\" name=\"a.mp3\"/><p:cNvPicPr/><p:nvPr><a:audioFile r:link=\"rId3\"/><p:extLst><p:ext><p14:media xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\" r:embed=\"rId4\"><p14:trim st=\"1500\" end=\"2000\"/></p14:media></p:ext></p:extLst></p:nvPr></p:nvPicPr></p:pic>";
+            string file = Pptx("helpers.pptx", new[] { Text("x") + audio, diagram + chart, table }, new[] { 0, 1, 2 }, "<p:custShowLst><p:custShow name=\"S\"><p:sldLst><p:sld r:id=\"rId11\"/></p:sldLst></p:custShow></p:custShowLst>" + sections,
                 "ppt/slides/_rels/slide1.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "notesSlide", "../notesSlides/notesSlide1.xml"),
                 "ppt/notesSlides/notesSlide1.xml", "<p:notes " + NS + "><p:cSld><p:spTree>" + Text("note") + "</p:spTree></p:cSld></p:notes>",
                 "ppt/slides/_rels/slide2.xml.rels", Rels("rId1", REL + "slideLayout", "../slideLayouts/slideLayout1.xml", "rId2", REL + "diagramData", "../diagrams/data1.xml",
@@ -154,6 +155,9 @@ namespace SOLSARIA.Tests
             Assert.Contains("Master text", PresentationFix.GetSlideMaster(1));
             Assert.Equal(new[] { "", "T1", "幻灯片标题,2", "S3" }, new[] { PresentationFix.CheckShowProperties(0), PresentationFix.CheckShowProperties(1), PresentationFix.CheckShowProperties(2), PresentationFix.CheckShowProperties(3) });
             Assert.Equal(1, PresentationFix.GetTableCount(0));
+            Assert.Equal(new[] { "", "t2", "ctr" }, new[] { PresentationFix.GetTableCellText(2, 0, 0), PresentationFix.GetTableCellText(2, 0, 1), PresentationFix.GetTableCellAlign(2, 0, 1, 0) });
+            Assert.Equal(new[] { true, false }, new[] { PresentationFix.CheckSmartArtInSlide(1), PresentationFix.CheckSmartArtInSlide(2) });
+            Assert.Equal("1500,|2000,|", PresentationFix.GetaudioTime(0));
             Assert.True(PresentationFix.CheckNoteInSlide(0));
             Assert.Equal("note\r\n", PresentationFix.CheckNoteTextInSlide(0));
             Assert.Equal("Cycle", PresentationFix.GetSmartArtName(1));

@@ -552,10 +552,9 @@ namespace SOLSARIA.MyOpenXML
                 // Rows are taken across all tables on the slide in document order, so rowIndex
                 // runs through all their rows.
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
-                // colIndex counts text runs in the row, not cells. Empty cells have no run, and a
-                // cell with several runs shifts the index.
-                xnl = xnl[rowIndex].SelectNodes("a:tc/a:txBody/a:p/a:r", NamespaceManager);
-                _str = xnl[colIndex].SelectSingleNode("a:t", NamespaceManager).InnerText;
+                // colIndex counts the row's cells; the text is all of the cell's runs.
+                xnl = xnl[rowIndex].SelectNodes("a:tc", NamespaceManager);
+                _str = xnl[colIndex].SelectSingleNode("a:txBody", NamespaceManager).InnerText;
             }
             catch
             {
@@ -572,18 +571,17 @@ namespace SOLSARIA.MyOpenXML
             {
                 xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
                 XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/a:graphic/a:graphicData/a:tbl/a:tr", NamespaceManager);
-                // As in GetTableCellText, colIndex indexes runs, not cells.
-                xnl = xnl[rowIndex].SelectNodes("a:tc/a:txBody/a:p/a:r", NamespaceManager);
+                // As in GetTableCellText, colIndex indexes the row's cells.
+                xnl = xnl[rowIndex].SelectNodes("a:tc", NamespaceManager);
                 switch (flag)
                 {
                     case 0:
-                        // The a:pPr and a:tcPr lookups are made relative to a run, so these
-                        // attributes are found only if such children exist under a:r. Otherwise
-                        // the result is "".
-                        _str = xnl[colIndex].SelectSingleNode("a:pPr/@algn", NamespaceManager).Value;
+                        // The attribute is read from the first of the cell's paragraphs that has
+                        // it. Without one, the result is "".
+                        _str = xnl[colIndex].SelectSingleNode("a:txBody/a:p/a:pPr/@algn", NamespaceManager).Value;
                         break;
                     case 1:
-                        _str = xnl[colIndex].SelectSingleNode("a:pPr/@eaLnBrk", NamespaceManager).Value;
+                        _str = xnl[colIndex].SelectSingleNode("a:txBody/a:p/a:pPr/@eaLnBrk", NamespaceManager).Value;
                         break;
                     case 2:
                         _str = xnl[colIndex].SelectSingleNode("a:tcPr/@vert", NamespaceManager).Value;
@@ -601,13 +599,12 @@ namespace SOLSARIA.MyOpenXML
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool CheckSmartArtInSlide(int slideID)
         {
-            // True when the slide has any graphic frame with a name. That includes tables and
-            // charts, so the check is not limited to diagrams.
+            // True when the slide has a named graphic frame that holds a diagram (SmartArt).
             bool _b = false;
             try
             {
                 xDoc.Load(PresentationPath + "\\ppt\\" + l_Slide[slideID].slide.fileName);
-                XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame/p:nvGraphicFramePr/p:cNvPr/@name", NamespaceManager);
+                XmlNodeList xnl = xDoc.SelectNodes("p:sld/p:cSld/p:spTree/p:graphicFrame[a:graphic/a:graphicData/dgm:relIds]/p:nvGraphicFramePr/p:cNvPr/@name", NamespaceManager);
                 if (xnl.Count > 0)
                 {
                     _b = true;

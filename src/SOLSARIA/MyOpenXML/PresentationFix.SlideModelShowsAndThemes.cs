@@ -464,15 +464,15 @@ namespace SOLSARIA.MyOpenXML
             xDoc.Load(PresentationPath + "/ppt/" + l_Slide[slideID].slide.fileName);
             try
             {
-                // The XPath selects the trim attribute, and an attribute has no @val child. In
-                // that case SelectSingleNode returns null, and the inner catch drops that entry.
-                XmlNodeList xlist = xDoc.SelectNodes("//p:sld/p:cSld/p:bg/p:bgPr/a:blip/a:extLst/a:ext/a14:media/@p14:trim", nsm);
+                // The trim element of the audio picture's media holds the times (st, end) as its
+                // attributes.
+                XmlNodeList xlist = xDoc.SelectNodes("//p:sld/p:cSld/p:spTree/p:pic/p:nvPicPr/p:nvPr/p:extLst/p:ext/p14:media/p14:trim/@*", nsm);
                 foreach (XmlNode xmlNode in xlist)
                 {
                     try
                     {
-                        // Each value would be written as "val,|", so the separators come in pairs.
-                        res = res + xmlNode.SelectSingleNode("@val", nsm).Value + ",";
+                        // Each value is written as "val,|", so the separators come in pairs.
+                        res = res + xmlNode.Value + ",";
                         res += "|";
                     }
                     catch

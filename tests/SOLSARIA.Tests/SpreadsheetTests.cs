@@ -108,7 +108,10 @@ namespace SOLSARIA.Tests
                     + "<Relationship Id=\"rId2\" Type=\"" + Rel + "/chart\" Target=\"../charts/chart1.xml\"/></Relationships>",
                 "xl/charts/_rels/chart1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"http://schemas.microsoft.com/office/2011/relationships/chartStyle\" Target=\"../charts/style1.xml\"/></Relationships>",
                 "xl/charts/style1.xml", "<c14:style xmlns:c14=\"http://schemas.microsoft.com/office/drawing/2007/8/2/chart\" xmlns:a=\"urn:a\"><c14:axisTitleStyles><c14:title val=\"Y\"><a:p><a:t>Axis Title</a:t></a:p></c14:title></c14:axisTitleStyles></c14:style>",
-                "xl/pivotCache/pivotCacheDefinition1.xml", "<pivotCacheDefinition xmlns=\"" + Main + "\"><cacheFields><cacheField name=\"季度\"><sharedItems><s v=\"一季度\"/><s v=\"二季度\"/></sharedItems></cacheField></cacheFields></pivotCacheDefinition>");
+                "xl/worksheets/_rels/sheet2.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"" + Rel + "/pivotCacheDefinition\" Target=\"../xl/pivotCache/pivotCacheDefinition1.xml\"/></Relationships>",
+                "xl/pivotCache/_rels/pivotCacheDefinition1.xml.rels", "<Relationships xmlns=\"" + Pkg + "\"><Relationship Id=\"rId1\" Type=\"" + Rel + "/pivotTable\" Target=\"../xl/pivotTables/pivotTable1.xml\"/></Relationships>",
+                "xl/pivotTables/pivotTable1.xml", "<pivotTableDefinition xmlns=\"" + Main + "\"><colItems><i><x/></i><i i=\"1\"><x v=\"1\"/></i></colItems></pivotTableDefinition>",
+                "xl/pivotCache/pivotCacheDefinition1.xml", "<pivotCacheDefinition xmlns=\"" + Main + "\" xmlns:r=\"" + Rel + "\" r:id=\"rId1\"><cacheFields><cacheField name=\"季度\" numFmtId=\"0\"><sharedItems><s v=\"一季度\"/><s v=\"二季度\"/></sharedItems></cacheField></cacheFields></pivotCacheDefinition>");
 
             new SpreadsheetMLFix(file);
 
@@ -120,7 +123,10 @@ namespace SOLSARIA.Tests
             Assert.True(SpreadsheetMLFix.headerFooter(0, "HeaderText"));
             Assert.False(SpreadsheetMLFix.headerFooter(1, "HeaderText"));
             Assert.Equal("一季度\n二季度\n", SpreadsheetMLFix.GetPivotTableFields(2));
+            Assert.Equal("rId1\n季度", SpreadsheetMLFix.GetPivotTableSort());
             Assert.Equal("Y1軸:Y,Xaxis:<a:p xmlns:a=\"urn:a\"><a:t>Axis Title</a:t></a:p>", SpreadsheetMLFix.GetChartColAxisNames());
+            SpreadsheetMLFix.nowTarget = SpreadsheetMLFix.l_workbook[1].Target;
+            Assert.Equal("1\n", SpreadsheetMLFix.GetPivotTableColFieldss());
         }
 
         [Fact]

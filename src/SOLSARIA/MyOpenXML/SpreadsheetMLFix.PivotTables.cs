@@ -135,7 +135,7 @@ namespace SOLSARIA.MyOpenXML
         }
 
         /// <summary>
-        /// Returns the cache definition's r-id attribute. If a field index is resolved below, the
+        /// Returns the cache definition's r:id attribute. If a field index is resolved below, the
         /// matching cache field name follows on a new line.
         /// </summary>
         public static string GetPivotTableSort()
@@ -157,10 +157,10 @@ namespace SOLSARIA.MyOpenXML
                     {
                         string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("/xl", "");
                         xDocTemp.Load(GetDecompressionPath(tempStr));
-                        // If the root has no r-id attribute, this dereferences null and the method
+                        // If the root has no r:id attribute, this dereferences null and the method
                         // returns "ERROR".
-                        result = xDocTemp.SelectSingleNode("/*[local-name()='pivotCacheDefinition']/@r-id", NamespaceManager).Value;
-                        xNl = xDocTemp.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='cacheFields']/*[local-name()='cacheField']/@r-id",NamespaceManager);
+                        result = xDocTemp.SelectSingleNode("/*[local-name()='pivotCacheDefinition']/@r:id", NamespaceManager).Value;
+                        xNl = xDocTemp.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='cacheFields']/*[local-name()='cacheField']",NamespaceManager);
                         foreach (XmlNode xn in xNl)
                         {
 
@@ -277,9 +277,8 @@ namespace SOLSARIA.MyOpenXML
                         string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
                         xDoc.Load(GetDecompressionPath(tempStr));
                         xNl = xDoc.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='cacheFields']",NamespaceManager);
-                        // A path starting with "/" is evaluated from the document root even when
-                        // called on a node. xNl[0] also throws if cacheFields is absent.
-                        xNl = xNl[0].SelectNodes("/*[local-name()='cacheField']", NamespaceManager);
+                        // xNl[0] throws if cacheFields is absent.
+                        xNl = xNl[0].SelectNodes("*[local-name()='cacheField']", NamespaceManager);
                         foreach (XmlNode xn in xNl)
                         {
                             try
@@ -352,8 +351,8 @@ namespace SOLSARIA.MyOpenXML
         }
 
         /// <summary>
-        /// Collects the v attribute of each colItems/i element under the pivot cache definition
-        /// root. Each value ends with "\n", and elements without v are skipped.
+        /// Collects the v attribute of each colItems/i/x element of the pivot table that the pivot
+        /// cache's relationships name. Each value ends with "\n", and elements without v are skipped.
         /// </summary>
         public static string GetPivotTableColFieldss()
         {
@@ -374,8 +373,11 @@ namespace SOLSARIA.MyOpenXML
                     if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
                         string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
-                        xDoc.Load(GetDecompressionPath(tempStr));
-                        xNl = xDoc.SelectNodes("/*[local-name()='pivotCacheDefinition']/*[local-name()='colItems']/*[local-name()='i']",NamespaceManager);
+                        // Column items are in the pivot table definition, found as in GetPivotTableRowFields.
+                        fileName = tempStr.Substring(0, tempStr.LastIndexOf("/") + 1) + "_rels/" + tempStr.Substring(tempStr.LastIndexOf("/")) + ".rels";
+                        xDoc.Load(GetDecompressionPath(fileName));
+                        xDoc.Load(GetDecompressionPath(xDoc.SelectSingleNode("/*[local-name()='Relationships']/*[local-name()='Relationship'][@Type='http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable']/@Target").Value.Replace("../xl", "")));
+                        xNl = xDoc.SelectNodes("/*[local-name()='pivotTableDefinition']/*[local-name()='colItems']/*[local-name()='i']/*[local-name()='x']",NamespaceManager);
                         foreach (XmlNode xn in xNl)
                         {
                             try

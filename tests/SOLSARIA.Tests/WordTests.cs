@@ -125,7 +125,9 @@ namespace SOLSARIA.Tests
                 + "<wp:inline><wp:extent cx=\"100\" cy=\"200\"/><wp:docPr id=\"1\" name=\"Pic 1\" descr=\"d1\"/><a:graphic><a:graphicData><pic:pic><pic:blipFill><a:blip r:embed=\"rId7\"/></pic:blipFill></pic:pic>"
                 + "<w:txbxContent>" + P("box", "<w:spacing w:before=\"100\" w:line=\"240\"/><w:ind w:firstLine=\"420\" w:left=\"10\"/>") + "</w:txbxContent></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>";
             string sized = "<w:p><w:pPr><w:jc w:val=\"center\"/></w:pPr><w:r><w:rPr><w:szCs w:val=\"28\"/></w:rPr><w:t>hello</w:t></w:r></w:p>";
-            string file = Docx("textbox.docx", P("box", "<w:spacing w:before=\"999\" w:line=\"360\"/>") + P("aa") + P("bb") + box
+            string vml = "<w:p><w:r><mc:AlternateContent xmlns:mc=\"http://schemas.openxmlformats.org/markup-compatibility/2006\" xmlns:v=\"urn:schemas-microsoft-com:vml\"><mc:Fallback><w:pict><v:shape><v:textbox><w:txbxContent>"
+                + "<w:p><w:r><w:rPr><w:rFonts w:ascii=\"Arial\"/></w:rPr><w:t>vml</w:t></w:r></w:p></w:txbxContent></v:textbox></v:shape></w:pict></mc:Fallback></mc:AlternateContent></w:r></w:p>";
+            string file = Docx("textbox.docx", P("box", "<w:spacing w:before=\"999\" w:line=\"360\"/>") + P("aa") + P("bb") + box + vml
                 + "<w:p><w:r><w:br w:type=\"page\"/></w:r></w:p>" + sized + "<w:sectPr/>", new string[0]);
             new WordprocessingMLFix(file);
             WordprocessingMLFix.xDoc.Load(WordprocessingMLFix.WordBasePath + "word/document.xml");
@@ -134,6 +136,7 @@ namespace SOLSARIA.Tests
             Assert.Equal("bb", WordprocessingMLFix.GetTextBoxText("bb"));
             Assert.Equal("", WordprocessingMLFix.GetTextBoxText("zz"));
             Assert.Equal("28,center,", WordprocessingMLFix.GetTextBoxAlign("hello"));
+            Assert.Equal("Arial", WordprocessingMLFix.GetTextBoxTextStyle("vml", 0));
             Assert.Equal("|100:200;|Name:Pic 1;|descr:d1;|captionPos:top;|NameAttr:PicChart1;|rEmbed:rId7;|TextBoxTextValue:box;", WordprocessingMLFix.GetPicInRun());
             Assert.EndsWith("|txbxContent:box;", WordprocessingMLFix.GetAllPicName());
             Assert.Equal("img", WordprocessingMLFix.PageIncludeDrawing(1));

@@ -750,7 +750,7 @@ namespace SOLSARIA.MyOpenXML
                                 {
                                     // An empty result means the matched text had no ascii font,
                                     // not that the text was absent.
-                                    res = wt.SelectSingleNode("w:rPr/w:rFonts/@w:ascii", NamespaceManager).Value;
+                                    res = wt.SelectSingleNode("../w:rPr/w:rFonts/@w:ascii", NamespaceManager).Value;
                                 }
                                 catch
                                 {

@@ -373,9 +373,9 @@ namespace SOLSARIA.MyOpenXML
                     if (xNl[m].SelectSingleNode("@Type").Value == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition")
                     {
                         string tempStr = xNl[m].SelectSingleNode("@Target").Value.Replace("../xl", "");
-                        // Column items are in the pivot table definition, found as in GetPivotTableRowFields.
-                        fileName = tempStr.Substring(0, tempStr.LastIndexOf("/") + 1) + "_rels/" + tempStr.Substring(tempStr.LastIndexOf("/")) + ".rels";
-                        xDoc.Load(GetDecompressionPath(fileName));
+                        // Column items are in the pivot table definition, which the cache's
+                        // relationships name, as in GetPivotTableRowFields.
+                        xDoc.Load(GetDecompressionPath(tempStr.Insert(tempStr.LastIndexOf("/") + 1, "_rels/") + ".rels"));
                         xDoc.Load(GetDecompressionPath(xDoc.SelectSingleNode("/*[local-name()='Relationships']/*[local-name()='Relationship'][@Type='http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable']/@Target").Value.Replace("../xl", "")));
                         xNl = xDoc.SelectNodes("/*[local-name()='pivotTableDefinition']/*[local-name()='colItems']/*[local-name()='i']/*[local-name()='x']",NamespaceManager);
                         foreach (XmlNode xn in xNl)
